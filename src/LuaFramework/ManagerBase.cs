@@ -1,0 +1,13 @@
+using System;
+using UnityEngine;
+
+namespace LuaFramework
+{
+    public class ManagerBase : BaseMono
+    {
+        public virtual void GC()
+        {
+        }
+    }
+
+}
