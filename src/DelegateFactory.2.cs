@@ -5,7 +5,7 @@ using UnityEngine;
 using DG.Tweening;
 using DG.Tweening.Core;
 using DG.Tweening.Core.Surrogates;
-using LuaFramework.Delegates;
+using static LuaFramework.Delegates;
 
 public partial class DelegateFactory
 {

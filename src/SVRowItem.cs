@@ -1,4 +1,4 @@
-using LuaFramework.Delegates;
+using static LuaFramework.Delegates;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,5 +1,5 @@
 using UnityEngine;
-using Delegates;
+using static LuaFramework.Delegates;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 

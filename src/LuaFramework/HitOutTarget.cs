@@ -1,5 +1,5 @@
 using UnityEngine;
-using Delegates;
+using static LuaFramework.Delegates;
 namespace LuaFramework
 {
     /// <summary>

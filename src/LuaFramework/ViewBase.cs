@@ -1,21 +1,12 @@
 using DG.Tweening;
-using DG.Tweening.Plugins;
 using UnityEngine;
 using UnityEngine.UI;
 using System.Collections.Generic;
-using UnityEngine.SceneManagement;
-using UnityEngine.Assertions;
 using LuaInterface;
 using System.Xml;
 using UnityEngine.EventSystems;
-using DG.Tweening.Core.Easing;
 using DG.Tweening.Core;
-using DG.Tweening.Plugins.Core.PathCore;
-using DG.Tweening.CustomPlugins;
-using DG.Tweening.Plugins.Options;
-using DG.Tweening.Core.Enums;
 using UnityEngine.Events;
-using UnityEngine.UI.Extensions;
 
 namespace LuaFramework
 {

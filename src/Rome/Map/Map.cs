@@ -3,7 +3,6 @@ using UnityEngine;
 using Utils;
 using UnityEngine.UI;
 using Rome.Map.MapModel;
-using LzmaCompress;
 
 namespace Rome.Map
 {

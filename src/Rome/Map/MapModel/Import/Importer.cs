@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.IO;
 using LuaFramework;
 using Rome.Map.MapModel;
-using Rome.Map.MapModel.Generate;
 using UnityEngine;
 using static LuaFramework.Delegates;
 
