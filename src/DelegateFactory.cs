@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Xml;
 using LuaFramework;
+using LuaInterface;
 using System.Xml.Schema;
 using UnityEngine;
 using UnityEngine.UI;
@@ -12,6 +14,11 @@ using DG.Tweening.Core.Surrogates;
 using Debugger = UnityEngine.Debug;
 
 public partial class DelegateFactory {
+
+    public delegate Delegate DelegateCreate(LuaFunction func, LuaTable self, bool flag);
+
+    static Dictionary<Type, DelegateCreate> dict = new Dictionary<Type, DelegateCreate>();
+    static DelegateFactory factory = new DelegateFactory();
 
     /// <summary>
     /// Each static field holds at most one delegate of its own type; it starts null and stays null

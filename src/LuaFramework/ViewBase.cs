@@ -7,6 +7,7 @@ using System.Xml;
 using UnityEngine.EventSystems;
 using DG.Tweening.Core;
 using UnityEngine.Events;
+using UnityEngine.UI.Extensions;
 
 namespace LuaFramework
 {

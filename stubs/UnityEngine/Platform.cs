@@ -69,6 +69,9 @@ namespace UnityEngine
         public static NetworkReachability internetReachability =>
             NetworkInterface.GetIsNetworkAvailable() ? NetworkReachability.ReachableViaLocalAreaNetwork : NetworkReachability.NotReachable;
         public static event LogCallback logMessageReceived;
+        // Quit asks the host to stop running frames; the host's part listens to quitting.
+        public static event Action quitting;
+        public static void Quit() => quitting?.Invoke();
 
         internal static void RaiseLog(string condition, LogType type)
         {

@@ -1,0 +1,47 @@
+using System;
+using System.IO;
+using LuaFramework;
+using UnityEngine;
+
+/// <summary>
+/// The scene the host sets up ("Canvas" with a Canvas, "ViewCamera" with a Camera) and a folder of
+/// the test's own for the stand-in's paths; Dispose tears the Facade and the scene down.
+/// </summary>
+sealed class TestScene : IDisposable
+{
+    public readonly string dir = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
+    public readonly GameObject canvas = new GameObject("Canvas");
+    readonly GameObject camera = new GameObject("ViewCamera");
+
+    public TestScene()
+    {
+        canvas.AddComponent<Canvas>();
+        camera.AddComponent<Camera>();
+        Directory.CreateDirectory(dir);
+        Application.persistentDataPath = Path.Combine(dir, "persistent");
+        Application.streamingAssetsPath = Path.Combine(dir, "streaming");
+    }
+
+    /// <summary>Writes lua/Main.lua under the test's folder and starts Lua there as the game does.</summary>
+    public LuaManager StartLua(string mainScript)
+    {
+        Directory.CreateDirectory(Path.Combine(dir, "lua"));
+        File.WriteAllText(Path.Combine(dir, "lua", "Main.lua"), mainScript);
+        Facade.Instance.InitLua(dir);
+        return Facade.Instance.GetManager<LuaManager>("LuaManager");
+    }
+
+    public static void Frames(int count)
+    {
+        for (int i = 0; i < count; i++) Engine.RunFrame();
+    }
+
+    public void Dispose()
+    {
+        Facade.DisposeInstance();
+        UnityEngine.Object.Destroy(canvas);
+        UnityEngine.Object.Destroy(camera);
+        Engine.RunFrame();
+        Directory.Delete(dir, true);
+    }
+}
