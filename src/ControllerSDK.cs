@@ -48,7 +48,7 @@ public class ControllerSDK : LuaFramework.ControllerBase
 
     object CSCallLua(object[] cmdArgs)
     {
-        LuaFramework.LuaFacadeManager.LuaSendCommand(cmdArgs);
+        LuaFacadeManager.LuaSendCommand(cmdArgs);
         return null;
     }
 

@@ -105,7 +105,7 @@ public class ControllerUpdate : ControllerBase
         GetView<ScenePortal>("ScenePortal").SwitchMusic();
         CSharpSingle<Localization>.Instance.Clear();
         Regex itemRegex = new Regex(@"^[0-9]+=");
-        string fileContent = ResManager.LoadAsset<TextAsset>("Language", "Language", needUnloadLocalPath: false, useCache: false).text;
+        string fileContent = ResManager.LoadAsset<TextAsset>("Language", "Language", false, false, false).text;
         string[] lines = fileContent.Split(new string[] { "\r\n", "\n" }, StringSplitOptions.None);
         char[] separators = new char[] { '=' };
 
@@ -128,7 +128,7 @@ public class ControllerUpdate : ControllerBase
             }
         }
 
-        fileContent = ResManager.LoadAsset<TextAsset>("Language2", "Language2", needUnloadLocalPath: false, useCache: false).text;
+        fileContent = ResManager.LoadAsset<TextAsset>("Language2", "Language2", false, false, false).text;
         lines = fileContent.Split(new string[] { "--[[", "]]--" }, StringSplitOptions.None);
         for (int i = 0; i < lines.Length; ++i)
         {
@@ -165,7 +165,7 @@ public class ControllerUpdate : ControllerBase
             }
         }
 
-        var viewsText = ResManager.LoadAsset<TextAsset>("Views", "Views").text;
+        var viewsText = ResManager.LoadAsset<TextAsset>("Views", "Views", false, false, false).text;
         var doc = new XmlDocument();
         doc.LoadXml(viewsText);
 
@@ -498,7 +498,7 @@ public class ControllerUpdate : ControllerBase
 
         DeleteFile(zipFilePath);
 
-        string localFilePath = Path.Combine(CSharpSingle<Localization>.Instance.PersistentDataPath, "file.txt");
+        string localFilePath = Path.Combine(CSharpSingle<Localization>.Instance.PersistentDataPath, "files.txt");
 
         if (File.Exists(localFilePath))
         {
@@ -670,7 +670,7 @@ public class ControllerUpdate : ControllerBase
 
     void GetLoginUrl()
     {
-        var platform = "http://login.game.example";
+        var platform = AppConst.loginPlatformUrl;
         var ver = "1";
         var bundleid = Application.identifier;
         string url = string.Format("{0}/index.php?c=GameApi&a=getLoginUrl&version={1}&bundleid={2}", platform, ver, bundleid);

@@ -13,9 +13,10 @@ sealed class TestScene : IDisposable
     public readonly GameObject canvas = new GameObject("Canvas");
     readonly GameObject camera = new GameObject("ViewCamera");
 
-    public TestScene()
+    public TestScene(bool withMain = false)
     {
         canvas.AddComponent<Canvas>();
+        if (withMain) canvas.AddComponent<Main>();
         camera.AddComponent<Camera>();
         Directory.CreateDirectory(dir);
         Application.persistentDataPath = Path.Combine(dir, "persistent");
@@ -34,6 +35,18 @@ sealed class TestScene : IDisposable
     public static void Frames(int count)
     {
         for (int i = 0; i < count; i++) Engine.RunFrame();
+    }
+
+    /// <summary>Runs frames (a few ms apart, for network replies) until done says so; false after 2000.</summary>
+    public static bool FramesUntil(Func<bool> done)
+    {
+        for (int i = 0; i < 2000; i++)
+        {
+            if (done()) return true;
+            Engine.RunFrame();
+            System.Threading.Thread.Sleep(2);
+        }
+        return done();
     }
 
     public void Dispose()

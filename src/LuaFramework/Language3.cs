@@ -55,7 +55,7 @@ namespace LuaFramework
         {
             if (gameObject.activeInHierarchy)
             {
-                string url = "http://lang.game.example/Public/lang/" + CSharpSingle<Localization>.Instance.Language + "/" + id + ".txt";
+                string url = AppConst.language3TextUrl + "/Public/lang/" + CSharpSingle<Localization>.Instance.Language + "/" + id + ".txt";
                 StartCoroutine(LoadUrl(url, id));
             }
         }

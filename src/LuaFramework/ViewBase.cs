@@ -121,7 +121,7 @@ namespace LuaFramework
             this.adaptiveScreen = xmlNode.Attributes["adaptiveScreen"] != null ? xmlNode.Attributes["adaptiveScreen"].InnerText == "1" : false;
             this.overlayScene = xmlNode.Attributes["overlayScene"] != null ? xmlNode.Attributes["overlayScene"].InnerText == "1" : false;
             this.listenAllBtn = xmlNode.Attributes["listenAllBtn"] != null ? xmlNode.Attributes["listenAllBtn"].InnerText=="1" : false;
-            if (xmlNode.Attributes["clickTargets"] != null && xmlNode.Attributes["clickTargets"].InnerText != string.Empty)
+            if (xmlNode.Attributes["listenTargets"] != null && xmlNode.Attributes["listenTargets"].InnerText != string.Empty)
             {
                 if(xmlNode.Attributes["listenTargets"].InnerText.Contains("|"))
                 {

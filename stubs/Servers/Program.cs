@@ -1,0 +1,12 @@
+// Runs the server stand-ins on loopback until stopped (Ctrl+C):
+//   dotnet run --project stubs/Servers -- [package folder] [data folder] [port]
+using System;
+using System.IO;
+
+string root = AppContext.BaseDirectory;
+string package = args.Length > 0 ? args[0] : Path.Combine(root, "../../../../../src/StreamingAssets");
+string data = args.Length > 1 ? args[1] : Path.Combine(root, "data");
+int port = args.Length > 2 ? int.Parse(args[2]) : 8080;
+using Servers.WebServer web = new Servers.WebServer(package, data, port);
+Console.WriteLine("update/login server: " + web.url);
+System.Threading.Thread.Sleep(System.Threading.Timeout.Infinite);
