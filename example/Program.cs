@@ -10,6 +10,7 @@ using System.Threading;
 using LuaFramework;
 using UnityEngine;
 using UnityEngine.EventSystems;
+using UnityEngine.UI;
 
 string server = args.Length > 0 ? args[0] : "http://127.0.0.1:8080";
 int frames = args.Length > 1 ? int.Parse(args[1]) : 1500;
@@ -25,18 +26,24 @@ new GameObject("ViewCamera").AddComponent<Camera>();
 
 bool quit = false;
 Application.quitting += () => quit = true;
-string shown = null;
+string shown = null, screen = null;
 int noticeFrame = -1;
 for (int frame = 0; frame < frames && !quit; frame++)
 {
     Engine.RunFrame();
-    string now = Shown();
+    string now = string.Join(", ", Shown().Select(view => view.name));
     if (now != shown)
     {
         shown = now;
         Console.WriteLine("---- frame {0}: language {1}, shown: {2}", frame, Localization.Instance.Language, now);
         foreach (string root in new[] { "FacadeRoot", "ControllerRoot", "Canvas", "SDKListener" })
             Print(GameObject.Find(root), "  ");
+    }
+    string texts = string.Join(" | ", Shown().SelectMany(view => view.GetComponentsInChildren<Text>()).Select(t => t.text).Where(t => t != ""));
+    if (texts != screen)
+    {
+        screen = texts;
+        if (texts != "") Console.WriteLine("---- frame {0}: the screen reads: {1}", frame, texts.Replace("\n", " / "));
     }
     GameObject notice = GameObject.Find("PanelUpdateNotice");
     if (notice != null && noticeFrame < 0) noticeFrame = frame;
@@ -48,13 +55,13 @@ for (int frame = 0; frame < frames && !quit; frame++)
     Thread.Sleep(2);
 }
 
-static string Shown()
+static GameObject[] Shown()
 {
     GameObject canvas = GameObject.Find("Canvas");
-    return string.Join(", ", Enumerable.Range(0, canvas.transform.childCount)
+    return Enumerable.Range(0, canvas.transform.childCount)
         .Select(i => canvas.transform.GetChild(i))
         .SelectMany(layer => Enumerable.Range(0, layer.childCount).Select(i => layer.GetChild(i).gameObject))
-        .Where(view => view.activeSelf).Select(view => view.name));
+        .Where(view => view.activeSelf).ToArray();
 }
 
 static void Print(GameObject go, string indent)

@@ -12,6 +12,8 @@ sealed class TestScene : IDisposable
     public readonly string dir = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
     public readonly GameObject canvas = new GameObject("Canvas");
     readonly GameObject camera = new GameObject("ViewCamera");
+    /// <summary>Everything the engine logged while the scene was up.</summary>
+    public readonly System.Collections.Generic.List<string> log = new System.Collections.Generic.List<string>();
 
     public TestScene(bool withMain = false)
     {
@@ -21,7 +23,12 @@ sealed class TestScene : IDisposable
         Directory.CreateDirectory(dir);
         Application.persistentDataPath = Path.Combine(dir, "persistent");
         Application.streamingAssetsPath = Path.Combine(dir, "streaming");
+        Application.logMessageReceived += OnLog;
+        // The language's folder under the new persistent path.
+        Localization.Instance.Language = "enu";
     }
+
+    void OnLog(string condition, string stackTrace, LogType type) => log.Add(condition);
 
     /// <summary>Writes lua/Main.lua under the test's folder and starts Lua there as the game does.</summary>
     public LuaManager StartLua(string mainScript)
@@ -51,9 +58,11 @@ sealed class TestScene : IDisposable
 
     public void Dispose()
     {
+        Application.logMessageReceived -= OnLog;
         Facade.DisposeInstance();
         UnityEngine.Object.Destroy(canvas);
         UnityEngine.Object.Destroy(camera);
+        UnityEngine.Object.Destroy(GameObject.Find("SDKListener"));
         Engine.RunFrame();
         Directory.Delete(dir, true);
     }
