@@ -145,6 +145,7 @@ public partial class DelegateFactory
         dict.Add(typeof(LuaFramework.Delegates.NotifierIntInt), new DelegateCreate(factory.LuaFramework_Delegates_NotifierIntInt));
         dict.Add(typeof(LuaFramework.Delegates.NotifierStrVT3), new DelegateCreate(factory.LuaFramework_Delegates_NotifierStrVT3));
         dict.Add(typeof(LuaFramework.Delegates.NotifierGO), new DelegateCreate(factory.LuaFramework_Delegates_NotifierGO));
+        dict.Add(typeof(LuaFramework.Delegates.NotifierBytes), new DelegateCreate(factory.LuaFramework_Delegates_NotifierBytes));
         // This is the last dict entry. The three blocks below must list the same types, and each
         // must point at the method of the matching name with its own prefix.
         dict.Add(typeof(LuaFramework.Delegates.NotifierV3), new DelegateCreate(factory.LuaFramework_Delegates_NotifierV3));
@@ -230,6 +231,7 @@ public partial class DelegateFactory
         DelegateTraits<LuaFramework.Delegates.NotifierIntInt>.Init(factory.LuaFramework_Delegates_NotifierIntInt);
         DelegateTraits<LuaFramework.Delegates.NotifierStrVT3>.Init(factory.LuaFramework_Delegates_NotifierStrVT3);
         DelegateTraits<LuaFramework.Delegates.NotifierGO>.Init(factory.LuaFramework_Delegates_NotifierGO);
+        DelegateTraits<LuaFramework.Delegates.NotifierBytes>.Init(factory.LuaFramework_Delegates_NotifierBytes);
         DelegateTraits<LuaFramework.Delegates.NotifierV3>.Init(factory.LuaFramework_Delegates_NotifierV3);
         // The checking block uses the same names as above with the prefix Check_. For example,
         // DOGetter<float> maps to Check_DG_Tweening_Core_DOGetter_float.
@@ -311,6 +313,7 @@ public partial class DelegateFactory
         TypeTraits<LuaFramework.Delegates.NotifierIntInt>.Init(factory.Check_LuaFramework_Delegates_NotifierIntInt);
         TypeTraits<LuaFramework.Delegates.NotifierStrVT3>.Init(factory.Check_LuaFramework_Delegates_NotifierStrVT3);
         TypeTraits<LuaFramework.Delegates.NotifierGO>.Init(factory.Check_LuaFramework_Delegates_NotifierGO);
+        TypeTraits<LuaFramework.Delegates.NotifierBytes>.Init(factory.Check_LuaFramework_Delegates_NotifierBytes);
         TypeTraits<LuaFramework.Delegates.NotifierV3>.Init(factory.Check_LuaFramework_Delegates_NotifierV3);
         // The pushing block uses the prefix Push_ and plain assignment. Running Register again
         // overwrites each slot instead of adding to it, so this block needs no clearing step like
@@ -393,6 +396,7 @@ public partial class DelegateFactory
         StackTraits<LuaFramework.Delegates.NotifierIntInt>.Push = factory.Push_LuaFramework_Delegates_NotifierIntInt;
         StackTraits<LuaFramework.Delegates.NotifierStrVT3>.Push = factory.Push_LuaFramework_Delegates_NotifierStrVT3;
         StackTraits<LuaFramework.Delegates.NotifierGO>.Push = factory.Push_LuaFramework_Delegates_NotifierGO;
+        StackTraits<LuaFramework.Delegates.NotifierBytes>.Push = factory.Push_LuaFramework_Delegates_NotifierBytes;
         // After this line all four tables hold entries for the same set of types. Any type added
         // to the list above must also be added in each of the other three blocks.
         StackTraits<LuaFramework.Delegates.NotifierV3>.Push = factory.Push_LuaFramework_Delegates_NotifierV3;

@@ -963,6 +963,40 @@ public partial class DelegateFactory
         ToLua.Push(L, o);
     }
 
+    public LuaFramework.Delegates.NotifierBytes LuaFramework_Delegates_NotifierBytes(LuaFunction func, LuaTable self, bool flag)
+    {
+        if (func == null)
+        {
+            LuaFramework.Delegates.NotifierBytes fn = delegate(byte[] param0) { };
+            return fn;
+        }
+
+        if (!flag)
+        {
+            LuaFramework_Delegates_NotifierBytes_Event target = new LuaFramework_Delegates_NotifierBytes_Event(func);
+            LuaFramework.Delegates.NotifierBytes d = target.Call;
+            target.method = d.Method;
+            return d;
+        }
+        else
+        {
+            LuaFramework_Delegates_NotifierBytes_Event target = new LuaFramework_Delegates_NotifierBytes_Event(func, self);
+            LuaFramework.Delegates.NotifierBytes d = target.CallWithSelf;
+            target.method = d.Method;
+            return d;
+        }
+    }
+
+    bool Check_LuaFramework_Delegates_NotifierBytes(IntPtr L, int pos)
+    {
+        return TypeChecker.CheckDelegateType(typeof(LuaFramework.Delegates.NotifierBytes), L, pos);
+    }
+
+    void Push_LuaFramework_Delegates_NotifierBytes(IntPtr L, LuaFramework.Delegates.NotifierBytes o)
+    {
+        ToLua.Push(L, o);
+    }
+
     class System_Action_Event : LuaDelegate
     {
         public System_Action_Event(LuaFunction func) : base(func) { }
@@ -1577,5 +1611,13 @@ public partial class DelegateFactory
         public LuaFramework_Delegates_NotifierV3_Event(LuaFunction func, LuaTable self) : base(func, self) { }
         public void Call(Vector3 param0) { func.Call(param0); }
         public void CallWithSelf(Vector3 param0) { func.Call(self, param0); }
+    }
+
+    class LuaFramework_Delegates_NotifierBytes_Event : LuaDelegate
+    {
+        public LuaFramework_Delegates_NotifierBytes_Event(LuaFunction func) : base(func) { }
+        public LuaFramework_Delegates_NotifierBytes_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+        public void Call(byte[] param0) { func.Call(param0); }
+        public void CallWithSelf(byte[] param0) { func.Call(self, param0); }
     }
 }

@@ -53,6 +53,8 @@ public static class LuaBinder
         LuaFramework_Language3Wrap.Register(L);
         LuaFramework_ListUtilsWrap.Register(L);
         LuaFramework_LocalizationWrap.Register(L);
+        LuaFramework_NetWrap.Register(L);
+        LuaFramework_NetSocketWrap.Register(L);
         LuaFramework_NotificationCoreWrap.Register(L);
         LuaFramework_PhysicalNetworkInterfaceWrap.Register(L);
         LuaFramework_StringUtilsWrap.Register(L);
