@@ -9,6 +9,7 @@ public class Main : MonoBehaviour
 {
     void Start()
     {
+        ScreenUtils.Init();
         Facade.Instance.SendCommand("ControllerStartUp", 1);
     }
 

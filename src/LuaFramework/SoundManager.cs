@@ -265,7 +265,7 @@ namespace LuaFramework
             {
                 if (item != null && item.soundName == name )
                 {
-                    if( item.GetComponent<AudioSource>().isPlaying )
+                    if( item.IsPlaying() )
                         return true;
                 }
             }

@@ -198,6 +198,7 @@ public class SoundVO : MonoBehaviour
                 if (soundVolumeReal != 0)
                 {
                     audioSource.volume = 0;
+                    Fade(soundVolumeReal, fadeTime);
                 }
                 else {
                     audioSource.volume = soundVolumeReal;
