@@ -43,6 +43,7 @@ public static class LuaBinder
         LuaFramework_ArrayUtilsWrap.Register(L);
         LuaFramework_BaseMonoWrap.Register(L);
         LuaFramework_CSharpSingle_LuaFramework_LocalizationWrap.Register(L);
+        LuaFramework_CSharpSingle_Rome_Map_MapModel_LandNameListWrap.Register(L);
         LuaFramework_CaptureUtilsWrap.Register(L);
         LuaFramework_ColorUtilsWrap.Register(L);
         LuaFramework_ControllerCoreWrap.Register(L);
@@ -62,6 +63,29 @@ public static class LuaBinder
         LuaFramework_TimerManagerWrap.Register(L);
         LuaFramework_ViewAttriWrap.Register(L);
         LuaFramework_ViewLayersWrap.Register(L);
+        L.EndModule();
+        L.BeginModule("Rome");
+        L.BeginModule("Map");
+        L.BeginModule("MapModel");
+        Rome_Map_MapModel_BiomeWrap.Register(L);
+        Rome_Map_MapModel_BornGroupWrap.Register(L);
+        Rome_Map_MapModel_CenterWrap.Register(L);
+        Rome_Map_MapModel_CornerWrap.Register(L);
+        Rome_Map_MapModel_EdgeWrap.Register(L);
+        Rome_Map_MapModel_EdgesNoisyWrap.Register(L);
+        Rome_Map_MapModel_GraphWrap.Register(L);
+        Rome_Map_MapModel_Graph3DWrap.Register(L);
+        Rome_Map_MapModel_LandNameListWrap.Register(L);
+        Rome_Map_MapModel_ProvinceWrap.Register(L);
+        Rome_Map_MapModel_ProvinceNameListWrap.Register(L);
+        L.BeginModule("Import");
+        Rome_Map_MapModel_Import_Importer3DWrap.Register(L);
+        L.EndModule();
+        L.EndModule();
+        L.BeginModule("View");
+        Rome_Map_View_Map3DCreatorWrap.Register(L);
+        L.EndModule();
+        L.EndModule();
         L.EndModule();
         L.EndModule();
     }

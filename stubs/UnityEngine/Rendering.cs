@@ -10,7 +10,8 @@ namespace UnityEngine
     {
         public delegate void CameraCallback(Camera cam);
         Rect? m_PixelRect;
-        public float fieldOfView => 60f;
+        // The scene sets it (the host's part); 60 until then.
+        public float fieldOfView { get; set; } = 60f;
         public float aspect { get { Rect r = pixelRect; return r.height > 0 ? r.width / r.height : 1f; } }
         public float depth { get; set; }
         public float nearClipPlane { get; set; } = 0.3f;

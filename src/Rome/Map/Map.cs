@@ -33,9 +33,9 @@ namespace Rome.Map
 				// Red marks a center on the map border, green any other center.
 				var bg = center.border ? Color.red : Color.green;
 
-				foreach (var edge in center.borders)
+				foreach (var edge in center.edges)
 				{
-					// Null entries in borders are skipped rather than drawn.
+					// Null entries in edges are skipped rather than drawn.
 					if (edge == null)
 					{
 						continue;

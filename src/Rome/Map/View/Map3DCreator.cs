@@ -127,7 +127,7 @@ namespace Rome.Map.View
         {
             if (!textures.ContainsKey(name))
             {
-                textures.Add(name, resMgr.LoadAsset<Texture>("PngMap", name));
+                textures.Add(name, resMgr.LoadAsset<Texture>("PngMap", name, false, false, false));
             }
             return textures[name];
         }
@@ -1163,7 +1163,7 @@ namespace Rome.Map.View
                 if (!goCache.ContainsKey(srcPath))
                 {
                     goCache.Add(srcPath,
-                        resMgr.LoadAssetGO(srcPath, srcPath));
+                        resMgr.LoadAssetGO(srcPath, srcPath, false));
                     // Yields after each new prefab load, so that load does not stack up with the
                     // rest of the frame.
                     yield return null;
@@ -1213,7 +1213,7 @@ namespace Rome.Map.View
                 if (!goCache.ContainsKey(srcPath))
                 {
                     goCache.Add(srcPath,
-                        resMgr.LoadAssetGO(srcPath, srcPath));
+                        resMgr.LoadAssetGO(srcPath, srcPath, false));
                     yield return null;
                 }
 
@@ -1277,7 +1277,7 @@ namespace Rome.Map.View
                 if (!goCache.ContainsKey(srcPath))
                 {
                     goCache.Add(srcPath,
-                        resMgr.LoadAssetGO(srcPath, srcPath));
+                        resMgr.LoadAssetGO(srcPath, srcPath, false));
                     yield return null;
                 }
 

@@ -16,8 +16,8 @@ namespace Rome.Map.View
             textures = new Dictionary<string, Texture>();
             // Both textures are loaded once and shared by every material Create makes.
             // CreateMapMaterial looks them up by these exact keys.
-            textures.Add("Sea", Facade.Instance.GetManager<ResourceManager>("ResourceManager").LoadAsset<Texture>("PngPlayerWater", "Sea"));
-			textures.Add("WaterOffsetNormal",Facade.Instance.GetManager<ResourceManager>("ResourceManager").LoadAsset<Texture>("PngMap","WaterOffsetNormal"));
+            textures.Add("Sea", Facade.Instance.GetManager<ResourceManager>("ResourceManager").LoadAsset<Texture>("PngPlayerWater", "Sea", false, false, false));
+			textures.Add("WaterOffsetNormal",Facade.Instance.GetManager<ResourceManager>("ResourceManager").LoadAsset<Texture>("PngMap","WaterOffsetNormal", false, false, false));
         }
 
         public void Dispose()
