@@ -33,9 +33,11 @@ namespace LuaInterface
 
         static bool Is<T>(IntPtr L, int pos) => TypeTraits<T>.Check(L, pos);
 
+        // A number passes CheckString, but not an overload check for a string.
         internal static bool Is(IntPtr L, int pos, Type t)
         {
             var (s, l) = LuaState.From(L);
+            if (t == typeof(string) && l.Type(pos) == LuaType.Number) return false;
             return ToLua.Is(s, l, pos, t);
         }
 

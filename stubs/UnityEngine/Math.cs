@@ -146,6 +146,9 @@ namespace UnityEngine
     {
         public byte r, g, b, a;
         public Color32(byte r, byte g, byte b, byte a) { this.r = r; this.g = g; this.b = b; this.a = a; }
+        // Each channel a fraction t (clamped to 0..1) of the way from a to b, truncated.
+        public static Color32 Lerp(Color32 a, Color32 b, float t) => new Color32(
+            (byte)Mathf.Lerp(a.r, b.r, t), (byte)Mathf.Lerp(a.g, b.g, t), (byte)Mathf.Lerp(a.b, b.b, t), (byte)Mathf.Lerp(a.a, b.a, t));
     }
     public struct Rect
     {
@@ -182,6 +185,7 @@ namespace UnityEngine
         public static int FloorToInt(float f) => (int)MathF.Floor(f);
         public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp01(t);
         public static float Max(float a, float b) => a > b ? a : b;
+        public static int Max(int a, int b) => a > b ? a : b;
         public static float Min(float a, float b) => a < b ? a : b;
         public static float Pow(float f, float p) => MathF.Pow(f, p);
         // Halves go to the even neighbour (2.5 -> 2, 3.5 -> 4), as in the engine.

@@ -197,6 +197,8 @@ namespace UnityEngine
         public static Color color { get; set; } = new Color(1f, 1f, 1f, 1f);
         public static void Label(Rect position, string text, GUIStyle style) { }
     }
+    // The system clipboard: the text last put on it.
+    public static class GUIUtility { public static string systemCopyBuffer { get; set; } = ""; }
     public class GUILayout { public static void Label(string text) { } /* Unity: (string, params GUILayoutOption[]) - options never passed */ }
     public static class RectTransformUtility
     {

@@ -146,6 +146,15 @@ namespace UnityEngine.UI
         public UnityEngine.FontStyle fontStyle { get; }
         // Monospace estimate: each character is half the font size wide.
         public virtual float preferredWidth => m_Text.Split('\n').Max(line => line.Length) * fontSize / 2f;
+        // The lines it takes wrapped at the rect's width, fontSize each.
+        public virtual float preferredHeight
+        {
+            get
+            {
+                int perLine = Math.Max(1, (int)(rectTransform.rect.width / (fontSize / 2f)));
+                return m_Text.Split('\n').Sum(line => Math.Max(1, (line.Length + perLine - 1) / perLine)) * fontSize;
+            }
+        }
         public bool supportRichText { get; } = true;
         public TextAnchor alignment { get; } = TextAnchor.UpperLeft;
         public float pixelsPerUnit { get; } = 1;
@@ -235,6 +244,9 @@ namespace UnityEngine.UI
         internal readonly List<UIVertex> vertices = new List<UIVertex>();
         internal readonly List<int> indices = new List<int>();
         public void Clear() { vertices.Clear(); indices.Clear(); }
+        public int currentVertCount => vertices.Count;
+        public void PopulateUIVertex(ref UnityEngine.UIVertex vertex, int i) => vertex = vertices[i];
+        public void SetUIVertex(UnityEngine.UIVertex vertex, int i) => vertices[i] = vertex;
         // Two triangles, 0-1-2 and 2-3-0.
         public void AddUIVertexQuad(UnityEngine.UIVertex[] verts)
         {
@@ -247,7 +259,7 @@ namespace UnityEngine.UI
     public abstract class BaseMeshEffect : UnityEngine.EventSystems.UIBehaviour
     {
         public virtual void ModifyMesh(UnityEngine.Mesh mesh) { }
-        public abstract void ModifyMesh(VertexHelper vh); // only overridden by the missing project class LuaFramework.Gradient
+        public abstract void ModifyMesh(VertexHelper vh);
         void OnEnable() => MarkGraphic();
         void OnDisable() => MarkGraphic();
         void MarkGraphic()
