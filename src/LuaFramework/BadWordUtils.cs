@@ -251,7 +251,7 @@ namespace LuaFramework
 		/// </summary>
 		public static void CreateTree(TextAsset textAsset = null){
 			if (textAsset == null) {
-				textAsset = Facade.Instance.GetManager<ResourceManager>("ResourceManager").LoadAsset<TextAsset>("badwords", "badwords");
+				textAsset = Facade.Instance.GetManager<ResourceManager>("ResourceManager").LoadAsset<TextAsset>("badwords", "badwords", false, false, false);
 			}
 			List<string> list = new List<string> ();
 

@@ -23,7 +23,7 @@ namespace LuaFramework
                 to = this.transform.localPosition;
             }
         }
-        void Enable()
+        void OnEnable()
         {
             if (form != to)
             {
@@ -49,12 +49,12 @@ namespace LuaFramework
 
         void One(Vector3 v0, Vector3 v1)
         {
-            this.transform.position = v0;
+            this.transform.localScale = v0;
             this.transform.DOScale(v1, MoveTime);
         }
         void Loop(Vector3 v0, Vector3 v1)
         {
-            this.transform.position = v0;
+            this.transform.localScale = v0;
             this.transform.DOScale(v1, MoveTime).OnComplete(() =>
             {
                 Loop(form, v1);
