@@ -25,13 +25,9 @@ namespace LuaFramework
         /// </summary>
         public object[] CallFunction(string funcName, params object[] args)
         {
-            LuaFunction func = lua.GetFunction(funcName);
-            if (func == null)
-            {
-                return null;
-            }
-            object[] results = func.Call(args);
-            func.Dispose();
+            LuaTable globals = lua.GetTable("_G");
+            object[] results = Util.CallTableMethod(globals, funcName, args);
+            globals.Dispose();
             return results;
         }
 
