@@ -95,12 +95,12 @@ namespace LuaInterface
             finally { l.SetTop(top); }
         }
 
-        public R Invoke<R>() => (R)InvokeAs(typeof(R), null, Array.Empty<object>());
-        public R Invoke<T1, R>(T1 a1) => (R)InvokeAs(typeof(R), null, new object[] { a1 });
-        public R Invoke<T1, T2, R>(T1 a1, T2 a2) => (R)InvokeAs(typeof(R), null, new object[] { a1, a2 });
-        public R Invoke<T1, T2, T3, R>(T1 a1, T2 a2, T3 a3) => (R)InvokeAs(typeof(R), null, new object[] { a1, a2, a3 });
+        public R Invoke<R>() => (R)InvokeAs(typeof(R), Array.Empty<object>());
+        public R Invoke<T1, R>(T1 a1) => (R)InvokeAs(typeof(R), new object[] { a1 });
+        public R Invoke<T1, T2, R>(T1 a1, T2 a2) => (R)InvokeAs(typeof(R), new object[] { a1, a2 });
+        public R Invoke<T1, T2, T3, R>(T1 a1, T2 a2, T3 a3) => (R)InvokeAs(typeof(R), new object[] { a1, a2, a3 });
         public R Invoke<T1, T2, T3, T4, R>(T1 a1, T2 a2, T3 a3, T4 a4) =>
-            (R)InvokeAs(typeof(R), null, new object[] { a1, a2, a3, a4 });
+            (R)InvokeAs(typeof(R), new object[] { a1, a2, a3, a4 });
 
         public void Dispose() => r.Dispose();
 
@@ -116,13 +116,12 @@ namespace LuaInterface
             finally { l.SetTop(top); }
         }
 
-        // Calls with self (when given) before args; the first result as ret (nil -> default), or null for void.
-        internal object InvokeAs(Type ret, LuaTable self, object[] args)
+        // The first result as ret (nil -> default), or null for void.
+        internal object InvokeAs(Type ret, object[] args)
         {
             var l = r.Begin(out int top);
             try
             {
-                if (self != null) args = [self, .. args];
                 Run(l, top, args);
                 if (ret == typeof(void)) return null;
                 if (l.GetTop() < top + 2 || l.Type(top + 2) == LuaType.Nil) return ret.IsValueType ? Activator.CreateInstance(ret) : null;
@@ -144,23 +143,7 @@ namespace LuaInterface
 
         internal LuaTable(LuaState s, Lua l, int idx) { r = new LuaRef(s, l, idx); }
 
-        // Fields are read and written with metamethods (inherited methods are found), under pcall.
-        public object this[string key]
-        {
-            get
-            {
-                var l = Begin("get", key, out int top);
-                try { LuaState.EndCall(l, top, 2); return ToLua.ToObjectAt(r.state, l, top + 2); }
-                finally { l.SetTop(top); }
-            }
-            set
-            {
-                var l = Begin("set", key, out int top);
-                try { ToLua.PushAny(r.state, l, value); LuaState.EndCall(l, top, 3); }
-                finally { l.SetTop(top); }
-            }
-        }
-
+        // A field is read with metamethods (inherited methods are found), under pcall.
         public LuaFunction GetLuaFunction(string name)
         {
             var l = Begin("get", name, out int top);
