@@ -12,10 +12,10 @@ namespace LuaFramework
         private const int serverTimeZone = 8;
 
         /// <summary>
-        /// Seconds to add to the local UTC clock to get server time. It stays double.MaxValue until
-        /// serverTime is assigned, so earlier reads give no real time.
+        /// Seconds to add to the local UTC clock to get server time. It stays 0, the device clock,
+        /// until serverTime is assigned.
         /// </summary>
-        private static double serverTimeLocalTimeDValue = double.MaxValue;
+        private static double serverTimeLocalTimeDValue = 0;
         public static double serverTime
         {
             get
