@@ -8,7 +8,9 @@ public class LuaTests
     const string Script = @"
         local Regex = System.Text.RegularExpressions.Regex
         pinged = nil
-        LuaFramework.Facade.Instance:AddObserver('test.ping', function(args) pinged = args[0] end)
+        local function ping(args) pinged = args[0] end
+        LuaFramework.Facade.Instance:AddObserver('test.ping', ping)
+        function unwatch() LuaFramework.Facade.Instance:RemoveObserver('test.ping', ping) end
         local doc = System.Xml.XmlDocument.New()
         doc:LoadXml('<views><scene/></views>')
         local ok, err = pcall(LuaFramework.StringUtils.Base64StringToString, '@@')
@@ -42,6 +44,9 @@ public class LuaTests
         Facade.Instance.PostNotification("test.ping", "pong");
         Facade.Instance.GC();
         Assert.Equal(new object[] { "pong", true }, lua.CallFunction("getPinged"));
+        lua.CallFunction("unwatch");
+        Facade.Instance.PostNotification("test.ping", "again");
+        Assert.Equal("pong", lua.CallFunction("getPinged")[0]);
     }
 
     [Fact]

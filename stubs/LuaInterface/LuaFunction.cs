@@ -22,7 +22,7 @@ namespace LuaInterface
     sealed class LuaRef
     {
         internal readonly LuaState state;
-        readonly IntPtr ptr;   // lua_topointer: the same for the same function or table
+        internal readonly IntPtr ptr;   // lua_topointer: the same for the same function or table
         int reference;
 
         internal LuaRef(LuaState s, Lua l, int idx)

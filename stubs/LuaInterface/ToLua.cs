@@ -1,7 +1,6 @@
 // Stand-in for tolua's runtime: ToLua, moving values between the Lua stack and C# (push, check, to).
 using System;
 using System.Collections;
-using System.Collections.Generic;
 using Lua = KeraLua.Lua;
 using LuaType = KeraLua.LuaType;
 using Vector2 = UnityEngine.Vector2;
@@ -199,7 +198,7 @@ namespace LuaInterface
             if (t == typeof(LuaFunction) || typeof(Delegate).IsAssignableFrom(t)) return lt == LuaType.Function;
             if (t == typeof(LuaTable)) return lt == LuaType.Table;
             if (t == typeof(byte[]) && lt == LuaType.String) return true;
-            return lt == LuaType.Table && (IsValueTable(t) || t.IsArray && t.GetArrayRank() == 1 || IsList(t));
+            return lt == LuaType.Table && (IsValueTable(t) || t.IsArray && t.GetArrayRank() == 1);
         }
 
         // Reads the value at idx as a t; Is(s, l, idx, t) has passed.
@@ -228,21 +227,16 @@ namespace LuaInterface
             if (t == typeof(LuaTable)) return new LuaTable(s, l, idx);
             if (t == typeof(byte[])) return l.ToBuffer(idx);
             if (IsValueTable(t)) return ReadValueTable(l, idx, t);
-            // a Lua array (1..#t) into a C# array or List<T>
-            Type et = t.IsArray ? t.GetElementType() : t.GetGenericArguments()[0];
-            int n = (int)l.RawLen(idx);
-            var items = new List<object>(n);
-            for (int i = 1; i <= n; i++)
+            // a Lua array (1..#t) into a C# array
+            Type et = t.GetElementType();
+            var array = Array.CreateInstance(et, (int)l.RawLen(idx));
+            for (int i = 0; i < array.Length; i++)
             {
-                l.RawGetInteger(idx, i);
-                try { items.Add(To(s, l, -1, et)); } finally { l.Pop(1); }
+                l.RawGetInteger(idx, i + 1);
+                try { array.SetValue(To(s, l, -1, et), i); } finally { l.Pop(1); }
             }
-            IList list = t.IsArray ? Array.CreateInstance(et, n) : (IList)Activator.CreateInstance(t);
-            for (int i = 0; i < n; i++) if (t.IsArray) list[i] = items[i]; else list.Add(items[i]);
-            return list;
+            return array;
         }
-
-        static bool IsList(Type t) => t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>);
 
         static bool IsValueTable(Type t) => t == typeof(Vector2) || t == typeof(Vector3) || t == typeof(Color)
             || t == typeof(Color32) || t == typeof(Rect) || t == typeof(Quaternion);

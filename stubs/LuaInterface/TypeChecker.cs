@@ -89,8 +89,23 @@ namespace LuaInterface
         static Func<LuaFunction, LuaTable, bool, T> create;
 
         public static void Init(Func<LuaFunction, LuaTable, bool, T> create) => DelegateTraits<T>.create = create;
-        public static T Create(LuaFunction func) => create != null ? create(func, null, false) : throw NotRegistered();
-        public static T Create(LuaFunction func, LuaTable self) => create != null ? create(func, self, true) : throw NotRegistered();
+        public static T Create(LuaFunction func) => Create(func, null, false);
+        public static T Create(LuaFunction func, LuaTable self) => Create(func, self, true);
+
+        static T Create(LuaFunction func, LuaTable self, bool flag)
+        {
+            if (create == null) throw NotRegistered();
+            if (func == null) return create(func, self, flag);
+            var made = func.r.state.delegates;
+            var key = (typeof(T), func.r.ptr, self?.r.ptr ?? IntPtr.Zero);
+            lock (made)
+            {
+                if (made.TryGetValue(key, out var w) && w.TryGetTarget(out Delegate d)) return (T)(object)d;
+                T t = create(func, self, flag);
+                made[key] = new WeakReference<Delegate>((Delegate)(object)t);
+                return t;
+            }
+        }
         static LuaException NotRegistered() => new LuaException("delegate type not registered by DelegateFactory: " + typeof(T).FullName);
     }
 }

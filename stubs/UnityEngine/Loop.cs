@@ -8,7 +8,7 @@ namespace UnityEngine
 {
     /// <summary>
     /// The host's entry: runs one frame of the engine. Start of newly enabled behaviours, Update,
-    /// due InvokeRepeating calls, resumed coroutines, LateUpdate, the UI rebuild, end-of-frame
+    /// due InvokeRepeating calls, resumed coroutines, LateUpdate, OnGUI, the UI rebuild, end-of-frame
     /// coroutines, due destroys, then Time moves on by one fixed step.
     /// </summary>
     public static class Engine
@@ -36,6 +36,8 @@ namespace UnityEngine
             ResumeCoroutines(false);
             foreach (MonoBehaviour mb in Behaviours())
                 if (mb.CanRun && mb.started) mb.Send("LateUpdate");
+            foreach (MonoBehaviour mb in Behaviours())
+                if (mb.CanRun && mb.started) mb.Send("OnGUI");
             beforeRender?.Invoke();
             ResumeCoroutines(true);
             foreach (KeyValuePair<Object, float> d in destroys.ToArray())
@@ -74,9 +76,10 @@ namespace UnityEngine
         bool IsDone { get; }
     }
 
-    /// <summary>Simulated time: every frame lasts one fixed step, whatever the wall clock says.</summary>
+    /// <summary>Simulated time: every frame lasts one fixed step, whatever the wall clock says; realtimeSinceStartup is the wall clock.</summary>
     public static class Time
     {
+        static readonly System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
         internal const float step = 0.02f;
         internal static float now;
         internal static int frameCount;
@@ -84,7 +87,7 @@ namespace UnityEngine
         public static float time => now;
         public static float deltaTime => step;
         public static float unscaledDeltaTime => step;
-        public static float realtimeSinceStartup => now;
+        public static float realtimeSinceStartup => (float)clock.Elapsed.TotalSeconds;
         public static float timeScale => 1f;
     }
 

@@ -185,10 +185,11 @@ namespace UnityEngine.UI
     }
     [RequireComponent(typeof(RectTransform))]
     public class Selectable : UnityEngine.EventSystems.UIBehaviour { }
-    public class Button : Selectable
+    public class Button : Selectable, UnityEngine.EventSystems.IPointerClickHandler
     {
         public class ButtonClickedEvent : UnityEngine.Events.UnityEvent { }
         public ButtonClickedEvent onClick { get; } = new ButtonClickedEvent();
+        public void OnPointerClick(UnityEngine.EventSystems.PointerEventData eventData) => onClick.Invoke();
     }
     public class InputField : Selectable
     {
