@@ -9,7 +9,9 @@ public static class LuaBinder
     public static void Bind(LuaState L)
     {
         L.BeginModule(null);
+        NotiDataWrap.Register(L);
         ScrollViewWithBarWrap.Register(L);
+        ThreadEventWrap.Register(L);
         L.BeginModule("System");
         System_EventArgsWrap.Register(L);
         L.BeginModule("IO");
@@ -50,6 +52,7 @@ public static class LuaBinder
         LuaFramework_BaseMonoWrap.Register(L);
         LuaFramework_CSharpSingle_LuaFramework_LocalizationWrap.Register(L);
         LuaFramework_CSharpSingle_Rome_Map_MapModel_LandNameListWrap.Register(L);
+        LuaFramework_CSharpSingle_Rome_Map_MapModel_ProvinceNameListWrap.Register(L);
         LuaFramework_CaptureUtilsWrap.Register(L);
         LuaFramework_ChatScrollViewWrap.Register(L);
         LuaFramework_ClipboardWrap.Register(L);
@@ -67,6 +70,7 @@ public static class LuaBinder
         LuaFramework_ListUtilsWrap.Register(L);
         LuaFramework_LocalizationWrap.Register(L);
         LuaFramework_LocalpushMgrWrap.Register(L);
+        LuaFramework_MonoSingle_LuaFramework_TimePointUtilsWrap.Register(L);
         LuaFramework_NetWrap.Register(L);
         LuaFramework_NetSocketWrap.Register(L);
         LuaFramework_NotificationCoreWrap.Register(L);
@@ -78,7 +82,10 @@ public static class LuaBinder
         LuaFramework_ThreadManagerWrap.Register(L);
         LuaFramework_TimePointUtilsWrap.Register(L);
         LuaFramework_TimerManagerWrap.Register(L);
+        LuaFramework_TimerWrap.Register(L);
         LuaFramework_ViewAttriWrap.Register(L);
+        LuaFramework_ViewBaseWrap.Register(L);
+        LuaFramework_ViewCoreWrap.Register(L);
         LuaFramework_ViewLayersWrap.Register(L);
         LuaFramework_XmlUtilsWrap.Register(L);
         LuaFramework_ZipUtilsWrap.Register(L);

@@ -7,11 +7,11 @@ using Xunit;
 
 public class UpdateTests
 {
-    const string NoNotice = "{\"upnoticelist\":[]}";
+    internal const string NoNotice = "{\"upnoticelist\":[]}";
     const string OneNotice = "{\"upnoticelist\":[{\"title\":\"Hello\",\"content\":\"Servers restart at 4\"}]}";
 
     /// <summary>A copy of the shipped package for the server, and the login data, in the test's folder.</summary>
-    static WebServer Serve(TestScene scene, string notices, int port = 0)
+    internal static WebServer Serve(TestScene scene, string notices, int port = 0)
     {
         string package = Path.Combine(scene.dir, "server");
         if (!Directory.Exists(package)) CopyPackage(package);

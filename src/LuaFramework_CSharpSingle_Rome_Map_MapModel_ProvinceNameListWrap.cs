@@ -1,0 +1,43 @@
+using LuaInterface;
+using LuaFramework;
+using System;
+
+/// <summary>
+/// Exposes the shared ProvinceNameList instance to Lua as a read-only property.
+/// </summary>
+public class LuaFramework_CSharpSingle_Rome_Map_MapModel_ProvinceNameListWrap
+{
+    public LuaFramework_CSharpSingle_Rome_Map_MapModel_ProvinceNameListWrap()
+    {
+    }
+
+    public static void Register(LuaState L)
+    {
+        // The generic, nested type gets a flat Lua name since its own name is unusable there.
+        L.BeginClass(typeof(CSharpSingle<Rome.Map.MapModel.ProvinceNameList>), typeof(System.Object),
+                     "CSharpSingle_Rome_Map_MapModel_ProvinceNameList");
+        L.RegFunction("__tostring", new LuaCSFunction(ToLua.op_ToString));
+        // With no setter, Lua can read Instance but never replace it.
+        L.RegVar("Instance",
+                 new LuaCSFunction(
+                     LuaFramework_CSharpSingle_Rome_Map_MapModel_ProvinceNameListWrap.get_Instance), (LuaCSFunction) null);
+        L.EndClass();
+    }
+
+    [MonoPInvokeCallback(typeof(LuaCSFunction))]
+    private static int get_Instance(System.IntPtr L)
+    {
+        int result;
+        try
+        {
+            ToLua.PushObject(L, CSharpSingle<Rome.Map.MapModel.ProvinceNameList>.Instance);
+            result = 1;
+        }
+        catch (System.Exception e)
+        {
+            result = LuaDLL.toluaL_exception(L, e);
+        }
+
+        return result;
+    }
+}
