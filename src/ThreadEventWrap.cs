@@ -104,8 +104,8 @@ public class ThreadEventWrap
 			o = ToLua.ToObject(L, 1);
 			ThreadEvent obj = (ThreadEvent)o;
 			// A Lua array such as { url, path } becomes the list, in order.
-			List<object> arg0 = (List<object>)ToLua.CheckObject<List<object>>(L, 2);
-			obj.evParams = arg0;
+			object[] arg0 = ToLua.CheckObjectArray(L, 2);
+			obj.evParams = new List<object>(arg0);
 			return 0;
 		}
 		catch (Exception e)
