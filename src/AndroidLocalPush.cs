@@ -27,6 +27,10 @@ public class AndroidLocalPush : ILocalPush
 
     public void Unregister(int id)
     {
+        if (anObj != null)
+        {
+            anObj.CallStatic("Unregister", id);
+        }
     }
 
     public void ClearAll()

@@ -33,11 +33,11 @@ public class ScriptUtilityTests
         using TestScene scene = new TestScene();
         AndroidJavaObject.calls.Clear();
         scene.StartLua(PushScript).CallFunction("push");
-        // A time already past is not registered; the device has no call to unregister one; once
-        // cleared, the device object is gone.
-        Assert.Equal(2, AndroidJavaObject.calls.Count);
+        // A time already past is not registered; once cleared, the device object is gone.
+        Assert.Equal(3, AndroidJavaObject.calls.Count);
         Assert.Matches(@"^com\.pribevia\.commontool\.AlarmReceiver\.Register\(1, Troops ready, Game, Troops ready, (59|60), False\)$", AndroidJavaObject.calls[0]);
-        Assert.Equal("com.pribevia.commontool.AlarmReceiver.CancelAll()", AndroidJavaObject.calls[1]);
+        Assert.Equal("com.pribevia.commontool.AlarmReceiver.Unregister(1)", AndroidJavaObject.calls[1]);
+        Assert.Equal("com.pribevia.commontool.AlarmReceiver.CancelAll()", AndroidJavaObject.calls[2]);
     }
 
     const string XmlScript = @"
@@ -104,6 +104,38 @@ public class ScriptUtilityTests
         Assert.True(File.Exists(Path.Combine(dir, "out", "kept.txt")));
         Assert.False(ZipUtils.UnZip(Path.Combine(dir, "missing.zip"), Path.Combine(dir, "out")));
         Directory.Delete(dir, true);
+    }
+
+    const string WrongPasswordScript = @"
+        function unzip(zip, out) return LuaFramework.ZipUtils.UnZip(zip, out, 'p327', '') end";
+
+    [Fact]
+    public void UnZipRefusesAWrongPasswordThatPassesTheOneByteCheck()
+    {
+        using TestScene scene = new TestScene();
+        string zip = Path.Combine(scene.dir, "locked.zip"), output = Path.Combine(scene.dir, "out");
+        // a.txt zipped with the password "secret"; "p327" passes its one-byte password check.
+        File.WriteAllBytes(zip, Convert.FromBase64String("UEsDBC0ACQgIAJNjjV1Dvrfo//////////8FABQAYS50eHQBABAAAQAAAAAAAAAPAAAAAAAAAEFx5pKySUVBTtPlbV0kX1BLBwhDvrfoDwAAAAAAAAABAAAAAAAAAFBLAQIzAC0ACQgIAJNjjV1Dvrfo//////////8FABQAAAAAAAAAAAAAAAAAAABhLnR4dAEAEAABAAAAAAAAAA8AAAAAAAAAUEsFBgAAAAABAAEARwAAAF4AAAAAAA=="));
+        Assert.Equal(false, scene.StartLua(WrongPasswordScript).CallFunction("unzip", zip, output)[0]);
+        Assert.False(File.Exists(Path.Combine(output, "a.txt")));
+    }
+
+    const string TextScript = @"
+        function text(link)
+            link:CreateLink(true)
+            local StringUtils = LuaFramework.StringUtils
+            return StringUtils.IsNumAndEnChAndChineseCh('Rome2罗马'), StringUtils.IsNumAndEnChAndChineseCh('罗马!')
+        end";
+
+    [Fact]
+    public void ChineseTextPassesTheCheckAndALinkIsUnderlinedToItsWidth()
+    {
+        using TestScene scene = new TestScene();
+        GameObject label = new GameObject("Label");
+        label.transform.SetParent(scene.canvas.transform, false);
+        label.AddComponent<UnityEngine.UI.Text>().text = new string('x', 20);
+        Assert.Equal(new object[] { true, false }, scene.StartLua(TextScript).CallFunction("text", label.AddComponent<TextLink>()));
+        Assert.Equal(new string('_', 20), label.transform.Find("Underline").GetComponent<UnityEngine.UI.Text>().text);
     }
 
     const string BadWordScript = @"

@@ -58,4 +58,29 @@ public class TextureTests
         Assert.Equal(0f, tex.GetPixel(2, 1).r);
         Assert.Equal(0f, tex.GetPixel(6, 1).a);
     }
+
+    [Fact]
+    public void ABorderedRectIsItsSizeAndAStarStandsUp()
+    {
+        Texture2D tex = new Texture2D(12, 12, TextureFormat.RGBA32, false);
+        tex.FillRectWithBorder(1, 1, 10, 10, Color.red, 1, Color.green);
+        Assert.Equal(100, tex.GetPixels().Count(c => c.a > 0));
+        Assert.Equal(new[] { 1f, 1f, 0f }, new[] { tex.GetPixel(10, 5).g, tex.GetPixel(9, 5).r, tex.GetPixel(9, 5).g });
+
+        Texture2D star = new Texture2D(100, 100, TextureFormat.RGBA32, false);
+        star.FillStar(50, 50, 100, 100, Color.red);
+        Assert.Equal(new[] { 1f, 0f }, new[] { star.GetPixel(50, 95).r, star.GetPixel(50, 5).r });
+    }
+
+    const string CaptureScript = @"
+        function capture(format, cameras) return LuaFramework.CaptureUtils.CaptureCameraRT(64, 32, format, cameras) end";
+
+    [Fact]
+    public void CaptureCameraRTRendersIntoATextureOfTheSizeAndFormat()
+    {
+        using TestScene scene = new TestScene();
+        Camera camera = GameObject.Find("ViewCamera").GetComponent<Camera>();
+        RenderTexture rt = (RenderTexture)scene.StartLua(CaptureScript).CallFunction("capture", RenderTextureFormat.ARGB32, new[] { camera })[0];
+        Assert.Equal(new object[] { 64, 32, RenderTextureFormat.ARGB32, null }, new object[] { rt.width, rt.height, rt.format, camera.targetTexture });
+    }
 }

@@ -253,6 +253,26 @@ public class UiTests
         }
     }
 
+    [Fact]
+    public void TweensStartFromTheLocalScaleAndPositionAndAFadeTakesItsTime()
+    {
+        using TestScene scene = new TestScene();
+        scene.canvas.transform.position = new Vector3(100, 0, 0);
+        // Looping, each arrival goes back to the start: the scale at Start (0, not the local x 50), the local x 5.
+        List<float> scale = Play<DoTweenScale>(scene, t => t.localScale.x, c => { c.transform.localPosition = new Vector3(50, 20, 0); c.to = new Vector3(2, 2, 2); c.MoveTime = 0.1f; c.style = DoTweenStyle.Loop; });
+        List<float> position = Play<DoTweenPosition>(scene, t => t.localPosition.x, c => { c.form = new Vector3(5, 0, 0); c.to = new Vector3(10, 0, 0); c.MoveTime = 0.1f; c.style = DoTweenStyle.Loop; });
+        Assert.Equal(new[] { 0f, 5f }, new[] { scale[4], position[4] });
+        Assert.InRange(position[0], 5f, 10f);
+
+        GameObject faded = OnCanvas(scene, "Faded");
+        Material material = faded.AddComponent<MeshRenderer>().material = new Material((Shader)null) { color = new Color(1, 1, 1, 1) };
+        faded.SetFadeAlpha(0.5f, 0.1f);
+        TestScene.Frames(1);
+        Assert.InRange(material.color.a, 0.51f, 0.99f);
+        TestScene.Frames(4);
+        Assert.Equal(0.5f, material.color.a);
+    }
+
     const string HandlerScript = @"
         calls = {}
         local panel = {name = 'panel'}

@@ -27,6 +27,14 @@ public class UtilityTests
     }
 
     [Fact]
+    public void FloatsSwapTheirBytesAndAWrappedArrayIsItsContent()
+    {
+        Assert.Equal(new byte[] { 0x3F, 0xC0, 0, 0 }, System.BitConverter.GetBytes(Converter.GetBigEndian(1.5f)));
+        Assert.Equal(2, ByteBuffer.CreateSepByteBuffer().ReadableBytes());
+        Assert.Equal(new byte[] { 1, 2, 3, 4, 5, 6 }, ByteBuffer.Allocate(new byte[] { 1, 2, 3, 4, 5, 6 }).ReadBytes());
+    }
+
+    [Fact]
     public void StringUtilsPadsSplitsAndEncodes()
     {
         Assert.Equal("05", StringUtils.IntToTimeStr(5));

@@ -28,12 +28,12 @@ namespace LuaFramework
 		}
 
 		/// <summary>
-		/// The given array is used as backing storage without a copy. The write index starts at 0,
-		/// so its contents count as free space and are not readable until written over.
+		/// The given array is used as backing storage without a copy; its contents are readable.
 		/// </summary>
 		private ByteBuffer(byte[] bytes)
 		{
 			this.buf = bytes;
+			this.writeIndex = bytes.Length;
 		}
 
 		public static ByteBuffer Allocate(int capacity)

@@ -10,7 +10,14 @@ namespace LuaFramework
 			{
 				return null;
 			}
-			return RenderTexture.active;
+			RenderTexture renderTexture = new RenderTexture(texW, texH, -1, texFormat);
+			foreach (Camera camera in cameras)
+			{
+				camera.targetTexture = renderTexture;
+				camera.Render();
+				camera.targetTexture = null;
+			}
+			return renderTexture;
 		}
 
 		/// <summary>

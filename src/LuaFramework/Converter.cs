@@ -52,10 +52,7 @@ namespace LuaFramework
         public static float GetBigEndian(float value)
 		{
             if (BitConverter.IsLittleEndian) {
-                // This cast converts the number's value to an integer and drops the fraction; it
-                // does not reinterpret the bits, and the integer result is then returned as a
-                // float.
-                return swapByteOrder((Int32)value);
+                return BitConverter.Int32BitsToSingle(swapByteOrder(BitConverter.SingleToInt32Bits(value)));
             }
             return value;
         }

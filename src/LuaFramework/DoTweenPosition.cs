@@ -49,12 +49,12 @@ namespace LuaFramework
 
         void One(Vector3 v0, Vector3 v1)
         {
-            this.transform.position = v0;
+            this.transform.localPosition = v0;
             this.transform.DOLocalMove(v1, MoveTime);
         }
         void Loop(Vector3 v0, Vector3 v1)
         {
-            this.transform.position = v0;
+            this.transform.localPosition = v0;
             this.transform.DOLocalMove(v1, MoveTime).OnComplete(() =>
             {
                 Loop(form, v1);

@@ -16,11 +16,11 @@ namespace LuaFramework
         {
             if (form == Vector3.zero)
             {
-                form = this.transform.localPosition;
+                form = this.transform.localScale;
             }
             if (to == Vector3.zero)
             {
-                to = this.transform.localPosition;
+                to = this.transform.localScale;
             }
         }
         void OnEnable()

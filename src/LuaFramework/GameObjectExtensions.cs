@@ -1,3 +1,4 @@
+using DG.Tweening;
 using LuaFramework;
 using UnityEngine;
 using UnityEngine.UI;
@@ -263,9 +264,9 @@ namespace LuaFramework
                 // A destroyed Unity object converts to false, so destroyed renderers are skipped.
                 if (r)
                 {
-                    // Reading r.material gives this renderer its own material instance. The colour
-                    // change does not reach the shared material or other objects using it.
-                    r.material.color = new Color(1, 1, 1, 0);
+                    // Reading r.material gives this renderer its own material instance. The fade
+                    // does not reach the shared material or other objects using it.
+                    r.material.DOFade(end, dur);
                 }
             }
         }

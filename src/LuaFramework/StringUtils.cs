@@ -71,7 +71,7 @@ namespace LuaFramework
         static public bool IsNumAndEnChAndChineseCh(string input)
         {
             // This also allows characters from 一 through 龥 in the CJK block.
-            string strRegex = @"^[A-Za-z0-9\一-\龥]+$";
+            string strRegex = @"^[A-Za-z0-9\u4e00-\u9fa5]+$";
             Regex re = new Regex(strRegex);
             return re.IsMatch(input);
         }

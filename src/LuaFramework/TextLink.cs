@@ -48,10 +48,10 @@ namespace LuaFramework
                 underLineText.text = "_";
                 float underLineWidth = underLineText.preferredWidth;
                 float srcTextWidth = text.transform.GetComponent<Text>().preferredWidth;
-                // With 200 px of text and a 10 px underscore, count is 20. The loop adds 18 to the
-                // first underscore, 19 in total.
+                // With 200 px of text and a 10 px underscore, count is 20. The loop adds 19 to the
+                // first underscore, 20 in total.
                 float count = Mathf.Round(srcTextWidth / underLineWidth);
-                for (int i = 1; i < count - 1; i++)
+                for (int i = 1; i < count; i++)
                 {
                     underLineText.text += "_";
                 }

@@ -511,10 +511,10 @@ public static class Texture2DExtensions
             new Vector2(232, 643),new Vector2(0,381),new Vector2(334, 314)};
         for (int i = 0; i < points.Length; i++)
         {
-            // Same 1000-unit template mapping as the triangle; the ten points alternate outer tips
-            // and inner corners, clockwise from the top.
+            // The triangle's 1000-unit template mapping with y flipped (this template is y-down); the
+            // ten points alternate outer tips and inner corners from the top.
             points[i].x = (points[i].x - 500) / 1000 * w + x;
-            points[i].y = (points[i].y - 500) / 1000 * h + y;
+            points[i].y = (500 - points[i].y) / 1000 * h + y;
 
         }
         FillPolygon(texture, points, c, 0);
@@ -534,20 +534,19 @@ public static class Texture2DExtensions
     public static void FillRectWithBorder(this Texture2D texture, int x, int y, float w, float h, Color c,int border, Color borderColor)
     {
         int sx = x;
-        // The bounds are inclusive, so w + 1 by h + 1 pixels are written; w and h are cut to int
-        // first.
+        // The end bounds are exclusive, so w by h pixels are written; w and h are cut to int first.
         int ex = x + (int)w;
         int sy = y;
         int ey = y + (int)h;
 
-        for (int i = sx; i <= ex; ++i)
+        for (int i = sx; i < ex; ++i)
         {
             // Columns within border pixels of either side are border for every row; the row test
             // is done per pixel.
-            bool indent = (i - sx) < border || (ex - i) < border;
-            for (int j = sy; j <= ey; ++j)
+            bool indent = (i - sx) < border || (ex - i) <= border;
+            for (int j = sy; j < ey; ++j)
             {
-                if (indent || (j - sy) < border  || (ey - j) < border) //判定边框缩进
+                if (indent || (j - sy) < border  || (ey - j) <= border) //判定边框缩进
                 {
                     texture.SetPixel(i, j, borderColor);
                 }

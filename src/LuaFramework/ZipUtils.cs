@@ -107,10 +107,19 @@ namespace LuaFramework
                         return false;
                     }
                     Directory.CreateDirectory(Path.GetDirectoryName(path));
-                    using (input)
-                    using (FileStream output = File.Create(path))
+                    try
                     {
-                        input.CopyTo(output);
+                        using (input)
+                        using (FileStream output = File.Create(path))
+                        {
+                            input.CopyTo(output);
+                        }
+                    }
+                    catch (System.Exception)
+                    {
+                        // A wrong password that passes the one-byte check fails here instead.
+                        File.Delete(path);
+                        return false;
                     }
                 }
             }

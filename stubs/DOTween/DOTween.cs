@@ -10,14 +10,14 @@ namespace DG.Tweening
     public delegate void TweenCallback();
     public delegate void TweenCallback<in T>(T value);
     /// <summary>
-    /// Moves one value of a target component from its value at creation to the end value over
-    /// the duration, advanced each frame by the runner. A destroyed target ends it silently.
+    /// Moves one value of a target component or material from its value at creation to the end
+    /// value over the duration, advanced each frame by the runner. A destroyed target ends it silently.
     /// </summary>
     public abstract class Tween
     {
         public TweenCallback onComplete;
         public TweenCallback onUpdate;
-        internal Component target;
+        internal UnityEngine.Object target;
         internal float duration, elapsed;
         internal Ease ease = Ease.OutQuad;
         internal Action<float> apply; // sets the value at eased progress k; k = 1 gives exactly the end value
@@ -64,7 +64,7 @@ namespace DG.Tweening
         internal static readonly List<Tween> tweens = new List<Tween>();
         static TweenRunner instance;
 
-        internal static Tweener Play<T>(Component target, DOGetter<T> getter, DOSetter<T> setter, T endValue, float duration, Func<T, T, float, T> lerp)
+        internal static Tweener Play<T>(UnityEngine.Object target, DOGetter<T> getter, DOSetter<T> setter, T endValue, float duration, Func<T, T, float, T> lerp)
         {
             if (instance == null) instance = new GameObject("[DOTween]").AddComponent<TweenRunner>();
             T startValue = getter();
@@ -112,6 +112,9 @@ namespace DG.Tweening
         public static Tweener DOLocalMove(this UnityEngine.Transform target, UnityEngine.Vector3 endValue, float duration, bool snapping = false) =>
             TweenRunner.Play(target, () => target.localPosition, v => target.localPosition = v, endValue, duration, (a, b, k) => Lerp(a, b, k, snapping));
         public static Tweener DOFade(this UnityEngine.UI.Image target, float endValue, float duration) =>
+            TweenRunner.Play(target, () => target.color.a, a => { Color c = target.color; c.a = a; target.color = c; },
+                endValue, duration, (a, b, k) => Lerp(a, b, k, false));
+        public static Tweener DOFade(this UnityEngine.Material target, float endValue, float duration) =>
             TweenRunner.Play(target, () => target.color.a, a => { Color c = target.color; c.a = a; target.color = c; },
                 endValue, duration, (a, b, k) => Lerp(a, b, k, false));
         public static Tweener DOFade(this UnityEngine.CanvasGroup target, float endValue, float duration) =>

@@ -131,6 +131,7 @@ namespace UnityEngine
     {
         // A pixel store cleared to (0, 0, 0, 0); nothing renders into it.
         public RenderTexture(int width, int height, int depth) => Allocate(width, height);
+        public RenderTexture(int width, int height, int depth, RenderTextureFormat format) : this(width, height, depth) => this.format = format;
         public static RenderTexture active { get; set; }
         public RenderTextureFormat format { get; private set; } = RenderTextureFormat.ARGB32;
         public static RenderTexture GetTemporary(int width, int height, int depthBuffer, RenderTextureFormat format) => new RenderTexture(width, height, depthBuffer) { format = format };
