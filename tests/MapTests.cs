@@ -33,6 +33,10 @@ public class MapTests
             for i = 0, #list - 1 do t[#t + 1] = list[i] and list[i].id or 0 end
             return table.concat(t, ',')
         end
+        function rect(x, y, w, h)
+            local r = Rome.Map.MapModel.Graph3D.Rect_2to3({ x = x, y = y, width = w, height = h })
+            return table.concat({ r.x, r.y, r.width, r.height }, ' ')
+        end
         function describe(importer)
             local g = importer.graph3D.graph
             local c, k, e, p = g.centers[2], g.corners[8], g.edges[6], g.provinces[1]
@@ -59,10 +63,29 @@ public class MapTests
     {
         using TestScene scene = new TestScene();
         (LuaManager lua, Importer3D importer) = ImportSample(scene);
-        Assert.Equal("1535/10439 1623/10439 10343/10439 10375/10439 10439/10439 complete", lua.CallFunction("calls_")[0]);
+        const string progress = "1535/10532 1623/10532 10343/10532 10388/10532 10440/10532 10468/10532 10532/10532 complete";
+        Assert.Equal(progress, lua.CallFunction("calls_")[0]);
         Assert.Equal("6 12 17 Flatland Velmora 2,3,7,6 1,2,6,9 1,3,5 7 6 3,6 true 2 5 2 7 Northmarch 2,3 true ",
             lua.CallFunction("describe", importer)[0]);
         Assert.Null(importer.GetComponent<Importer>());
+        // A second import on the same component counts the same bytes again.
+        lua.CallFunction("importMap", importer, 1);
+        string Calls() => (string)lua.CallFunction("calls_")[0];
+        Assert.True(TestScene.FramesUntil(() => Calls().Split("complete").Length == 3));
+        Assert.EndsWith(" 10532/10532 complete", Calls());
+        // So does a second decode on one Importer.
+        Importer direct = importer.gameObject.AddComponent<Importer>();
+        (int, int) last = (0, 0);
+        direct.progress = (crt, max) => last = (crt, max);
+        byte[] g = ReadEntry("1.bytes"), tile = ReadEntry("1_tile.bytes");
+        for (int i = 0; i < 2; i++)
+        {
+            direct.StartCoroutine(direct.StartDecode(g, tile));
+            TestScene.Frames(20);
+        }
+        Assert.Equal((g.Length + tile.Length, g.Length + tile.Length), last);
+        // A rect's size is scaled as its corners are, not shifted.
+        Assert.Equal("1.5 2.5 1.0 2.0", lua.CallFunction("rect", 10, 20, 10, 20)[0]);
     }
 
     [Fact]
@@ -120,22 +143,66 @@ public class MapTests
         }
     }
 
-    [Fact]
-    public void LuaBuildsTheSampleMap()
+    static (LuaManager, Map3DCreator, GameObject) BuildSample(TestScene scene)
     {
-        using TestScene scene = new TestScene();
         (LuaManager lua, Importer3D importer) = ImportSample(scene);
+        // The mountain reads its heightmap mirrored.
+        importer.graph3D.mountains[0].heightReverseX = importer.graph3D.mountains[0].heightReverseY = true;
         GameObject world = new GameObject("World");
         Map3DCreator creator = importer.gameObject.AddComponent<Map3DCreator>();
         lua.CallFunction("buildMap", creator, world.transform, importer.graph3D);
         Assert.True(TestScene.FramesUntil(() => creator == null));
+        return (lua, creator, world);
+    }
 
-        Assert.EndsWith(" 9001/9001 complete lazy", (string)lua.CallFunction("calls_")[0]);
+    [Fact]
+    public void LuaBuildsTheSampleMap()
+    {
+        using TestScene scene = new TestScene();
+        (LuaManager lua, Map3DCreator creator, GameObject world) = BuildSample(scene);
+
+        Assert.EndsWith(" 9003/9003 complete lazy", (string)lua.CallFunction("calls_")[0]);
+        // Buildings stand on centers 2, 3, 5 and 6, each in its center's slot.
+        Assert.Equal(new[] { null, null, "2", "3", null, "5", "6" }, creator.buildings.Select(b => b?.name));
         int Meshes(string part) => world.transform.Find(part).GetComponentsInChildren<MeshFilter>().Count(f => f.mesh.triangles.Length > 0);
         Assert.Equal(new[] { 1, 1, 2, 1, 4 }, new[] { "terrain", "Roads", "ProvinceLines", "Rivers", "Mountains" }.Select(Meshes));
         Assert.Equal(new[] { "2", "3", "5", "6" }, world.transform.Find("Buildings").GetComponentsInChildren<Transform>().Skip(1).Select(t => t.name));
-        Assert.Equal(Graph3D.V3_2to3(importer.graph3D.graph.centers[5].point), world.transform.Find("Buildings/5").localPosition);
+        Assert.Equal(Graph3D.V3_2to3(creator.graph3D.graph.centers[5].point), world.transform.Find("Buildings/5").localPosition);
+        // Every LOD's grid corners take the heightmap's corner pixels (grey 30x + 4y of 8x8, mountain height 3).
+        foreach (MeshFilter f in world.transform.Find("Mountains").GetComponentsInChildren<MeshFilter>())
+        {
+            Vector3[] v = f.mesh.vertices;
+            int row = Array.FindIndex(v, p => p.z != v[0].z);
+            Assert.Equal(new[] { 238, 28, 210, 0 }.Select(grey => grey * 3 / 255f), new[] { v[0], v[row - 1], v[^row], v[^1] }.Select(p => p.y),
+                (a, b) => Math.Abs(a - b) < 1e-4);
+        }
     }
+
+    [Fact]
+    public void TheSceneryMovesWithinItsBoundsOnTheBuiltMap()
+    {
+        using TestScene scene = new TestScene();
+        Transform world = BuildSample(scene).Item3.transform;
+        Transform animal = world.Find("CenterObjects/1"), still = world.Find("CenterObjects/2"), bird = world.Find("SkyObjects/1");
+        Assert.True(animal.GetComponent<Animation>().isPlaying);
+        Assert.Equal(Quaternion.Euler(-80, 45, 0), still.GetChild(0).localRotation);
+        UnityEngine.Random.InitState(15);
+        var path = new List<(Vector3, Vector3)>();
+        for (int i = 0; i < 500; i++)
+        {
+            Engine.RunFrame();
+            Vector3 a = animal.position, b = bird.position;
+            path.Add((a, b));
+            // The animal keeps to its 6x4 space around (30, 40), the bird to the map between heights 8 and 12
+            // (a leg may end a frame's step past its target).
+            Assert.True(Within(a.x, 27, 33) && a.y == 0 && Within(a.z, 38, 42));
+            Assert.True(Within(b.x, 0, 111) && Within(b.y, 8, 12) && Within(b.z, 0, 81));
+        }
+        Assert.True(path.Select(p => p.Item1).Distinct().Count() > 100 && path.Select(p => p.Item2).Distinct().Count() > 100);
+        Assert.Equal(new Vector3(50, 0, 20), still.position);
+    }
+
+    static bool Within(float v, float min, float max) => v > min - 0.1f && v < max + 0.1f;
 
     [Fact]
     public void TouchesPanAndZoomTheCameraWithinItsClamps()

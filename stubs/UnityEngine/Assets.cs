@@ -38,7 +38,7 @@ namespace UnityEngine
                     var tex = Get(key, name, ext, read, typeof(Texture2D)) as Texture2D;
                     asset = tex == null ? null : Sprite.Create(tex, new Rect(0, 0, tex.width, tex.height), new Vector2(0.5f, 0.5f));
                     break;
-                case "prefab": asset = GameObject.CreatePrefab(name); break;
+                case "prefab": asset = GameObject.CreatePrefab(name, Utf8.Text(read())); break;
                 default: asset = new AudioClip { lengthSeconds = ext.ToLowerInvariant() == ".wav" ? WavSeconds(read()) : 0f }; break;
             }
             if (asset == null) return null;

@@ -275,11 +275,28 @@ namespace UnityEngine
         internal static GameObject[] GetAll() => s_All.ToArray();
 
         // A prefab asset: a GameObject with a RectTransform that lives outside the scene (no
-        // messages, not found by Find) until Instantiate clones it into the scene.
-        internal static GameObject CreatePrefab(string name)
+        // messages, not found by Find) until Instantiate clones it into the scene. Each line of its
+        // text names an engine component on it ("Animation") or on a child ("model: MeshRenderer").
+        internal static GameObject CreatePrefab(string name, string text)
         {
             GameObject go = new GameObject(name, false);
             go.ToRectTransform();
+            foreach (string line in text.Split('\n', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries))
+            {
+                int colon = line.IndexOf(':');
+                GameObject on = go;
+                if (colon >= 0)
+                {
+                    string child = line.Substring(0, colon).Trim();
+                    on = go.transform.Find(child)?.gameObject;
+                    if (on == null)
+                    {
+                        on = new GameObject(child, false);
+                        on.m_Transform.AttachTo(go.m_Transform);
+                    }
+                }
+                on.AddComponent(typeof(GameObject).Assembly.GetType("UnityEngine." + line.Substring(colon + 1).Trim(), true));
+            }
             return go;
         }
 

@@ -3,6 +3,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -188,8 +189,25 @@ namespace UnityEngine
         // A filter without a mesh makes an empty one on first read.
         public Mesh mesh { get => m_Mesh ??= new Mesh(); set => m_Mesh = value; }
     }
+    // Nothing is drawn, so an active renderer counts as seen while an enabled camera is active: each
+    // frame before drawing, its object's scripts get OnBecameVisible when it turns seen, OnBecameInvisible
+    // when it stops.
     public class Renderer : Component
     {
+        static Renderer() => Engine.beforeRender += SendVisibility;
+        [NonSerialized] bool visible;
+        static void SendVisibility()
+        {
+            GameObject[] all = GameObject.GetAll();
+            bool camera = all.Any(go => go.activeInHierarchy && go.GetComponents<Camera>().Any(c => c.enabled));
+            foreach (Renderer r in all.SelectMany(go => go.GetComponents<Renderer>()))
+            {
+                if (r.visible == (camera && r.gameObject.activeInHierarchy)) continue;
+                r.visible = !r.visible;
+                foreach (MonoBehaviour mb in r.gameObject.GetComponents<MonoBehaviour>())
+                    mb.Send(r.visible ? "OnBecameVisible" : "OnBecameInvisible");
+            }
+        }
         public Material material { get; set; }
         public string sortingLayerName { get; set; } = "Default";
         public int sortingOrder { get; set; }
@@ -312,14 +330,15 @@ namespace UnityEngine
         public void Stop() { playing = false; pausedAt = -1; }
     }
     public sealed class AnimationState { public float normalizedTime { get; set; } }
-    // The stand-in has no animation clips: nothing plays.
+    // The stand-in has no animation clips: it keeps only whether one plays (from Play or CrossFade until Stop).
     public sealed class Animation : Behaviour
     {
-        public bool isPlaying => false;
-        public bool Play() => false;
-        public bool Play(string animation) => false;
-        public void Stop() { }
-        public void CrossFade(string animation) { }
+        bool playing;
+        public bool isPlaying => playing;
+        public bool Play() => playing = true;
+        public bool Play(string animation) => playing = true;
+        public void Stop() => playing = false;
+        public void CrossFade(string animation) => playing = true;
         public AnimationState PlayQueued(string animation) => new AnimationState();
     }
 

@@ -99,10 +99,8 @@ namespace Rome.Map.MapModel
         {
             rect.x = Float_2to3(rect.x);
             rect.y = Float_2to3(rect.y);
-            // Width and height also get the 0.5 offset, which is not a pure scale. A width of 10
-            // becomes 1.5, not 1.0.
-            rect.width = Float_2to3(rect.width);
-            rect.height = Float_2to3(rect.height);
+            rect.width *= ratio_2to3;
+            rect.height *= ratio_2to3;
             return rect;
         }
         /// <summary>

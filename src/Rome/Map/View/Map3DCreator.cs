@@ -43,8 +43,8 @@ namespace Rome.Map.View
         Graph graph;
 
         /// <summary>
-        /// Indexed by position in the filtered build list, not by center id, although it is sized
-        /// by the full center count.
+        /// Indexed by center id, sized by the full center count; slot 0 and centers without a
+        /// building stay null.
         /// </summary>
         public GameObject[] buildings;
         public List<CenterObjectAni> centerObjectAniList;
@@ -564,9 +564,7 @@ namespace Rome.Map.View
                     {
                         if (heightReverseX)
                         {
-                            // With reversal on, x=0 gives (segX)/segment.x, which is slightly
-                            // above 1; GetHeight clamps the resulting pixel index.
-                            mUv.x = (segX - x) / segment.x;
+                            mUv.x = (segment.x - x) / segment.x;
                         }
                         else
                         {
@@ -575,7 +573,7 @@ namespace Rome.Map.View
 
                         if (heightReverseY)
                         {
-                            mUv.y = (segY - y) / segment.y;
+                            mUv.y = (segment.y - y) / segment.y;
                         }
                         else
                         {
@@ -598,19 +596,18 @@ namespace Rome.Map.View
         {
             if (null != texture)
             {
-                // Nearest-pixel lookup. Indices are clamped only at the top edge and can equal the
-                // width or height; the result then depends on the texture wrap mode.
+                // Nearest-pixel lookup. Indices are clamped at the top edge to the last pixel.
                 int x = Mathf.RoundToInt(texture.width * uv.x);
                 int y = Mathf.RoundToInt(texture.height * uv.y);
 
-                if (x > texture.width)
+                if (x > texture.width - 1)
                 {
-                    x = texture.width;
+                    x = texture.width - 1;
                 }
 
-                if (y > texture.height)
+                if (y > texture.height - 1)
                 {
-                    y = texture.height;
+                    y = texture.height - 1;
                 }
 
                 Color c = texture.GetPixel(x, y);
@@ -1177,7 +1174,7 @@ namespace Rome.Map.View
                 building.transform.localPosition = Graph3D.V3_2to3(center.point);
                 building.transform.localScale = new Vector3(build.scale, build.scale, build.scale);
                 building.transform.localRotation = Quaternion.Euler(0, build.rotation, 0);
-                buildings[i] = building;
+                buildings[center.id] = building;
 
                 AddProgress();
                 if (progressCrt % 16 == 0)

@@ -43,7 +43,7 @@ namespace Rome.Map.MapModel.Import
         /// </summary>
         public IEnumerator StartDecode(byte[] g,byte[] gt) {
             progressCrt = 0;
-            progressMax += g.Length + gt.Length;
+            progressMax = g.Length + gt.Length;
 
             yield return StartCoroutine(DecodeGraph(g));
             yield return StartCoroutine(DecodeGraphTile(gt));

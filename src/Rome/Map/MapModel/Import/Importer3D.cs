@@ -64,9 +64,8 @@ namespace Rome.Map.MapModel.Import
 
         public IEnumerator StartDecode(TextAsset[] assets)
         {
-            // progressMax is never reset, so a second decode on the same component adds to the
-            // previous total.
             progressCrt = 0;
+            progressMax = 0;
             for (int i = 0; i < assets.Length; i++)
             {
                 // For example, assets of 1000, 400 and 600 bytes give a progressMax of 2000.
