@@ -2,7 +2,13 @@ using System.IO;
 using LuaFramework;
 using LuaInterface;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
+
+public class BagProxy : ProxyBase
+{
+    protected override void Awake() { base.Awake(); cache = true; }
+}
 
 public class ManagerTests
 {
@@ -62,19 +68,21 @@ public class ManagerTests
         Assert.False(timer.enabled);
     }
 
+    const string TimePoints = @"
+        fired = 0
+        local onTime = LuaFramework.TimePointUtils.OnTimePoint(function() fired = fired + 1 end)
+        function watch(points, second)
+            local seconds = LuaFramework.StringUtils.GetListIntBySplitString(second, string.byte(','))
+            points:AddCallBackOnTimePoint(onTime, nil, nil, nil, nil, seconds)
+            return function() points:RemoveCallBack(onTime) end
+        end
+        function firedTimes() return fired end";
+
     [Fact]
     public void ATimePointFiresOnceItsSecondIsReached()
     {
         using TestScene scene = new TestScene();
-        LuaManager lua = scene.StartLua(@"
-            fired = 0
-            local onTime = LuaFramework.TimePointUtils.OnTimePoint(function() fired = fired + 1 end)
-            function watch(points, second)
-                local seconds = LuaFramework.StringUtils.GetListIntBySplitString(second, string.byte(','))
-                points:AddCallBackOnTimePoint(onTime, nil, nil, nil, nil, seconds)
-                return function() points:RemoveCallBack(onTime) end
-            end
-            function firedTimes() return fired end");
+        LuaManager lua = scene.StartLua(TimePoints);
         DateTimeUtils.serverTime = 1700000000;    // second 20 of a minute
         LuaFunction stop = (LuaFunction)lua.CallFunction("watch", TimePointUtils.Instance, "22")[0];
         TestScene.Frames(60);
@@ -84,6 +92,18 @@ public class ManagerTests
         Assert.Equal(1.0, lua.CallFunction("firedTimes")[0]);
         stop.Call();
         Assert.False(TimePointUtils.Instance.IsInvoking("OnSecondUpdate"));
+    }
+
+    [Fact]
+    public void ATimePointFiresOnTheDeviceClockBeforeServerTimeIsGiven()
+    {
+        using TestScene scene = new TestScene();
+        LuaManager lua = scene.StartLua(TimePoints);
+        typeof(DateTimeUtils).TypeInitializer.Invoke(null, null);   // no server time given yet
+        LuaFunction stop = (LuaFunction)lua.CallFunction("watch", TimePointUtils.Instance, string.Join(",", System.Linq.Enumerable.Range(0, 60)))[0];
+        TestScene.Frames(1);
+        Assert.Equal(1.0, lua.CallFunction("firedTimes")[0]);   // whatever the second
+        stop.Call();
     }
 
     [Fact]
@@ -160,6 +180,42 @@ public class ManagerTests
         TestScene.Frames(1);
         Assert.Equal("Awake LuaFramework.LuaBehaviour,OnEnable,Start,Update,Update,Update,OnDestroy", lua.CallFunction("getCalls")[0]);
         Object.Destroy(go);
+    }
+
+    [Fact]
+    public void RemovingOneLuaBehaviourOrClickLeavesTheOthers()
+    {
+        using TestScene scene = new TestScene();
+        LuaManager lua = scene.StartLua(@"
+            gone, clicks = {}, 0
+            local function part(name) return {OnDestroy = function() gone[#gone + 1] = name end} end
+            runner, idle = part('runner'), part('idle')
+            function parts() return runner, idle, function() clicks = clicks + 1 end end
+            function result() return table.concat(gone, ','), clicks end");
+        object[] parts = lua.CallFunction("parts");
+        GameObject hero = new GameObject("Hero"), jump = new GameObject("Jump");
+        Button button = jump.AddComponent<Button>();
+        LuaBehaviour runner = LuaBehaviour.Get(hero, (LuaTable)parts[0]);
+        LuaBehaviour.Get(hero, (LuaTable)parts[1]);
+        runner.AddClick(jump, (LuaFunction)parts[2]);
+        button.onClick.Invoke();
+        runner.RemoveClick(jump);
+        button.onClick.Invoke();
+        LuaBehaviour.Remove(hero, (LuaTable)parts[1]);
+        TestScene.Frames(1);
+        Assert.Equal(new object[] { "idle", 1.0 }, lua.CallFunction("result"));
+        Assert.Same(runner, hero.GetComponent<LuaBehaviour>());
+        Object.Destroy(hero);
+        Object.Destroy(jump);
+    }
+
+    [Fact]
+    public void AProxyFetchedByNameIsMadeOnceOnTheProxyRoot()
+    {
+        using TestScene scene = new TestScene();
+        ProxyBase bag = Facade.Instance.proxyCore.GetProxy("BagProxy, Tests");
+        Assert.Same(bag, Facade.Instance.proxyCore.GetProxy("BagProxy, Tests"));
+        Assert.Equal("ProxyRoot", bag.gameObject.name);
     }
 
     [Fact]

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using System.Xml;
 using LuaFramework;
@@ -92,5 +93,29 @@ public class ResourceTests
         using TestScene scene = new TestScene();
         Assert.Null(Package().LoadAssetGO("nosuchbundle", "Icon", true));
         Assert.Contains(scene.log, l => l.Contains("abRealName=nosuchbundle.unity3d"));
+    }
+
+    [Fact]
+    public void TwoLoadsInOneFrameShareTheirDependenciesAndUnloadingOneKeepsWhatTheOtherUses()
+    {
+        using TestScene scene = new TestScene();
+        // top -> mid -> base and other -> base, each bundle holding a prefab of its name.
+        string[] bundles = { "top", "mid", "base", "other" };
+        foreach (string b in bundles)
+            using (ZipArchive zip = ZipFile.Open(Path.Combine(scene.dir, b + ".unity3d"), ZipArchiveMode.Create)) zip.CreateEntry(b + ".prefab");
+        using (ZipArchive zip = ZipFile.Open(Path.Combine(scene.dir, "StreamingAssets"), ZipArchiveMode.Create))
+        using (StreamWriter w = new StreamWriter(zip.CreateEntry("AssetBundleManifest.txt").Open()))
+            w.Write("top.unity3d: mid.unity3d\nmid.unity3d: base.unity3d\nother.unity3d: base.unity3d\n");
+        ResourceManager res = Facade.Instance.GetManager<ResourceManager>("ResourceManager");
+        res.SetBaseUrl(scene.dir);
+
+        System.Collections.Generic.List<string> loaded = new System.Collections.Generic.List<string>();
+        foreach (string b in new[] { "top", "other" })
+            res.LoadAssetGOAsync(b, b, true, false, false, assets => loaded.Add(assets[0].name), null, null);
+        TestScene.Frames(5);
+        Assert.Equal(new[] { "other", "top" }, loaded.OrderBy(n => n));
+        Assert.Equal(new[] { 1, 1, 2, 1 }, Counts(res, bundles));
+        res.UnloadAssetBundle("top");
+        Assert.Equal(new[] { -1, -1, 1, 1 }, Counts(res, bundles));
     }
 }

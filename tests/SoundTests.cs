@@ -8,6 +8,7 @@ public class TownScene : ViewBase { }
 public class FieldScene : ViewBase { }
 public class QuietScene : ViewBase { }
 public class ShopPanel : ViewBase { }
+public class QuietPanel : ViewBase { }
 
 public class SoundTests
 {
@@ -17,15 +18,21 @@ public class SoundTests
         <view csName='QuietScene, Tests' res='ScenePortal' bgStyle='0' showStyle='0' layerIndex='0' cache='1' music='' />
       </scenes><panels>
         <view csName='ShopPanel, Tests' res='PanelUpdate' bgStyle='0' showStyle='0' layerIndex='2' cache='0' music='bgm_field' />
+        <view csName='QuietPanel, Tests' res='PanelUpdate' bgStyle='0' showStyle='0' layerIndex='2' cache='0' music='' />
       </panels></views>";
 
-    static SoundManager Start(float musicVolume, float soundVolume)
+    static SoundManager Start()
     {
         ResourceTests.Package();
         XmlDocument doc = new XmlDocument();
         doc.LoadXml(Views);
         Facade.Instance.viewCore.ImportAttrisFromAssetBundle(doc);
-        SoundManager sounds = Facade.Instance.GetManager<SoundManager>("SoundManager");
+        return Facade.Instance.GetManager<SoundManager>("SoundManager");
+    }
+
+    static SoundManager Start(float musicVolume, float soundVolume)
+    {
+        SoundManager sounds = Start();
         sounds.SetAudioVolume(musicVolume, SoundType.music);
         sounds.SetAudioVolume(soundVolume, SoundType.sound);
         return sounds;
@@ -75,11 +82,11 @@ public class SoundTests
 
         // Two tracks in turn, a second of silence after each 2 s track.
         views.ShowView("FieldScene, Tests");
-        Assert.Equal("bgm_field", Music(sounds).clip.name);
+        string first = Music(sounds).clip.name;
         TestScene.Frames(125);
         Assert.False(Music(sounds).isPlaying);
         TestScene.Frames(50);
-        Assert.Equal("bgm_town", Music(sounds).clip.name);
+        Assert.NotEqual(first, Music(sounds).clip.name);
         Assert.True(Music(sounds).isPlaying);
         views.ShowView("QuietScene, Tests");
         Assert.False(sounds.SoundIsPlaying("bgm_town|bgm_field"));
@@ -105,5 +112,46 @@ public class SoundTests
         Assert.Equal("2", seconds.text);
         Assert.False(wave.activeSelf);
         Object.Destroy(length);
+    }
+
+    [Fact]
+    public void SoundsStartAtFullVolumeAndMusicComesBackAfterAQuietPanel()
+    {
+        using TestScene scene = new TestScene();
+        typeof(SoundManager).TypeInitializer.Invoke(null, null);   // the volumes as the program starts
+        SoundManager sounds = Start();
+        ViewCore views = Facade.Instance.viewCore;
+        views.ShowView("TownScene, Tests");
+        TestScene.Frames(200);
+        Assert.Equal(1f, Music(sounds).volume, 3);
+        views.ShowView("QuietPanel, Tests");
+        Assert.False(sounds.SoundIsPlaying("bgm_town"));
+        views.HideView("QuietPanel, Tests");
+        Assert.True(sounds.SoundIsPlaying("bgm_town"));
+
+        // Either track can open the random music.
+        Random.InitState(3);
+        System.Collections.Generic.HashSet<string> firsts = new System.Collections.Generic.HashSet<string>();
+        for (int i = 0; i < 10; i++)
+        {
+            views.ShowView("FieldScene, Tests");
+            firsts.Add(Music(sounds).clip.name);
+            views.ShowView("TownScene, Tests");
+        }
+        Assert.Equal(2, firsts.Count);
+
+        // A sound played when its button shows is not played on its clicks.
+        GameObject button = new GameObject("Button");
+        button.SetActive(false);
+        UISound sound = button.AddComponent<UISound>();
+        sound.soundName = "Sounds/click";
+        sound.trigger = UISound.Trigger.OnEnable;
+        button.SetActive(true);
+        Assert.True(sounds.SoundIsPlaying("Sounds/click"));
+        Assert.Equal(1f, sounds.currMusic.gameObject.GetComponents<AudioSource>()[^1].volume);
+        TestScene.Frames(80);
+        EventTriggerListener.Get(button).OnPointerClick(null);
+        Assert.False(sounds.SoundIsPlaying("Sounds/click"));
+        Object.Destroy(button);
     }
 }

@@ -24,6 +24,10 @@ public class MeshProbe : BaseMeshEffect
     }
 }
 
+public class HomeScene : ViewBase { }
+public class MapScene : ViewBase { }
+public class BattleScene : ViewBase { }
+
 public class UiTests
 {
     static GameObject OnCanvas(TestScene scene, string name)
@@ -298,5 +302,74 @@ public class UiTests
         Assert.Equal(new[] { "down", "press True", "up", "press False", "click", "down", "press True", "long True",
             "up", "press False", "long False", "click", "begin 5", "end 12" }, log);
         Assert.Equal("panel click, panel click, drag 9.0,7.0", lua.CallFunction("called")[0]);
+    }
+
+    const string Views = @"<views><scenes>
+        <view csName='HomeScene, Tests' res='ScenePortal' bgStyle='0' showStyle='0' layerIndex='0' cache='0' />
+        <view csName='MapScene, Tests' res='ScenePortal' bgStyle='0' showStyle='0' layerIndex='0' cache='0' backScenes='HomeScene, Tests|BattleScene, Tests' />
+        <view csName='BattleScene, Tests' res='ScenePortal' bgStyle='0' showStyle='0' layerIndex='0' cache='0' backScenes='MapScene, Tests' />
+      </scenes><panels>
+        <view luaName='BagPanel' res='PanelUpdate' bgStyle='5' showStyle='0' layerIndex='2' cache='0' />
+        <view csName='PanelUpdate' res='PanelUpdate' bgStyle='0' showStyle='0' layerIndex='2' cache='0' zSpace='500' />
+      </panels></views>";
+
+    const string BagScript = @"
+        bag = {clicked = {}}
+        function bag:onSetArgs() end
+        function bag:onAppearStart() end
+        function bag:onAppearDone() end
+        function bag:onClick(go) self.clicked[#self.clicked + 1] = go end
+        function getBag() return bag end
+        function clicked() return bag.clicked[1], bag.clicked[2] end";
+
+    [Fact]
+    public void ALuaViewHearsWhichButtonAndBlursOnceAndScenesGoBackThroughTheirHistory()
+    {
+        using TestScene scene = new TestScene();
+        LuaManager lua = scene.StartLua(BagScript);
+        ViewCore views = Facade.Instance.viewCore;
+        System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+        doc.LoadXml(Views);
+        views.ImportAttrisFromAssetBundle(doc);
+        LuaTable bag = (LuaTable)lua.CallFunction("getBag")[0];
+        Facade.Instance.AddObserver("ViewBase.OnInitDone", args => ((ViewBase)args[1]).luaView = bag);
+
+        views.ShowView("BagPanel");
+        ViewBase view = views.GetActiveView<ViewBase>("BagPanel");
+        GameObject buy = new GameObject("Buy"), sell = new GameObject("Sell");
+        foreach (GameObject button in new[] { buy, sell })
+        {
+            button.transform.SetParent(view.skinTrans);
+            view.AddLuaClick(button);
+        }
+        sell.GetComponent<EventTriggerListener>().OnPointerClick(null);
+        buy.GetComponent<EventTriggerListener>().OnPointerClick(null);
+        Assert.Equal(new[] { "Sell", "Buy" }, lua.CallFunction("clicked").Select(go => ((GameObject)go).name));
+        views.ShowView("PanelUpdate");   // deep enough to re-sort the layer
+        Assert.Single(view.transform.Find("BGCamera").gameObject.GetComponents<UnityEngine.UI.Extensions.RapidBlurEffect>());
+
+        // Map is at the top of the history when it is shown again: it leaves it, and Back goes Battle, Home.
+        foreach (string name in new[] { "HomeScene", "MapScene", "BattleScene", "MapScene" }) views.ShowView(name + ", Tests");
+        views.GoBackScene();
+        views.GoBackScene();
+        TestScene.Frames(2);
+        Assert.IsType<HomeScene>(views.currentScene);
+    }
+
+    [Fact]
+    public void ASortingOnItsOwnCanvasSortsAboveItsViewOnceActivated()
+    {
+        using TestScene scene = new TestScene();
+        GameObject view = OnCanvas(scene, "View"), child = new GameObject("Child");
+        view.AddComponent<ViewSorting>().SetSorting("3", 200);
+        child.transform.SetParent(view.transform, false);
+        child.SetActive(false);
+        Canvas canvas = child.AddComponent<Canvas>();
+        Sorting sorting = child.AddComponent<Sorting>();
+        sorting.isUI = true;
+        sorting.SetOrder(5);
+        child.SetActive(true);
+        Assert.Equal(205, canvas.sortingOrder);
+        Assert.DoesNotContain(scene.log, l => l.Contains("Exception"));
     }
 }

@@ -249,7 +249,7 @@ namespace LuaFramework
             // 再次确认所需的AssetBundle没有被加载过(其他与此AB相关的协程可能已完成了加载)
             ABCounter abc;
             // Another coroutine may have added this bundle while this one was waiting, so the map
-            // is checked only after the yields.
+            // is checked after the dependencies' yields and again after this bundle's own load.
             if (!mgr.abcMap.TryGetValue(abRName, out abc))
             {
                 // AB包的加载使用Manifest里的路径
@@ -261,7 +261,7 @@ namespace LuaFramework
                     abc = new ABCounter(ab);
                     mgr.abcMap.Add(abRName, abc);
                 }
-                else
+                else if (!mgr.abcMap.TryGetValue(abRName, out abc))
                 {
                     Debug.LogError(string.Format("异步加载AssetBundle错误,abRealName={0} url={1}", abRName, mgr.BaseUrl + abRName));
                 }

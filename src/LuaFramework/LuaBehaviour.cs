@@ -2,6 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 using LuaInterface;
 using UnityEngine.UI;
+using UnityEngine.Events;
 
 namespace LuaFramework
 {
@@ -13,6 +14,7 @@ namespace LuaFramework
         private LuaTable luaTable;
         private bool updateEnable;
         private Dictionary<string, LuaFunction> buttons;
+        private readonly Dictionary<string, UnityAction> clicks = new Dictionary<string, UnityAction>();
 
         /// <summary>
         /// AddComponent runs Awake and OnEnable before luaTable is set, so their Lua calls do
@@ -61,8 +63,6 @@ namespace LuaFramework
                     Destroy(components[i]);
                 }
             }
-            LuaBehaviour luaBehaviour = go.GetComponent<LuaBehaviour>();
-            if (luaBehaviour != null) Destroy(luaBehaviour);
         }
 
         //Awake 派发到Lua
@@ -157,12 +157,11 @@ namespace LuaFramework
             // throws.
             buttons.Add(go.name, luafunc);
 
-            go.GetComponent<Button>().onClick.AddListener(
-                delegate ()
+            clicks[go.name] = delegate ()
                 {
                     luafunc.Call<GameObject>(go);
-                }
-            );
+                };
+            go.GetComponent<Button>().onClick.AddListener(clicks[go.name]);
         }
 
         public void RemoveClick(GameObject go)
@@ -176,6 +175,8 @@ namespace LuaFramework
             LuaFunction luafunc = null;
             if (buttons.TryGetValue(go.name, out luafunc))
             {
+                go.GetComponent<Button>().onClick.RemoveListener(clicks[go.name]);
+                clicks.Remove(go.name);
                 luafunc.Dispose();
                 luafunc = null;
                 buttons.Remove(go.name);

@@ -51,7 +51,7 @@ namespace LuaFramework
             }
             else
             {
-                ProxyBase proxy = System.Activator.CreateInstance(Type.GetType(proxyName)) as ProxyBase;
+                ProxyBase proxy = proxyRoot.AddComponent(Type.GetType(proxyName)) as ProxyBase;
                 if (proxy.cache)
                 {
                     proxys.Add(proxyName, proxy);

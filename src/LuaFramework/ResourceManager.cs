@@ -283,15 +283,15 @@ namespace LuaFramework
         }
 
         /// <summary>
-        /// Dependencies are decremented before the bundle itself, matching the counts added when
-        /// they were loaded with cacheAB.
+        /// Dependencies are decremented before the bundle itself, each bundle of the closure once,
+        /// matching the counts added when they were loaded with cacheAB.
         /// </summary>
-        private void DoUnloadAssetBundle(string abRName, bool unloadAllLoadedObjects, bool subCache)
+        private void DoUnloadAssetBundle(string abRName, bool unloadAllLoadedObjects, bool subCache, bool unloadDependencies = true)
         {
-            string[] deps = this.GetDependencies(abRName);
+            string[] deps = unloadDependencies ? this.GetDependencies(abRName) : new string[0];
             for (int i = 0; i < deps.Length; ++i)
             {
-                this.DoUnloadAssetBundle(deps[i], unloadAllLoadedObjects, subCache);
+                this.DoUnloadAssetBundle(deps[i], unloadAllLoadedObjects, subCache, false);
             }
 
             ABCounter abc;

@@ -93,10 +93,10 @@ public class Sorting : MonoBehaviour {
             if (localCvs == null){
                 localCvs = gameObject.AddComponent<Canvas>();
                 addCvs = true;
-                this.cvs = localCvs;
             }else{
                 localCvs.overrideSorting = true;
             }
+            this.cvs = localCvs;
             if (raycaster){
                 gr = GetComponent<GraphicRaycaster>();
                 if (gr == null){

@@ -10,16 +10,15 @@ namespace LuaFramework
     public class SoundManager : ManagerBase
     {
         /// <summary>
-        /// Last effect volume set; every new effect SoundVO copies it. It starts at 0, so effects
-        /// stay silent until SetAudioVolume runs.
+        /// Last effect volume set; every new effect SoundVO copies it. It starts at full volume.
         /// </summary>
-        public static float recSoundVolume = 0;
+        public static float recSoundVolume = 1;
 
         /// <summary>
         /// Last music volume set, copied into each new music SoundVO. Like recSoundVolume it
-        /// defaults to 0.
+        /// starts at 1.
         /// </summary>
-        public static float recMusicVolume;
+        public static float recMusicVolume = 1;
 
         /// <summary>
         /// Read by SoundVO.PlayLoops. When false, the wait between loops is multiplied by

@@ -49,7 +49,7 @@ public class SoundVO : MonoBehaviour
         /// <summary>
         /// 刚刚播放过的索引
         /// </summary>
-        protected int preIndex;
+        protected int preIndex = -1;
         protected bool isRandomPlay;
 
         protected string _soundName;

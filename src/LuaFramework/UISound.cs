@@ -26,8 +26,7 @@ namespace LuaFramework
         // Use this for initialization
         void Start()
         {
-            // OnEnable and OnDisable fall to the default case, so those triggers also play on
-            // click.
+            // OnEnable and OnDisable fall to the default case and subscribe to nothing.
             switch (trigger)
             {
                 case Trigger.OnClick:
@@ -46,7 +45,6 @@ namespace LuaFramework
                     EventTriggerListener.Get(gameObject).onUp += OnClick;
                     break;
                 default:
-                    EventTriggerListener.Get(gameObject).onClick += OnClick;
                     break;
             }
         }

@@ -916,6 +916,7 @@ namespace LuaFramework
                 bgBlurCam = GameObject.Instantiate(facade.viewCore.uiCamera.gameObject).GetComponent<Camera>();
                 bgBlurCam.transform.parent = this.gameObject.transform;
                 bgBlurCam.name = BG_CAM_NAME;
+                bgBlurCam.gameObject.AddComponent<RapidBlurEffect>();
 
                 SetBGBlurCam();
             }
@@ -947,7 +948,6 @@ namespace LuaFramework
             float BGGOZ = GetBGImage().gameObject.transform.position.z + 5f * ScreenUtils.canvasScale;
 
             bgBlurCam.nearClipPlane = BGGOZ;
-            bgBlurCam.gameObject.AddComponent<RapidBlurEffect>();
             bgBlurCam.depth = facade.viewCore.uiCamera.depth - 1;
 
             facade.viewCore.uiCamera.farClipPlane = BGGOZ;
@@ -1033,7 +1033,8 @@ namespace LuaFramework
             {
                 if (SoundManager.currMusic != null)
                 {
-                    SoundManager.StopSound(SoundManager.currMusic.soundName);
+                    SoundManager.currMusic.DestoryAudio();
+                    SoundManager.currMusic = null;
                 }
             }
             else
@@ -1050,7 +1051,7 @@ namespace LuaFramework
             if (attri.isLua)
             {
                 LuaFunction f = luaView.GetLuaFunction("onClick");
-                f.Call(luaView, this.gameObject);
+                f.Call(luaView, go);
                 f.Dispose();
             }
         }

@@ -90,9 +90,7 @@ namespace LuaFramework
         {
             //查看需要切换到的界面，是否在scene栈中，如是，进行栈顶化处理
             int index = StackIndexOf(name);
-            // Index 0 is excluded, so a target already at the top of the history is not removed
-            // from it.
-            if (index != -1 && index > 0)
+            if (index != -1)
             {
                 // Removes the entries above the target and the target itself, because the target
                 // is loaded again below.
