@@ -339,7 +339,7 @@ public class UiTests
         function bag:onAppearStart() end
         function bag:onAppearDone() end
         function bag:onClick(go) self.clicked[#self.clicked + 1] = go end
-        function getBag() return bag end
+        LuaFramework.Facade.Instance:AddObserver('ViewBase.OnInitDone', function(args) args[1].luaView = bag end)
         function clicked() return bag.clicked[1], bag.clicked[2] end";
 
     [Fact]
@@ -351,8 +351,6 @@ public class UiTests
         System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
         doc.LoadXml(Views);
         views.ImportAttrisFromAssetBundle(doc);
-        LuaTable bag = (LuaTable)lua.CallFunction("getBag")[0];
-        Facade.Instance.AddObserver("ViewBase.OnInitDone", args => ((ViewBase)args[1]).luaView = bag);
 
         views.ShowView("BagPanel");
         ViewBase view = views.GetActiveView<ViewBase>("BagPanel");
