@@ -314,6 +314,7 @@ public class ControllerUpdate : ControllerBase
         else
         {
             DownloadError(www.url, www.error);
+            yield break;
         }
         try
         {
@@ -336,8 +337,10 @@ public class ControllerUpdate : ControllerBase
             yield return www;
             if (www.error == null)
             {
-                WriteFile(string.Format("{0}/{1}", CSharpSingle<Localization>.Instance.PersistentDataPath, fInfo[0]), www.bytes);
-                Debugger.Log("解包成功:>" + fInfo[0]);
+                if (WriteFile(string.Format("{0}/{1}", CSharpSingle<Localization>.Instance.PersistentDataPath, fInfo[0]), www.bytes))
+                    Debugger.Log("解包成功:>" + fInfo[0]);
+                else
+                    extractError++;
             }
             else
             {
@@ -400,7 +403,7 @@ public class ControllerUpdate : ControllerBase
         //保存
         try
         {
-            WriteFile(zipFilePath, downLoadWWW.bytes);
+            if (!WriteFile(zipFilePath, downLoadWWW.bytes)) throw new IOException("write failed: " + zipFilePath);
             downLoadWWW.Dispose();
             downLoadWWW = null;
         }
@@ -595,7 +598,7 @@ public class ControllerUpdate : ControllerBase
                 {
                     try
                     {
-                        WriteFile(downLoadFiles[downLoadIndex].localFile, downLoadWWW.bytes);
+                        if (!WriteFile(downLoadFiles[downLoadIndex].localFile, downLoadWWW.bytes)) throw new IOException("write failed: " + downLoadFiles[downLoadIndex].localFile);
                         downLoadSizeLoaded += downLoadFiles[downLoadIndex].size;
                         downLoadIndex++;
                         PostNotification("UPDATE_PROGRESS", downLoadSizeLoaded, downLoadSizeTotal);
@@ -639,6 +642,7 @@ public class ControllerUpdate : ControllerBase
         catch (Exception e)
         {
             Debugger.LogError(e);
+            return false;
         }
         Debugger.Log("写入本地完成：" + path);
         SkipBackup.Add(path);
@@ -691,11 +695,13 @@ public class ControllerUpdate : ControllerBase
             else
             {
                 Debug.LogError("getLoginUrl 's res has no login_url");
+                SendCommand("ControllerUpdate", 2, 0.0f);
             }
         }
         else
         {
             Debug.LogErrorFormat("www error,url={0} error={1}", www.url, www.error);
+            SendCommand("ControllerUpdate", 2, 0.0f);
         }
     }
 
