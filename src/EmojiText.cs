@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using System.Text.RegularExpressions;
+using System.Globalization;
 
 /// <summary>
 /// 支持Emoji表情文本
@@ -53,9 +54,9 @@ public class EmojiText : Text
                     string[] words = lines[i].Split(new char[] { '\t' });
 
                     EmojiInfo info;
-                    info.x = float.Parse(words[3]);
-                    info.y = float.Parse(words[4]);
-                    info.size = float.Parse(words[5]);
+                    info.x = float.Parse(words[3], CultureInfo.InvariantCulture);
+                    info.y = float.Parse(words[4], CultureInfo.InvariantCulture);
+                    info.size = float.Parse(words[5], CultureInfo.InvariantCulture);
                     info.len = 0;
 
                     EmojiIndex.Add(words[1], info);
