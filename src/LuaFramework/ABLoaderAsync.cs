@@ -161,7 +161,20 @@ namespace LuaFramework
             yield return this.StartCoroutine(this.DownloadAB(abRName, cacheAB));
 
             // 下载完毕
-            var abc = mgr.abcMap[abRName];
+            ABCounter abc;
+            if (!mgr.abcMap.TryGetValue(abRName, out abc))
+            {
+                List<Request> failedList;
+                if (requestMap.TryGetValue(abRName, out failedList))
+                {
+                    foreach (var r in failedList)
+                    {
+                        r.Dispose();
+                    }
+                }
+                requestMap.Remove(abRName);
+                yield break;
+            }
             List<Request> requestList = null;
             if (!requestMap.TryGetValue(abRName, out requestList))
             {
@@ -268,7 +281,7 @@ namespace LuaFramework
             }
 
             // 增加缓存引用计数
-            if (cacheAB)
+            if (cacheAB && abc != null)
             {
                 ++abc.cache;
             }
