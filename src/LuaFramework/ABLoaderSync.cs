@@ -85,12 +85,11 @@ namespace LuaFramework
             for (; i < assetCount; ++i)
             {
                 UnityEngine.Object asset = mgr.GetAssetCache(abName, assetNames[i]);
-                if (asset == null)
+                if (asset == null || !(asset is T))
                 {
                     // 只要有缺失，直接跳出当前循环加载
                     break;
                 }
-                // The as cast leaves null when a cached object is not of type T.
                 assets[i] = asset as T;
             }
             if (i == assetCount) // 所有数据都已缓存可以直接返回
