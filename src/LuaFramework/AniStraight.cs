@@ -43,9 +43,16 @@ namespace LuaFramework
         {
             if (paused) { return; }
             transform.localPosition += speedV3 * Time.deltaTime;
-            // Arrival is judged on x alone; when start.x equals end.x the first branch applies and
-            // ends as soon as x is at or past end.x.
-            if (start.x <= end.x)
+            // Arrival is judged on x; when start.x equals end.x it is judged by having reached or
+            // passed end along the direction of travel.
+            if (start.x == end.x)
+            {
+                if (Vector3.Dot(end - transform.localPosition, speedV3) <= 0f)
+                {
+                    OnEnd();
+                }
+            }
+            else if (start.x <= end.x)
             {
                 if (transform.localPosition.x >= end.x)
                 {
@@ -108,9 +115,16 @@ namespace LuaFramework
         {
             if (paused) { return; }
             // MoveTowards never overshoots end, so the x test below is met once end is reached;
-            // with start.x equal to end.x it is met on the first frame.
+            // with start.x equal to end.x the whole position is compared with end instead.
             transform.localPosition = Vector3.MoveTowards(transform.localPosition, end, Time.deltaTime * speed);
-            if (start.x <= end.x)
+            if (start.x == end.x)
+            {
+                if (transform.localPosition == end)
+                {
+                    OnEnd();
+                }
+            }
+            else if (start.x <= end.x)
             {
                 if (transform.localPosition.x >= end.x)
                 {

@@ -31,7 +31,7 @@ namespace UnityEngine
         public static Vector3 forward => new Vector3(0, 0, 1);
         public void Set(float newX, float newY, float newZ) { x = newX; y = newY; z = newZ; }
         internal static Vector3 Scale(Vector3 a, Vector3 b) => new Vector3(a.x * b.x, a.y * b.y, a.z * b.z);
-        internal static float Dot(Vector3 a, Vector3 b) => a.x * b.x + a.y * b.y + a.z * b.z;
+        public static float Dot(Vector3 a, Vector3 b) => a.x * b.x + a.y * b.y + a.z * b.z;
         internal static Vector3 Cross(Vector3 a, Vector3 b) => new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
         internal float magnitude => MathF.Sqrt(x * x + y * y + z * z);
         // Unit length, or zero for a (near) zero vector.
