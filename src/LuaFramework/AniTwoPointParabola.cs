@@ -114,9 +114,17 @@ namespace LuaFramework
             localPosition.z += speed.z * Time.deltaTime;
             transform.localPosition = localPosition;
 
-            // Arrival is tested on x only; a flight with ptTarget.x equal to ptStart.x finishes on
-            // the first moving frame, and aniComplete runs before OnEnd.
-            if (ptTarget.x > ptStart.x)
+            // Arrival is tested on x, or on z when ptTarget.x equals ptStart.x; aniComplete runs
+            // before OnEnd.
+            if (ptTarget.x == ptStart.x)
+            {
+                if ((transform.localPosition.z - ptTarget.z) * speed.z >= 0)
+                {
+                    if (aniComplete != null) { aniComplete(); }
+                    OnEnd();
+                }
+            }
+            else if (ptTarget.x > ptStart.x)
             {
                 if (transform.localPosition.x > ptTarget.x)
                 {
@@ -151,10 +159,14 @@ namespace LuaFramework
         private void UpdateSpeedAndTime()
         {
             // Flight time is the x distance over the horizontal speed; 10 units at speed 5 gives 2
-            // seconds. A zero x distance makes time zero, and speed.z and acc then divide by zero.
+            // seconds. A zero x distance falls back to the z distance so time stays above zero.
             time = Mathf.Abs(distance.x) / speedX;
+            if (time == 0)
+            {
+                time = Mathf.Abs(distance.z) / speedX;
+            }
 
-            speed.x = distance.x > 0 ? speedX : -speedX;
+            speed.x = distance.x > 0 ? speedX : distance.x < 0 ? -speedX : 0;
             if (IsRotate)
             {
                 speed.y = -speedX * Mathf.Tan(transform.localEulerAngles.x * Mathf.Deg2Rad);
