@@ -124,6 +124,11 @@ namespace LuaFramework
 					node = rootNode;
 				}else{
 					temp.Add(i);
+					if (i == chars.Length - 1) {
+						i = i - temp.Count + 1;
+						temp.Clear();
+						node = rootNode;
+					}
 				}
 			}
 			
@@ -180,6 +185,11 @@ namespace LuaFramework
 					return true;
 				}else{
 					temp.Add(i);
+					if (i == chars.Length - 1) {
+						i = i - temp.Count + 1;
+						temp.Clear();
+						node = rootNode;
+					}
 				}
 			}
 			return false;
@@ -222,6 +232,11 @@ namespace LuaFramework
 					node = rootNode;
 				}else{
 					temp.Add(i);
+					if (i == chars.Length - 1) {
+						i = i - temp.Count + 1;
+						temp.Clear();
+						node = rootNode;
+					}
 				}
 			}
 			
@@ -257,9 +272,9 @@ namespace LuaFramework
 
 			string content = textAsset.text;
 			//内容按行分割
-			string[] lines = content.Split('\n');
-			// Lines are split on '\n' only, so a '\r' left from CRLF text stays as the last
-			// character of the last entry on each line.
+			string[] lines = content.Split(new char[] { '\r', '\n' });
+			// Lines are split on both '\r' and '\n', so CRLF text leaves only empty entries,
+			// which are skipped.
 			char split = (char)(0x3001); //使用顿号分隔
 			for (int i = 0; i < lines.Length; i++) {
 				// 按中文分隔,敏感词汇
