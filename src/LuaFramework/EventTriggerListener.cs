@@ -41,8 +41,8 @@ namespace LuaFramework
         public LuaFunction onLongPressLua;
 
         /// <summary>
-        /// isLongPress is set once a hold outlasts needPressTime, and it is cleared only by the
-        /// next click. isAddTime is true while a press is being timed.
+        /// isLongPress is set once a hold outlasts needPressTime, and it is cleared by the next
+        /// click or press. isAddTime is true while a press is being timed.
         /// </summary>
         private bool isLongPress = false;
         private bool isAddTime = false;
@@ -204,6 +204,7 @@ namespace LuaFramework
 
             // Timing starts only when a C# onLongPress is assigned. A Lua long-press handler alone
             // never starts it.
+            isLongPress = false;
             if (onLongPress != null)
             {
                 lastPressTime = Time.time;
