@@ -14,6 +14,7 @@ namespace LuaFramework
     {
         private static Material grayMat;
         private static Material colorFlashMat;
+        private static Dictionary<Image, Coroutine> loadingCoroutines = new Dictionary<Image, Coroutine>();
 
         public static void ToGray(this Image image)
         {
@@ -120,11 +121,23 @@ namespace LuaFramework
         /// </summary>
         public static void LoadImageByWWW(this Image image, string url)
         {
-            LuaFramework.MonoSingle<MonoLinker>.Instance.StartCoroutine(LoadImage(image, url));
+            Coroutine co = LuaFramework.MonoSingle<MonoLinker>.Instance.StartCoroutine(LoadImage(image, url));
+            if (image != null)
+            {
+                loadingCoroutines[image] = co;
+            }
         }
         public static void StopLoadImageByWWW(this Image image)
         {
-            LuaFramework.MonoSingle<MonoLinker>.Instance.StopCoroutine("LoadImage");
+            Coroutine co;
+            if (image != null && loadingCoroutines.TryGetValue(image, out co))
+            {
+                if (co != null)
+                {
+                    LuaFramework.MonoSingle<MonoLinker>.Instance.StopCoroutine(co);
+                }
+                loadingCoroutines.Remove(image);
+            }
         }
         /// <summary>
         /// 通过WWW加载图片
