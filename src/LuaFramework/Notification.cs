@@ -43,6 +43,7 @@ namespace LuaFramework {
     /// </summary>
     public class NotificationCore : IDisposable {
         List<NotificationObserver> observers;
+        int postingDepth;
 
         internal NotificationCore() {
             observers = new List<NotificationObserver>();
@@ -123,7 +124,8 @@ namespace LuaFramework {
             {
                 if (observers[i].csFunc == func && observers[i].notificationName == notificationName)
                 {
-                    observers.RemoveAt(i);
+                    if (postingDepth > 0) { observers[i].csFunc = null; observers[i].luaFunc = null; }
+                    else observers.RemoveAt(i);
                     break;
                 }
             }
@@ -135,7 +137,8 @@ namespace LuaFramework {
             {
                 if (observers[i].luaFunc == func && observers[i].notificationName == notificationName)
                 {
-                    observers.RemoveAt(i);
+                    if (postingDepth > 0) { observers[i].csFunc = null; observers[i].luaFunc = null; }
+                    else observers.RemoveAt(i);
                     break;
                 }
             }
@@ -145,28 +148,36 @@ namespace LuaFramework {
         internal void PostNotification(string notificationName, params object[] args) {
             // Count is re-read each pass, so observers added during a callback are reached in this
             // same post.
-            for (int i = 0; i < observers.Count; i++)
+            postingDepth++;
+            try
             {
-                if (observers[i].csFunc == null && observers[i].luaFunc == null)
+                for (int i = 0; i < observers.Count; i++)
                 {
-                    // Entries with no callback are pruned here. i-- keeps the index on the entry
-                    // that moved down.
-                    observers.RemoveAt(i--);
-                    continue;
-                }
-                if (observers[i].notificationName == notificationName)
-                {
-                    // The C# callback wins. The Lua function gets the args array as its single
-                    // generic argument.
-                    if (observers[i].csFunc != null)
+                    if (observers[i].csFunc == null && observers[i].luaFunc == null)
                     {
-                        observers[i].csFunc(args);
+                        // Entries with no callback are pruned here, outside nested posts. i-- keeps
+                        // the index on the entry that moved down.
+                        if (postingDepth == 1) observers.RemoveAt(i--);
+                        continue;
                     }
-                    else
+                    if (observers[i].notificationName == notificationName)
                     {
-                        observers[i].luaFunc.Call<object[]>(args);
+                        // The C# callback wins. The Lua function gets the args array as its single
+                        // generic argument.
+                        if (observers[i].csFunc != null)
+                        {
+                            observers[i].csFunc(args);
+                        }
+                        else
+                        {
+                            observers[i].luaFunc.Call<object[]>(args);
+                        }
                     }
                 }
+            }
+            finally
+            {
+                postingDepth--;
             }
         }
 
