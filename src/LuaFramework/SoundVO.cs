@@ -144,6 +144,8 @@ public class SoundVO : MonoBehaviour
             }
             else
             {
+                StopAllCoroutines();
+                fadeCor = null;
                 PlayAudioSource();
             }
         }
