@@ -175,8 +175,8 @@ public class TimePointUtils : MonoSingle<TimePointUtils>
         // miss a point that needs an exact second.
         now = DateTimeUtils.serverDataTimeSvr;
 
-        // A callback that adds or removes time points while this loop is running changes Count
-        // mid-loop.
+        // A callback may add or remove time points while this loop runs; the loop goes on from the
+        // entry that followed the one called.
         for (int i = 0; i < timePoints.Count; ++i)
         {
             //月
@@ -220,7 +220,12 @@ public class TimePointUtils : MonoSingle<TimePointUtils>
                     continue;
                 }
             }
+            TimePoint next = i + 1 < timePoints.Count ? timePoints[i + 1] : null;
             timePoints[i].callBack();
+            if (next != null && timePoints.IndexOf(next) >= 0)
+            {
+                i = timePoints.IndexOf(next) - 1;
+            }
         }
     }
 }
