@@ -39,7 +39,8 @@ namespace Rome.Map.MapModel
             for (int i = 0; i < center.edges.Count; i++)
             {
                 List<Vector2> path_i = GetEdgeLinePt(center.edges[i]);
-                ls.Add(path_i);
+                if (path_i != null)
+                    ls.Add(path_i);
             }
             if (ls.Count == 0)
             {
