@@ -125,7 +125,8 @@ namespace Rome.Map.View
             timePassed = 0;
             speedX = (end.x - moveTrans.localPosition.x) / time;
             speedZ = (end.y - moveTrans.localPosition.z) / time;
-            moveTrans.LookAt(new Vector3(end.x, moveTrans.localPosition.y, end.y));
+            Vector3 lookTarget = new Vector3(end.x, moveTrans.localPosition.y, end.y);
+            moveTrans.LookAt(moveTrans.parent != null ? moveTrans.parent.TransformPoint(lookTarget) : lookTarget);
             ani.CrossFade(ACTION_MOVE);
         }
 
