@@ -176,6 +176,7 @@ namespace UnityEngine
         Vector3[] m_Vertices = new Vector3[0];
         int[] m_Triangles = new int[0];
         Vector2[] m_Uv = new Vector2[0];
+        public UnityEngine.Rendering.IndexFormat indexFormat { get; set; }
         // Getters and setters copy, like the engine's.
         public Vector3[] vertices { get => (Vector3[])m_Vertices.Clone(); set => m_Vertices = (Vector3[])value?.Clone() ?? new Vector3[0]; }
         public int[] triangles { get => (int[])m_Triangles.Clone(); set => m_Triangles = (int[])value?.Clone() ?? new int[0]; }
@@ -345,4 +346,4 @@ namespace UnityEngine
 
 }
 namespace UnityEngine { public enum FontStyle { } }
-namespace UnityEngine.Rendering { public enum ShadowCastingMode { Off, On } }
+namespace UnityEngine.Rendering { public enum ShadowCastingMode { Off, On } public enum IndexFormat { UInt16, UInt32 } }

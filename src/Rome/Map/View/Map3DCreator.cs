@@ -257,6 +257,7 @@ namespace Rome.Map.View
             meshRenderer.receiveShadows = receiveShadows;
 
             mesh.Clear();
+            mesh.indexFormat = vertives.Length > 65535 ? IndexFormat.UInt32 : IndexFormat.UInt16;
             mesh.vertices = vertives;
             mesh.uv = uvs;
             mesh.triangles = triangles;
@@ -740,7 +741,7 @@ namespace Rome.Map.View
                         Mathf.CeilToInt(Mathf.Sqrt(mountain.h * mountain.h * 0.25f + mountain.height * mountain.height) * uvMult));
 
                 // Capped at 512 segments per axis, which keeps the grid at 513*513 vertices or
-                // fewer, within Unity's 16-bit index limit of 65535. A segment count of 1 is
+                // fewer; DrawMesh uses 32-bit indices above 65535 vertices. A segment count of 1 is
                 // raised to 2.
                 if (segment.x > 512)
                 {
