@@ -209,7 +209,7 @@ namespace Rome.Map.View
                 //两个距离之差，为正表示放大手势， 为负表示缩小手势 
                 float offset = newDistance - oldDistance;
 
-                if (offset != 0)
+                if (offset != 0 && isCanZoom)
                 {
                     // Spreading the fingers gives a positive offset and so a negative Zoom value.
                     // A distance change from 200 to 210 gives Zoom(-1.3).
@@ -229,7 +229,10 @@ namespace Rome.Map.View
             if (Physics.Raycast(ray, out hit))
             {
                 Vector3 localPos = WorldSpaceToMapSpace(hit.point);
-                onClick(localPos);
+                if (onClick != null)
+                {
+                    onClick(localPos);
+                }
             }
         }
     }
