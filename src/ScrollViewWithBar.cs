@@ -301,6 +301,7 @@ public class ScrollViewWithBar : MonoBehaviour {
             // scrollable area.
             SetScrollViewHeight(true);
             OpenMove();
+            showBar = true;
             yield return new WaitForSeconds(ITEM_MOVE_TIME);
             ShowToolBar();
             showBar = true;
