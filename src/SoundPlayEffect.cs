@@ -19,19 +19,24 @@ public class SoundPlayEffect : MonoBehaviour {
     }
 
     /// <summary>
-    /// The parent Text holds the length in whole seconds; non-numeric text or a value below 1
-    /// leaves everything untouched.
+    /// The parent Text holds the length in whole seconds; non-numeric text (other than the blank
+    /// left by an unfinished run) or a value below 1 leaves everything untouched.
     /// </summary>
     void SetValue() {
         if (parentText == null) {
             parentText = transform.parent.GetComponent<Text>();
         }
+        bool running = time > 0 && tempIndex <= time * 2;
+        int prevTime = time;
         time = 0;
         if (parentText == null) {
             return;
         }
         if (!int.TryParse(parentText.text, out time)) {
-            return;
+            if (!running || !string.IsNullOrEmpty(parentText.text)) {
+                return;
+            }
+            time = prevTime;
         }
         if (curText == null) {
             curText = transform.GetComponent<Text>();
