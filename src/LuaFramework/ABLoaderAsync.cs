@@ -78,7 +78,7 @@ namespace LuaFramework
             for (; i < assetCount; ++i)
             {
                 var asset = mgr.GetAssetCache(abName, assetNames[i]);
-                if (asset == null)
+                if (asset == null || !(asset is T))
                 {
                     // 只要有缺失，直接跳出当前循环加载
                     break;
@@ -194,7 +194,7 @@ namespace LuaFramework
 
                     // 再次确认缓存是否已加载到资源(其他与此资源相关的协程可能已完成加载)
                     var asset = mgr.GetAssetCache(abRName, assetName);
-                    if (asset == null)
+                    if (asset == null || !requestList[i].assetType.IsInstanceOfType(asset))
                     {
                         // 从bundle中加载资源
                         AssetBundleRequest request = abc.ab.LoadAssetAsync(assetName, requestList[i].assetType);
