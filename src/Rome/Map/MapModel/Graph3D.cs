@@ -472,6 +472,8 @@ namespace Rome.Map.MapModel
                     continue;
 
                 roadPt = graph.edgesNoisy.GetEdgeLinePt(graph.edges[i]);
+                if (roadPt == null)
+                    continue;
                 for (int j = 0; j < roadPt.Count - 1; j++)
                 {
                     roads.Add(new Vector2[2] { roadPt[j], roadPt[j + 1] });
