@@ -140,7 +140,7 @@ namespace Rome.Map.View
             moveTime = 0;
             if (turn)
             {
-                moveTrans.LookAt(to);
+                moveTrans.LookAt(moveTrans.parent != null ? moveTrans.parent.TransformPoint(to) : to);
             }
         }
     }
