@@ -7,6 +7,7 @@ using System;
 using ICSharpCode.SharpZipLib.Zip;
 using System.Text.RegularExpressions;
 using System.Xml;
+using System.Globalization;
 
 public class ControllerUpdate : ControllerBase
 {
@@ -225,7 +226,7 @@ public class ControllerUpdate : ControllerBase
         {
             string versionString = File.ReadAllText(versionFilePath);
             string[] versionLines = versionString.Trim().Split(new string[] { "\r\n", "\n" }, StringSplitOptions.None);
-            persistentVersion = Double.Parse(versionLines[0]);
+            persistentVersion = Double.Parse(versionLines[0], CultureInfo.InvariantCulture);
         }
         else
         {
@@ -241,7 +242,7 @@ public class ControllerUpdate : ControllerBase
         if (www.error == null)
         {
             string[] versionLines = www.text.Trim().Split(new string[] { "\r\n", "\n" }, StringSplitOptions.None);
-            streamingVersion = Double.Parse(versionLines[0]);
+            streamingVersion = Double.Parse(versionLines[0], CultureInfo.InvariantCulture);
             streamingLang = versionLines[1];
             streamingVersionBytes = www.bytes;
         }
@@ -269,7 +270,7 @@ public class ControllerUpdate : ControllerBase
                 else
                 {
                     string[] versionLines = www.text.Trim().Split(new string[] { "\r\n", "\n" }, StringSplitOptions.None);
-                    serverVersion = Double.Parse(versionLines[0]);
+                    serverVersion = Double.Parse(versionLines[0], CultureInfo.InvariantCulture);
                     serverVersionBytes = www.bytes;
                     Debugger.Log(string.Format("Server版本号:{0} {1}", www.url, serverVersion));
                     break;

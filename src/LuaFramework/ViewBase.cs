@@ -8,6 +8,7 @@ using UnityEngine.EventSystems;
 using DG.Tweening.Core;
 using UnityEngine.Events;
 using UnityEngine.UI.Extensions;
+using System.Globalization;
 
 namespace LuaFramework
 {
@@ -134,11 +135,9 @@ namespace LuaFramework
             }
             this.hideTween = xmlNode.Attributes["hideTween"] != null ? xmlNode.Attributes["hideTween"].InnerText == "0" : true;
             this.music = xmlNode.Attributes["music"] != null ? xmlNode.Attributes["music"].InnerText : null;
-            // float.Parse uses the current culture, so the decimal separator in the file must
-            // match it.
-            this.musicLoopInterval = xmlNode.Attributes["musicLoopInterval"] != null ? float.Parse(xmlNode.Attributes["musicLoopInterval"].InnerText) : 0f;           
+            this.musicLoopInterval = xmlNode.Attributes["musicLoopInterval"] != null ? float.Parse(xmlNode.Attributes["musicLoopInterval"].InnerText, CultureInfo.InvariantCulture) : 0f;           
             // zSpace defaults to 1 when absent.
-            this.zSpace = xmlNode.Attributes["zSpace"] != null ? float.Parse(xmlNode.Attributes["zSpace"].InnerText) : 1f;
+            this.zSpace = xmlNode.Attributes["zSpace"] != null ? float.Parse(xmlNode.Attributes["zSpace"].InnerText, CultureInfo.InvariantCulture) : 1f;
             // An empty backScenes attribute leaves the array null rather than holding one empty
             // name; "a|b" gives two entries.
             if (xmlNode.Attributes["backScenes"] != null && xmlNode.Attributes["backScenes"].InnerText != string.Empty)
