@@ -193,7 +193,7 @@ public class UiTests
 
     const string AniScript = @"
         ends = {}
-        function fly(ball, arrow)
+        function fly(ball, arrow, dart, lob)
             local p = LuaFramework.AniTwoPointParabola.SetAni_TwoPointParabola(ball, {x = 0, y = 0, z = 0}, {x = 10, y = 0, z = 0}, 5, 45, 0)
             p.aniComplete = function() ends[#ends + 1] = 'complete' end
             p.returnGO = true
@@ -201,6 +201,11 @@ public class UiTests
             local s = LuaFramework.AniTwoPointStraight.SetAni_TwoPointStraight(arrow, {x = 0, y = 0, z = 0}, {x = 3, y = 0, z = 4}, 10)
             s.Intback = function(n) ends[#ends + 1] = 'straight ' .. n end
             s.endDestroyGameObject = true
+            -- Straight ahead along z: start and end share x.
+            local d = LuaFramework.AniTwoPointStraight.SetAni_TwoPointStraight(dart, {x = 0, y = 0, z = 0}, {x = 0, y = 0, z = 8}, 10)
+            d.Intback = function(n) ends[#ends + 1] = 'dart ' .. n end
+            local l = LuaFramework.AniTwoPointParabola.SetAni_TwoPointParabola(lob, {x = 0, y = 0, z = 0}, {x = 0, y = 0, z = 12}, 10, 45, 0)
+            l.Intback = function(n) ends[#ends + 1] = 'lob ' .. n end
         end
         function ended() return table.concat(ends, ', ') end";
 
@@ -208,17 +213,20 @@ public class UiTests
     public void TheTwoPointAnimationsReachTheirTargetAndReportTheEnd()
     {
         using TestScene scene = new TestScene();
-        GameObject ball = OnCanvas(scene, "Ball"), arrow = OnCanvas(scene, "Arrow");
+        GameObject ball = OnCanvas(scene, "Ball"), arrow = OnCanvas(scene, "Arrow"), dart = OnCanvas(scene, "Dart"), lob = OnCanvas(scene, "Lob");
         LuaManager lua = scene.StartLua(AniScript);
-        lua.CallFunction("fly", ball, arrow);
+        lua.CallFunction("fly", ball, arrow, dart, lob);
         float highest = 0;
         for (int i = 0; i < 150; i++)
         {
             TestScene.Frames(1);
             highest = Mathf.Max(highest, ball.transform.localPosition.y);
         }
-        Assert.Equal("straight 0, complete, parabola 0", lua.CallFunction("ended")[0]);
+        Assert.Equal("straight 0, dart 0, lob 0, complete, parabola 0", lua.CallFunction("ended")[0]);
         Assert.True(arrow == null);
+        Assert.InRange(dart.transform.localPosition.z, 8, 8.2f);
+        Assert.InRange(lob.transform.localPosition.z, 12, 12.2f);
+        Assert.InRange(lob.transform.localPosition.y, -0.3f, 0.1f);   // one frame past the target at most
         Vector3 p = ball.transform.localPosition;
         Assert.Equal((10f, 0f), (p.x, p.y), (a, b) => System.Math.Abs(a.Item1 - b.Item1) < 0.2f && System.Math.Abs(a.Item2 - b.Item2) < 0.2f);
         Assert.InRange(highest, 2, 3); // a 45 degree throw over 10 rises 2.5
