@@ -117,7 +117,7 @@ public class UpdateTests
     }
 
     [Fact]
-    public void WithTheServerDownTheErrorIsShownAndTheRequestRetried()
+    public void WithTheServerDownTheErrorIsShownAndTheRequestRetriedAndWithoutTheLoginPlatformLuaStillStarts()
     {
         using TestScene scene = new TestScene(withMain: true);
         int port = WebServer.FreePort();
@@ -126,6 +126,11 @@ public class UpdateTests
         Assert.True(TestScene.FramesUntil(() => (panel = Facade.Instance.viewCore.GetActiveView<PanelUpdate>("PanelUpdate")) != null && panel.text.text != ""));
         Assert.True(panel.text.text.Contains("download error") || panel.text.text.Contains("network"), panel.text.text);
         using WebServer server = Serve(scene, NoNotice, port);
+        Assert.True(LuaStarted(scene));
+
+        scene.log.Clear();
+        AppConst.loginPlatformUrl = "http://127.0.0.1:" + WebServer.FreePort();
+        scene.canvas.GetComponent<Main>().ReStartup();
         Assert.True(LuaStarted(scene));
     }
 }
