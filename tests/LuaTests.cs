@@ -12,6 +12,8 @@ public class LuaTests
         local Regex = System.Text.RegularExpressions.Regex
         pinged = nil
         local function ping(args) pinged = args[0] end
+        local function once() LuaFramework.Facade.Instance:RemoveObserver('test.ping', once) end
+        LuaFramework.Facade.Instance:AddObserver('test.ping', once)   -- leaves while the first post runs
         LuaFramework.Facade.Instance:AddObserver('test.ping', ping)
         function unwatch() LuaFramework.Facade.Instance:RemoveObserver('test.ping', ping) end
         local doc = System.Xml.XmlDocument.New()
