@@ -73,6 +73,9 @@ public class ManagerTests
         local onTime = LuaFramework.TimePointUtils.OnTimePoint(function() fired = fired + 1 end)
         function watch(points, second, fromTables)
             local seconds = LuaFramework.StringUtils.GetListIntBySplitString(second, string.byte(','))
+            local once
+            once = LuaFramework.TimePointUtils.OnTimePoint(function() points:RemoveCallBack(once) end)
+            points:AddCallBackOnTimePoint(once, nil, nil, nil, nil, seconds)   -- a one-shot, called first
             points:AddCallBackOnTimePoint(onTime, nil, nil, nil, nil, seconds)
             if fromTables then points:AddCallBackOnTimePoint(onTime, {}, {}, {}, {}, {tonumber(second)}) end
             return function() points:RemoveCallBack(onTime) end
