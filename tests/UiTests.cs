@@ -324,12 +324,19 @@ public class UiTests
         listener.OnPointerUp(at);
         listener.OnPointerClick(at);
         listener.OnPointerClick(at);
+        listener.OnPointerDown(at);
+        TestScene.Frames(40); // a long press let go off the button: no click follows
+        listener.OnPointerUp(at);
+        listener.OnPointerDown(at);
+        listener.OnPointerUp(at);
+        listener.OnPointerClick(at);
         drag.OnBeginDrag(at);
         drag.OnDrag(new PointerEventData { position = new Vector2(9, 7) });
         drag.OnEndDrag(new PointerEventData { position = new Vector2(12, 7) });
         Assert.Equal(new[] { "down", "press True", "up", "press False", "click", "down", "press True", "long True",
-            "up", "press False", "long False", "click", "begin 5", "end 12" }, log);
-        Assert.Equal("panel click, panel click, drag 9.0,7.0", lua.CallFunction("called")[0]);
+            "up", "press False", "long False", "click", "down", "press True", "long True", "up", "press False", "long False",
+            "down", "press True", "up", "press False", "click", "begin 5", "end 12" }, log);
+        Assert.Equal("panel click, panel click, panel click, drag 9.0,7.0", lua.CallFunction("called")[0]);
     }
 
     const string Views = @"<views><scenes>
