@@ -7,6 +7,7 @@ using System;
 using ICSharpCode.SharpZipLib.Zip;
 using System.Text.RegularExpressions;
 using System.Xml;
+using System.Globalization;
 
 public class ControllerUpdate : ControllerBase
 {
@@ -225,7 +226,7 @@ public class ControllerUpdate : ControllerBase
         {
             string versionString = File.ReadAllText(versionFilePath);
             string[] versionLines = versionString.Trim().Split(new string[] { "\r\n", "\n" }, StringSplitOptions.None);
-            persistentVersion = Double.Parse(versionLines[0]);
+            persistentVersion = Double.Parse(versionLines[0], CultureInfo.InvariantCulture);
         }
         else
         {
@@ -241,7 +242,7 @@ public class ControllerUpdate : ControllerBase
         if (www.error == null)
         {
             string[] versionLines = www.text.Trim().Split(new string[] { "\r\n", "\n" }, StringSplitOptions.None);
-            streamingVersion = Double.Parse(versionLines[0]);
+            streamingVersion = Double.Parse(versionLines[0], CultureInfo.InvariantCulture);
             streamingLang = versionLines[1];
             streamingVersionBytes = www.bytes;
         }
@@ -269,7 +270,7 @@ public class ControllerUpdate : ControllerBase
                 else
                 {
                     string[] versionLines = www.text.Trim().Split(new string[] { "\r\n", "\n" }, StringSplitOptions.None);
-                    serverVersion = Double.Parse(versionLines[0]);
+                    serverVersion = Double.Parse(versionLines[0], CultureInfo.InvariantCulture);
                     serverVersionBytes = www.bytes;
                     Debugger.Log(string.Format("Server版本号:{0} {1}", www.url, serverVersion));
                     break;
@@ -314,6 +315,7 @@ public class ControllerUpdate : ControllerBase
         else
         {
             DownloadError(www.url, www.error);
+            yield break;
         }
         try
         {
@@ -336,8 +338,10 @@ public class ControllerUpdate : ControllerBase
             yield return www;
             if (www.error == null)
             {
-                WriteFile(string.Format("{0}/{1}", CSharpSingle<Localization>.Instance.PersistentDataPath, fInfo[0]), www.bytes);
-                Debugger.Log("解包成功:>" + fInfo[0]);
+                if (WriteFile(string.Format("{0}/{1}", CSharpSingle<Localization>.Instance.PersistentDataPath, fInfo[0]), www.bytes))
+                    Debugger.Log("解包成功:>" + fInfo[0]);
+                else
+                    extractError++;
             }
             else
             {
@@ -400,7 +404,7 @@ public class ControllerUpdate : ControllerBase
         //保存
         try
         {
-            WriteFile(zipFilePath, downLoadWWW.bytes);
+            if (!WriteFile(zipFilePath, downLoadWWW.bytes)) throw new IOException("write failed: " + zipFilePath);
             downLoadWWW.Dispose();
             downLoadWWW = null;
         }
@@ -595,7 +599,7 @@ public class ControllerUpdate : ControllerBase
                 {
                     try
                     {
-                        WriteFile(downLoadFiles[downLoadIndex].localFile, downLoadWWW.bytes);
+                        if (!WriteFile(downLoadFiles[downLoadIndex].localFile, downLoadWWW.bytes)) throw new IOException("write failed: " + downLoadFiles[downLoadIndex].localFile);
                         downLoadSizeLoaded += downLoadFiles[downLoadIndex].size;
                         downLoadIndex++;
                         PostNotification("UPDATE_PROGRESS", downLoadSizeLoaded, downLoadSizeTotal);
@@ -639,6 +643,7 @@ public class ControllerUpdate : ControllerBase
         catch (Exception e)
         {
             Debugger.LogError(e);
+            return false;
         }
         Debugger.Log("写入本地完成：" + path);
         SkipBackup.Add(path);
@@ -691,11 +696,13 @@ public class ControllerUpdate : ControllerBase
             else
             {
                 Debug.LogError("getLoginUrl 's res has no login_url");
+                SendCommand("ControllerUpdate", 2, 0.0f);
             }
         }
         else
         {
             Debug.LogErrorFormat("www error,url={0} error={1}", www.url, www.error);
+            SendCommand("ControllerUpdate", 2, 0.0f);
         }
     }
 
