@@ -99,16 +99,16 @@ namespace LuaFramework
 			}
 			// Example: with length 10, writeIndex 8 and addLength 30, the required size is 38.
 			// Since FixLength(10)*2 = 32 is too small, the new size is FixLength(38)*2 = 128.
-			int num = addLength + this.writeIndex;
-			int num2 = this.buf.Length;
-			int num3 = this.FixLength(num2) * 2;
-			if (num > num3)
+			int requiredLength = addLength + this.writeIndex;
+			int oldLength = this.buf.Length;
+			int newLength = this.FixLength(oldLength) * 2;
+			if (requiredLength > newLength)
 			{
-				num3 = this.FixLength(num) * 2;
+				newLength = this.FixLength(requiredLength) * 2;
 			}
-			byte[] dst = new byte[num3];
+			byte[] dst = new byte[newLength];
 			// Indices are unchanged; only the old contents move into the larger array.
-			Array.Copy(this.buf, 0, dst, 0, num2);
+			Array.Copy(this.buf, 0, dst, 0, oldLength);
 			this.buf = dst;
 		}
 
@@ -118,14 +118,14 @@ namespace LuaFramework
 		/// </summary>
 		private int FixLength(int length)
 		{
-			int num = 2;
-			int num2 = 2;
-			while (num2 < length)
+			int shift = 2;
+			int size = 2;
+			while (size < length)
 			{
-				num2 = 2 << num;
-				num++;
+				size = 2 << shift;
+				shift++;
 			}
-			return num2;
+			return size;
 		}
 
 		public ByteBuffer WriteBytes(byte[] bytes, int startIndex, int endIndex)
@@ -134,24 +134,24 @@ namespace LuaFramework
 			{
 				// endIndex is exclusive. Empty or reversed ranges write nothing and do not grow
 				// the buffer.
-				int num = endIndex - startIndex;
-				if (num <= 0)
+				int length = endIndex - startIndex;
+				if (length <= 0)
 				{
 					return this;
 				}
 				// Expansion may compact and lower writeIndex, so target positions are computed
 				// only after it.
-				this.Expansion(num);
-				int num2 = num + this.writeIndex;
-				int num3 = this.writeIndex;
-				int num4 = startIndex;
-				while (num3 < num2)
+				this.Expansion(length);
+				int writeEnd = length + this.writeIndex;
+				int writePos = this.writeIndex;
+				int readPos = startIndex;
+				while (writePos < writeEnd)
 				{
-					this.buf[num3] = bytes[num4];
-					num3++;
-					num4++;
+					this.buf[writePos] = bytes[readPos];
+					writePos++;
+					readPos++;
 				}
-				this.writeIndex = num2;
+				this.writeIndex = writeEnd;
 			}
 			return this;
 		}
@@ -321,8 +321,8 @@ namespace LuaFramework
 
 		public void ReadToBytes(byte[] disbytes, int disStart, int disLen)
 		{
-			int num = disStart + disLen;
-			for (int i = disStart; i < num; i++)
+			int disEnd = disStart + disLen;
+			for (int i = disStart; i < disEnd; i++)
 			{
 				disbytes[i] = this.ReadByte();
 			}
@@ -330,15 +330,15 @@ namespace LuaFramework
 
 		public string ReadString()
 		{
-			int num = this.ReadInt();
+			int length = this.ReadInt();
 			// Rejects negative lengths and lengths running past the backing array before anything
 			// is allocated.
-			if (num < 0 || num > this.buf.Length - this.readIndex)
+			if (length < 0 || length > this.buf.Length - this.readIndex)
 			{
-				throw new IndexOutOfRangeException(string.Format("string length {0} exceeds remaining buffer", num));
+				throw new IndexOutOfRangeException(string.Format("string length {0} exceeds remaining buffer", length));
 			}
-			byte[] array = new byte[num];
-			this.ReadToBytes(array, 0, num);
+			byte[] array = new byte[length];
+			this.ReadToBytes(array, 0, length);
 			return Encoding.UTF8.GetString(array);
 		}
 
@@ -378,13 +378,13 @@ namespace LuaFramework
 			{
 				return;
 			}
-			int num = this.readIndex;
-			int num2 = 0;
-			while (num < this.buf.Length)
+			int from = this.readIndex;
+			int to = 0;
+			while (from < this.buf.Length)
 			{
-				this.buf[num2] = this.buf[num];
-				num++;
-				num2++;
+				this.buf[to] = this.buf[from];
+				from++;
+				to++;
 			}
 			this.writeIndex -= this.readIndex;
 			if (this.writeIndex < 0)

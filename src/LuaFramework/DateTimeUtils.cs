@@ -134,37 +134,37 @@ namespace LuaFramework
             StringBuilder stringBuilder = new StringBuilder();
             try
             {
-                int num = second / 3600;
-                int num2 = second % 3600 / 60;
-                int num3 = second % 60;
-                if (num < 10)
+                int hours = second / 3600;
+                int minutes = second % 3600 / 60;
+                int seconds = second % 60;
+                if (hours < 10)
                 {
                     stringBuilder.Append("0");
-                    stringBuilder.Append(num.ToString());
+                    stringBuilder.Append(hours.ToString());
                 }
                 else
                 {
-                    stringBuilder.Append(num.ToString());
+                    stringBuilder.Append(hours.ToString());
                 }
                 stringBuilder.Append(":");
-                if (num2 < 10)
+                if (minutes < 10)
                 {
                     stringBuilder.Append("0");
-                    stringBuilder.Append(num2.ToString());
+                    stringBuilder.Append(minutes.ToString());
                 }
                 else
                 {
-                    stringBuilder.Append(num2.ToString());
+                    stringBuilder.Append(minutes.ToString());
                 }
                 stringBuilder.Append(":");
-                if (num3 < 10)
+                if (seconds < 10)
                 {
                     stringBuilder.Append("0");
-                    stringBuilder.Append(num3.ToString());
+                    stringBuilder.Append(seconds.ToString());
                 }
                 else
                 {
-                    stringBuilder.Append(num3.ToString());
+                    stringBuilder.Append(seconds.ToString());
                 }
             }
             catch (Exception ex)
@@ -182,37 +182,37 @@ namespace LuaFramework
             StringBuilder stringBuilder = new StringBuilder();
             try
             {
-                long num = second / 3600L;
-                long num2 = second % 3600L / 60L;
-                long num3 = second % 60L;
-                if (num < 10L)
+                long hours = second / 3600L;
+                long minutes = second % 3600L / 60L;
+                long seconds = second % 60L;
+                if (hours < 10L)
                 {
                     stringBuilder.Append("0");
-                    stringBuilder.Append(num.ToString());
+                    stringBuilder.Append(hours.ToString());
                 }
                 else
                 {
-                    stringBuilder.Append(num.ToString());
+                    stringBuilder.Append(hours.ToString());
                 }
                 stringBuilder.Append(":");
-                if (num2 < 10L)
+                if (minutes < 10L)
                 {
                     stringBuilder.Append("0");
-                    stringBuilder.Append(num2.ToString());
+                    stringBuilder.Append(minutes.ToString());
                 }
                 else
                 {
-                    stringBuilder.Append(num2.ToString());
+                    stringBuilder.Append(minutes.ToString());
                 }
                 stringBuilder.Append(":");
-                if (num3 < 10L)
+                if (seconds < 10L)
                 {
                     stringBuilder.Append("0");
-                    stringBuilder.Append(num3.ToString());
+                    stringBuilder.Append(seconds.ToString());
                 }
                 else
                 {
-                    stringBuilder.Append(num3.ToString());
+                    stringBuilder.Append(seconds.ToString());
                 }
             }
             catch (Exception ex)
