@@ -24,7 +24,6 @@ public class LuaFramework_GradientWrap
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int ModifyMesh(System.IntPtr L)
 	{
-		int result;
 		try
 		{
 			int num = LuaInterface.LuaDLL.lua_gettop(L);
@@ -38,33 +37,31 @@ public class LuaFramework_GradientWrap
 				LuaFramework.Gradient gradient = (LuaFramework.Gradient)LuaInterface.ToLua.CheckObject<LuaFramework.Gradient>(L, 1);
 				UnityEngine.Mesh mesh = (UnityEngine.Mesh)LuaInterface.ToLua.ToObject(L, 2);
 				gradient.ModifyMesh(mesh);
-				result = 0;
+				return 0;
 			}
 			else if (num == 2 && LuaInterface.TypeChecker.CheckTypes<UnityEngine.UI.VertexHelper>(L, 2))
 			{
 				LuaFramework.Gradient gradient = (LuaFramework.Gradient)LuaInterface.ToLua.CheckObject<LuaFramework.Gradient>(L, 1);
 				UnityEngine.UI.VertexHelper vh = (UnityEngine.UI.VertexHelper)LuaInterface.ToLua.ToObject(L, 2);
 				gradient.ModifyMesh(vh);
-				result = 0;
+				return 0;
 			}
 			else
 			{
-				result = LuaInterface.LuaDLL.luaL_throw(L, "invalid arguments to method: LuaFramework.Gradient.ModifyMesh");
+				return LuaInterface.LuaDLL.luaL_throw(L, "invalid arguments to method: LuaFramework.Gradient.ModifyMesh");
 			}
 		}
 		catch (System.Exception e)
 		{
 			// The managed exception is turned into a Lua error here, so it never unwinds through
 			// the native Lua frames.
-			result = LuaInterface.LuaDLL.toluaL_exception(L, e);
+			return LuaInterface.LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int op_Equality(System.IntPtr L)
 	{
-		int result;
 		try
 		{
 			LuaInterface.ToLua.CheckArgsCount(L, 2);
@@ -75,13 +72,12 @@ public class LuaFramework_GradientWrap
 			// becomes a Lua error.
 			bool b = obj == obj2;
 			LuaInterface.LuaDLL.lua_pushboolean(L, b);
-			result = 1;
+			return 1;
 		}
 		catch (System.Exception e)
 		{
-			result = LuaInterface.LuaDLL.toluaL_exception(L, e);
+			return LuaInterface.LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
@@ -90,7 +86,6 @@ public class LuaFramework_GradientWrap
 		// o is declared outside the try so the handler can pass it along with the nil-index
 		// message. If self is nil, the cast gives null and the member access throws.
 		object o = null;
-		int result;
 		try
 		{
 			o = LuaInterface.ToLua.ToObject(L, 1);
@@ -99,40 +94,36 @@ public class LuaFramework_GradientWrap
 			// the component; the new colour has to be assigned through topColor.
 			UnityEngine.Color32 color = gradient.topColor;
 			LuaInterface.ToLua.PushValue<UnityEngine.Color32>(L, color);
-			result = 1;
+			return 1;
 		}
 		catch (System.Exception e)
 		{
-			result = LuaInterface.LuaDLL.toluaL_exception(L, e, o, "attempt to index topColor on a nil value");
+			return LuaInterface.LuaDLL.toluaL_exception(L, e, o, "attempt to index topColor on a nil value");
 		}
-		return result;
 	}
 
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int get_bottomColor(System.IntPtr L)
 	{
 		object o = null;
-		int result;
 		try
 		{
 			o = LuaInterface.ToLua.ToObject(L, 1);
 			LuaFramework.Gradient gradient = (LuaFramework.Gradient)o;
 			UnityEngine.Color32 color = gradient.bottomColor;
 			LuaInterface.ToLua.PushValue<UnityEngine.Color32>(L, color);
-			result = 1;
+			return 1;
 		}
 		catch (System.Exception e)
 		{
-			result = LuaInterface.LuaDLL.toluaL_exception(L, e, o, "attempt to index bottomColor on a nil value");
+			return LuaInterface.LuaDLL.toluaL_exception(L, e, o, "attempt to index bottomColor on a nil value");
 		}
-		return result;
 	}
 
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int set_topColor(System.IntPtr L)
 	{
 		object o = null;
-		int result;
 		try
 		{
 			o = LuaInterface.ToLua.ToObject(L, 1);
@@ -141,33 +132,30 @@ public class LuaFramework_GradientWrap
 			// left unchanged.
 			UnityEngine.Color32 color = LuaInterface.StackTraits<UnityEngine.Color32>.Check(L, 2);
 			gradient.topColor = color;
-			result = 0;
+			return 0;
 		}
 		catch (System.Exception e)
 		{
-			result = LuaInterface.LuaDLL.toluaL_exception(L, e, o, "attempt to index topColor on a nil value");
+			return LuaInterface.LuaDLL.toluaL_exception(L, e, o, "attempt to index topColor on a nil value");
 		}
-		return result;
 	}
 
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int set_bottomColor(System.IntPtr L)
 	{
 		object o = null;
-		int result;
 		try
 		{
 			o = LuaInterface.ToLua.ToObject(L, 1);
 			LuaFramework.Gradient gradient = (LuaFramework.Gradient)o;
 			UnityEngine.Color32 color = LuaInterface.StackTraits<UnityEngine.Color32>.Check(L, 2);
 			gradient.bottomColor = color;
-			result = 0;
+			return 0;
 		}
 		catch (System.Exception e)
 		{
-			result = LuaInterface.LuaDLL.toluaL_exception(L, e, o, "attempt to index bottomColor on a nil value");
+			return LuaInterface.LuaDLL.toluaL_exception(L, e, o, "attempt to index bottomColor on a nil value");
 		}
-		return result;
 	}
 }
 
@@ -196,7 +184,6 @@ public class LuaFramework_HitOutTargetWrap
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int SetUpdataOnTarget(System.IntPtr L)
 	{
-		int result;
 		try
 		{
 			LuaInterface.ToLua.CheckArgsCount(L, 2);
@@ -205,55 +192,49 @@ public class LuaFramework_HitOutTargetWrap
 			// touched.
 			string targetName = LuaInterface.ToLua.CheckString(L, 2);
 			hitOutTarget.SetUpdataOnTarget(targetName);
-			result = 0;
+			return 0;
 		}
 		catch (System.Exception e)
 		{
-			result = LuaInterface.LuaDLL.toluaL_exception(L, e);
+			return LuaInterface.LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int RemvoeUpdataOnTarget(System.IntPtr L)
 	{
-		int result;
 		try
 		{
 			LuaInterface.ToLua.CheckArgsCount(L, 1);
 			LuaFramework.HitOutTarget hitOutTarget = (LuaFramework.HitOutTarget)LuaInterface.ToLua.CheckObject<LuaFramework.HitOutTarget>(L, 1);
 			hitOutTarget.RemvoeUpdataOnTarget();
-			result = 0;
+			return 0;
 		}
 		catch (System.Exception e)
 		{
-			result = LuaInterface.LuaDLL.toluaL_exception(L, e);
+			return LuaInterface.LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int Update(System.IntPtr L)
 	{
-		int result;
 		try
 		{
 			LuaInterface.ToLua.CheckArgsCount(L, 1);
 			LuaFramework.HitOutTarget hitOutTarget = (LuaFramework.HitOutTarget)LuaInterface.ToLua.CheckObject<LuaFramework.HitOutTarget>(L, 1);
 			hitOutTarget.Update();
-			result = 0;
+			return 0;
 		}
 		catch (System.Exception e)
 		{
-			result = LuaInterface.LuaDLL.toluaL_exception(L, e);
+			return LuaInterface.LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int op_Equality(System.IntPtr L)
 	{
-		int result;
 		try
 		{
 			LuaInterface.ToLua.CheckArgsCount(L, 2);
@@ -261,20 +242,18 @@ public class LuaFramework_HitOutTargetWrap
 			UnityEngine.Object obj2 = (UnityEngine.Object)LuaInterface.ToLua.ToObject(L, 2);
 			bool b = obj == obj2;
 			LuaInterface.LuaDLL.lua_pushboolean(L, b);
-			result = 1;
+			return 1;
 		}
 		catch (System.Exception e)
 		{
-			result = LuaInterface.LuaDLL.toluaL_exception(L, e);
+			return LuaInterface.LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int get_onHitOutTarget(System.IntPtr L)
 	{
 		object o = null;
-		int result;
 		try
 		{
 			o = LuaInterface.ToLua.ToObject(L, 1);
@@ -282,20 +261,18 @@ public class LuaFramework_HitOutTargetWrap
 			// Lua receives nil-like output when no handler is assigned.
 			LuaFramework.Delegates.NotifierBool onHitOutTarget = hitOutTarget.onHitOutTarget;
 			LuaInterface.ToLua.Push(L, (System.Delegate)onHitOutTarget);
-			result = 1;
+			return 1;
 		}
 		catch (System.Exception e)
 		{
-			result = LuaInterface.LuaDLL.toluaL_exception(L, e, o, "attempt to index onHitOutTarget on a nil value");
+			return LuaInterface.LuaDLL.toluaL_exception(L, e, o, "attempt to index onHitOutTarget on a nil value");
 		}
-		return result;
 	}
 
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int set_onHitOutTarget(System.IntPtr L)
 	{
 		object o = null;
-		int result;
 		try
 		{
 			o = LuaInterface.ToLua.ToObject(L, 1);
@@ -304,13 +281,12 @@ public class LuaFramework_HitOutTargetWrap
 			// earlier is dropped.
 			LuaFramework.Delegates.NotifierBool value = (LuaFramework.Delegates.NotifierBool)LuaInterface.ToLua.CheckDelegate<LuaFramework.Delegates.NotifierBool>(L, 2);
 			hitOutTarget.onHitOutTarget = value;
-			result = 0;
+			return 0;
 		}
 		catch (System.Exception e)
 		{
-			result = LuaInterface.LuaDLL.toluaL_exception(L, e, o, "attempt to index onHitOutTarget on a nil value");
+			return LuaInterface.LuaDLL.toluaL_exception(L, e, o, "attempt to index onHitOutTarget on a nil value");
 		}
-		return result;
 	}
 }
 
@@ -334,7 +310,6 @@ public class LuaFramework_ImageSliceFilledWrap
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int op_Equality(System.IntPtr L)
 	{
-		int result;
 		try
 		{
 			LuaInterface.ToLua.CheckArgsCount(L, 2);
@@ -342,40 +317,36 @@ public class LuaFramework_ImageSliceFilledWrap
 			UnityEngine.Object obj2 = (UnityEngine.Object)LuaInterface.ToLua.ToObject(L, 2);
 			bool b = obj == obj2;
 			LuaInterface.LuaDLL.lua_pushboolean(L, b);
-			result = 1;
+			return 1;
 		}
 		catch (System.Exception e)
 		{
-			result = LuaInterface.LuaDLL.toluaL_exception(L, e);
+			return LuaInterface.LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int get_method(System.IntPtr L)
 	{
 		object o = null;
-		int result;
 		try
 		{
 			o = LuaInterface.ToLua.ToObject(L, 1);
 			LuaFramework.ImageSliceFilled imageSliceFilled = (LuaFramework.ImageSliceFilled)o;
 			LuaFramework.ImageSliceFilled.Method method = imageSliceFilled.method;
 			LuaInterface.ToLua.Push(L, (System.Enum)method);
-			result = 1;
+			return 1;
 		}
 		catch (System.Exception e)
 		{
-			result = LuaInterface.LuaDLL.toluaL_exception(L, e, o, "attempt to index method on a nil value");
+			return LuaInterface.LuaDLL.toluaL_exception(L, e, o, "attempt to index method on a nil value");
 		}
-		return result;
 	}
 
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int get_fillAmount(System.IntPtr L)
 	{
 		object o = null;
-		int result;
 		try
 		{
 			o = LuaInterface.ToLua.ToObject(L, 1);
@@ -384,20 +355,18 @@ public class LuaFramework_ImageSliceFilledWrap
 			// Widened to double for Lua. The setter narrows back to float, so values written from
 			// Lua can lose precision.
 			LuaInterface.LuaDLL.lua_pushnumber(L, (double)fillAmount);
-			result = 1;
+			return 1;
 		}
 		catch (System.Exception e)
 		{
-			result = LuaInterface.LuaDLL.toluaL_exception(L, e, o, "attempt to index fillAmount on a nil value");
+			return LuaInterface.LuaDLL.toluaL_exception(L, e, o, "attempt to index fillAmount on a nil value");
 		}
-		return result;
 	}
 
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int set_method(System.IntPtr L)
 	{
 		object o = null;
-		int result;
 		try
 		{
 			o = LuaInterface.ToLua.ToObject(L, 1);
@@ -406,20 +375,18 @@ public class LuaFramework_ImageSliceFilledWrap
 			// instead of being cast.
 			LuaFramework.ImageSliceFilled.Method value = (LuaFramework.ImageSliceFilled.Method)LuaInterface.ToLua.CheckObject(L, 2, typeof(LuaFramework.ImageSliceFilled.Method));
 			imageSliceFilled.method = value;
-			result = 0;
+			return 0;
 		}
 		catch (System.Exception e)
 		{
-			result = LuaInterface.LuaDLL.toluaL_exception(L, e, o, "attempt to index method on a nil value");
+			return LuaInterface.LuaDLL.toluaL_exception(L, e, o, "attempt to index method on a nil value");
 		}
-		return result;
 	}
 
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int set_fillAmount(System.IntPtr L)
 	{
 		object o = null;
-		int result;
 		try
 		{
 			o = LuaInterface.ToLua.ToObject(L, 1);
@@ -428,13 +395,12 @@ public class LuaFramework_ImageSliceFilledWrap
 			// component.
 			float fillAmount = (float)LuaInterface.LuaDLL.luaL_checknumber(L, 2);
 			imageSliceFilled.fillAmount = fillAmount;
-			result = 0;
+			return 0;
 		}
 		catch (System.Exception e)
 		{
-			result = LuaInterface.LuaDLL.toluaL_exception(L, e, o, "attempt to index fillAmount on a nil value");
+			return LuaInterface.LuaDLL.toluaL_exception(L, e, o, "attempt to index fillAmount on a nil value");
 		}
-		return result;
 	}
 }
 
@@ -464,7 +430,6 @@ public class LuaFramework_IOUtilsWrap
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int SavePNG(System.IntPtr L)
 	{
-		int result;
 		try
 		{
 			int num = LuaInterface.LuaDLL.lua_gettop(L);
@@ -479,7 +444,7 @@ public class LuaFramework_IOUtilsWrap
 				// Lua receives the boolean result of the save, so callers should check it rather
 				// than expect an error.
 				LuaInterface.LuaDLL.lua_pushboolean(L, b);
-				result = 1;
+				return 1;
 			}
 			else if (num == 3 && LuaInterface.TypeChecker.CheckTypes<UnityEngine.RenderTexture, string, string>(L, 1))
 			{
@@ -488,7 +453,7 @@ public class LuaFramework_IOUtilsWrap
 				string fileName2 = LuaInterface.ToLua.ToString(L, 3);
 				bool b = LuaFramework.IOUtils.SavePNG(texture, savePath2, fileName2);
 				LuaInterface.LuaDLL.lua_pushboolean(L, b);
-				result = 1;
+				return 1;
 			}
 			else if (num == 4)
 			{
@@ -498,24 +463,22 @@ public class LuaFramework_IOUtilsWrap
 				string fileName3 = LuaInterface.ToLua.CheckString(L, 4);
 				bool b = LuaFramework.IOUtils.SavePNG(texture, shader, savePath3, fileName3);
 				LuaInterface.LuaDLL.lua_pushboolean(L, b);
-				result = 1;
+				return 1;
 			}
 			else
 			{
-				result = LuaInterface.LuaDLL.luaL_throw(L, "invalid arguments to method: LuaFramework.IOUtils.SavePNG");
+				return LuaInterface.LuaDLL.luaL_throw(L, "invalid arguments to method: LuaFramework.IOUtils.SavePNG");
 			}
 		}
 		catch (System.Exception e)
 		{
-			result = LuaInterface.LuaDLL.toluaL_exception(L, e);
+			return LuaInterface.LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int GetFileText(System.IntPtr L)
 	{
-		int result;
 		try
 		{
 			LuaInterface.ToLua.CheckArgsCount(L, 1);
@@ -524,19 +487,17 @@ public class LuaFramework_IOUtilsWrap
 			// The text is pushed as a Lua string. Errors raised while reading the file reach Lua
 			// through the handler below.
 			LuaInterface.LuaDLL.lua_pushstring(L, str);
-			result = 1;
+			return 1;
 		}
 		catch (System.Exception e)
 		{
-			result = LuaInterface.LuaDLL.toluaL_exception(L, e);
+			return LuaInterface.LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int SaveBytes(System.IntPtr L)
 	{
-		int result;
 		try
 		{
 			LuaInterface.ToLua.CheckArgsCount(L, 2);
@@ -545,19 +506,17 @@ public class LuaFramework_IOUtilsWrap
 			// before anything is written.
 			byte[] outByte = LuaInterface.ToLua.CheckByteBuffer(L, 2);
 			LuaFramework.IOUtils.SaveBytes(outFile, outByte);
-			result = 0;
+			return 0;
 		}
 		catch (System.Exception e)
 		{
-			result = LuaInterface.LuaDLL.toluaL_exception(L, e);
+			return LuaInterface.LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int SaveTxt(System.IntPtr L)
 	{
-		int result;
 		try
 		{
 			int num = LuaInterface.LuaDLL.lua_gettop(L);
@@ -566,7 +525,7 @@ public class LuaFramework_IOUtilsWrap
 				string outPath = LuaInterface.ToLua.CheckString(L, 1);
 				string text = LuaInterface.ToLua.CheckString(L, 2);
 				LuaFramework.IOUtils.SaveTxt(outPath, text);
-				result = 0;
+				return 0;
 			}
 			else if (num == 3)
 			{
@@ -576,24 +535,22 @@ public class LuaFramework_IOUtilsWrap
 				// encoding is rejected.
 				System.Text.Encoding encoding = (System.Text.Encoding)LuaInterface.ToLua.CheckObject<System.Text.Encoding>(L, 3);
 				LuaFramework.IOUtils.SaveTxt(outPath2, text2, encoding);
-				result = 0;
+				return 0;
 			}
 			else
 			{
-				result = LuaInterface.LuaDLL.luaL_throw(L, "invalid arguments to method: LuaFramework.IOUtils.SaveTxt");
+				return LuaInterface.LuaDLL.luaL_throw(L, "invalid arguments to method: LuaFramework.IOUtils.SaveTxt");
 			}
 		}
 		catch (System.Exception e)
 		{
-			result = LuaInterface.LuaDLL.toluaL_exception(L, e);
+			return LuaInterface.LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int SaveXml(System.IntPtr L)
 	{
-		int result;
 		try
 		{
 			LuaInterface.ToLua.CheckArgsCount(L, 2);
@@ -601,19 +558,17 @@ public class LuaFramework_IOUtilsWrap
 			// Argument 2 must be a managed XmlDocument; a Lua string of XML is not accepted.
 			System.Xml.XmlDocument xml = (System.Xml.XmlDocument)LuaInterface.ToLua.CheckObject<System.Xml.XmlDocument>(L, 2);
 			LuaFramework.IOUtils.SaveXml(path, xml);
-			result = 0;
+			return 0;
 		}
 		catch (System.Exception e)
 		{
-			result = LuaInterface.LuaDLL.toluaL_exception(L, e);
+			return LuaInterface.LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int CopyFile(System.IntPtr L)
 	{
-		int result;
 		try
 		{
 			int num = LuaInterface.LuaDLL.lua_gettop(L);
@@ -624,7 +579,7 @@ public class LuaFramework_IOUtilsWrap
 				// With two arguments, an existing destination file is overwritten and the source
 				// is copied, not moved.
 				LuaFramework.IOUtils.CopyFile(sourcePath, destPath, true, false);
-				result = 0;
+				return 0;
 			}
 			else if (num == 3)
 			{
@@ -633,7 +588,7 @@ public class LuaFramework_IOUtilsWrap
 				// Only a real boolean is accepted here; nil or a number raises a Lua error.
 				bool overwriteExisting = LuaInterface.LuaDLL.luaL_checkboolean(L, 3);
 				LuaFramework.IOUtils.CopyFile(sourcePath2, destPath2, overwriteExisting, false);
-				result = 0;
+				return 0;
 			}
 			else if (num == 4)
 			{
@@ -642,24 +597,22 @@ public class LuaFramework_IOUtilsWrap
 				bool overwriteExisting2 = LuaInterface.LuaDLL.luaL_checkboolean(L, 3);
 				bool useMove = LuaInterface.LuaDLL.luaL_checkboolean(L, 4);
 				LuaFramework.IOUtils.CopyFile(sourcePath3, destPath3, overwriteExisting2, useMove);
-				result = 0;
+				return 0;
 			}
 			else
 			{
-				result = LuaInterface.LuaDLL.luaL_throw(L, "invalid arguments to method: LuaFramework.IOUtils.CopyFile");
+				return LuaInterface.LuaDLL.luaL_throw(L, "invalid arguments to method: LuaFramework.IOUtils.CopyFile");
 			}
 		}
 		catch (System.Exception e)
 		{
-			result = LuaInterface.LuaDLL.toluaL_exception(L, e);
+			return LuaInterface.LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int CopyDirectory(System.IntPtr L)
 	{
-		int result;
 		try
 		{
 			int num = LuaInterface.LuaDLL.lua_gettop(L);
@@ -668,7 +621,7 @@ public class LuaFramework_IOUtilsWrap
 				string sourceDirectory = LuaInterface.ToLua.CheckString(L, 1);
 				string destDirectory = LuaInterface.ToLua.CheckString(L, 2);
 				LuaFramework.IOUtils.CopyDirectory(sourceDirectory, destDirectory);
-				result = 0;
+				return 0;
 			}
 			else if (num == 3)
 			{
@@ -678,24 +631,22 @@ public class LuaFramework_IOUtilsWrap
 				// copying starts.
 				string[] ignoreExtens = LuaInterface.ToLua.CheckStringArray(L, 3);
 				LuaFramework.IOUtils.CopyDirectory(sourceDirectory2, destDirectory2, ignoreExtens);
-				result = 0;
+				return 0;
 			}
 			else
 			{
-				result = LuaInterface.LuaDLL.luaL_throw(L, "invalid arguments to method: LuaFramework.IOUtils.CopyDirectory");
+				return LuaInterface.LuaDLL.luaL_throw(L, "invalid arguments to method: LuaFramework.IOUtils.CopyDirectory");
 			}
 		}
 		catch (System.Exception e)
 		{
-			result = LuaInterface.LuaDLL.toluaL_exception(L, e);
+			return LuaInterface.LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int ClearDirectory(System.IntPtr L)
 	{
-		int result;
 		try
 		{
 			LuaInterface.ToLua.CheckArgsCount(L, 1);
@@ -703,19 +654,17 @@ public class LuaFramework_IOUtilsWrap
 			// The directory path is passed through unchecked beyond being a string, so an empty
 			// string reaches ClearDirectory as is.
 			LuaFramework.IOUtils.ClearDirectory(sourceDirectory);
-			result = 0;
+			return 0;
 		}
 		catch (System.Exception e)
 		{
-			result = LuaInterface.LuaDLL.toluaL_exception(L, e);
+			return LuaInterface.LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int GetFiles(System.IntPtr L)
 	{
-		int result;
 		try
 		{
 			// All four arguments are required, including the extension list; there is no shorter
@@ -730,12 +679,11 @@ public class LuaFramework_IOUtilsWrap
 			string[] array = LuaFramework.IOUtils.GetFiles(sourceDirectory, searchPattern, option, ignoreExtens);
 			// The result is pushed as a System.Array rather than built into a Lua table.
 			LuaInterface.ToLua.Push(L, (System.Array)array);
-			result = 1;
+			return 1;
 		}
 		catch (System.Exception e)
 		{
-			result = LuaInterface.LuaDLL.toluaL_exception(L, e);
+			return LuaInterface.LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 }

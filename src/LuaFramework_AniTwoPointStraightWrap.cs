@@ -33,7 +33,6 @@ public class LuaFramework_AniTwoPointStraightWrap
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int SetAni_TwoPointStraight(IntPtr L)
 	{
-		int result;
 		try
 		{
 			// Exactly four arguments are required; a missing or extra one raises a Lua error
@@ -49,15 +48,14 @@ public class LuaFramework_AniTwoPointStraightWrap
 			float arg3 = (float)LuaInterface.LuaDLL.luaL_checknumber(L, 4);
 			LuaFramework.AniTwoPointStraight o = LuaFramework.AniTwoPointStraight.SetAni_TwoPointStraight(arg0, arg1, arg2, arg3);
 			LuaInterface.ToLua.Push(L, o);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
 			// Any C# exception is turned into a Lua error here instead of crossing the native
 			// boundary.
-			result = LuaInterface.LuaDLL.toluaL_exception(L, e, null);
+			return LuaInterface.LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 
 	/// <summary>
@@ -66,19 +64,17 @@ public class LuaFramework_AniTwoPointStraightWrap
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int Pause(IntPtr L)
 	{
-		int result;
 		try
 		{
 			LuaInterface.ToLua.CheckArgsCount(L, 1);
 			LuaFramework.AniTwoPointStraight aniTwoPointStraight = (LuaFramework.AniTwoPointStraight)LuaInterface.ToLua.CheckObject<LuaFramework.AniTwoPointStraight>(L, 1);
 			aniTwoPointStraight.Pause();
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaInterface.LuaDLL.toluaL_exception(L, e, null);
+			return LuaInterface.LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 
 	/// <summary>
@@ -87,25 +83,22 @@ public class LuaFramework_AniTwoPointStraightWrap
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int Unpause(IntPtr L)
 	{
-		int result;
 		try
 		{
 			LuaInterface.ToLua.CheckArgsCount(L, 1);
 			LuaFramework.AniTwoPointStraight aniTwoPointStraight = (LuaFramework.AniTwoPointStraight)LuaInterface.ToLua.CheckObject<LuaFramework.AniTwoPointStraight>(L, 1);
 			aniTwoPointStraight.Unpause();
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaInterface.LuaDLL.toluaL_exception(L, e, null);
+			return LuaInterface.LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int op_Equality(IntPtr L)
 	{
-		int result;
 		try
 		{
 			LuaInterface.ToLua.CheckArgsCount(L, 2);
@@ -113,13 +106,12 @@ public class LuaFramework_AniTwoPointStraightWrap
 			UnityEngine.Object y = (UnityEngine.Object)LuaInterface.ToLua.ToObject(L, 2);
 			bool b = x == y;
 			LuaInterface.LuaDLL.lua_pushboolean(L, b);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaInterface.LuaDLL.toluaL_exception(L, e, null);
+			return LuaInterface.LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
@@ -129,7 +121,6 @@ public class LuaFramework_AniTwoPointStraightWrap
 		// receiver casts to null, the member access then throws, and the error carries the "nil
 		// value" message.
 		object obj = null;
-		int result;
 		try
 		{
 			obj = LuaInterface.ToLua.ToObject(L, 1);
@@ -138,40 +129,36 @@ public class LuaFramework_AniTwoPointStraightWrap
 			// the animation, and the vector must be assigned back through the setter.
 			UnityEngine.Vector3 start = aniTwoPointStraight.start;
 			LuaInterface.ToLua.Push(L, start);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaInterface.LuaDLL.toluaL_exception(L, e, obj, "attempt to index start on a nil value");
+			return LuaInterface.LuaDLL.toluaL_exception(L, e, obj, "attempt to index start on a nil value");
 		}
-		return result;
 	}
 
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int get_end(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = LuaInterface.ToLua.ToObject(L, 1);
 			LuaFramework.AniTwoPointStraight aniTwoPointStraight = (LuaFramework.AniTwoPointStraight)obj;
 			UnityEngine.Vector3 value = aniTwoPointStraight.end;
 			LuaInterface.ToLua.Push(L, value);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaInterface.LuaDLL.toluaL_exception(L, e, obj, "attempt to index end on a nil value");
+			return LuaInterface.LuaDLL.toluaL_exception(L, e, obj, "attempt to index end on a nil value");
 		}
-		return result;
 	}
 
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int get_speed(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = LuaInterface.ToLua.ToObject(L, 1);
@@ -179,33 +166,30 @@ public class LuaFramework_AniTwoPointStraightWrap
 			float speed = aniTwoPointStraight.speed;
 			// Widening float to double is exact, so Lua sees precisely the stored value.
 			LuaInterface.LuaDLL.lua_pushnumber(L, (double)speed);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaInterface.LuaDLL.toluaL_exception(L, e, obj, "attempt to index speed on a nil value");
+			return LuaInterface.LuaDLL.toluaL_exception(L, e, obj, "attempt to index speed on a nil value");
 		}
-		return result;
 	}
 
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int get_acc(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = LuaInterface.ToLua.ToObject(L, 1);
 			LuaFramework.AniTwoPointStraight aniTwoPointStraight = (LuaFramework.AniTwoPointStraight)obj;
 			float acc = aniTwoPointStraight.acc;
 			LuaInterface.LuaDLL.lua_pushnumber(L, (double)acc);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaInterface.LuaDLL.toluaL_exception(L, e, obj, "attempt to index acc on a nil value");
+			return LuaInterface.LuaDLL.toluaL_exception(L, e, obj, "attempt to index acc on a nil value");
 		}
-		return result;
 	}
 
 	/// <summary>
@@ -216,47 +200,42 @@ public class LuaFramework_AniTwoPointStraightWrap
 	private static int set_start(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = LuaInterface.ToLua.ToObject(L, 1);
 			LuaFramework.AniTwoPointStraight aniTwoPointStraight = (LuaFramework.AniTwoPointStraight)obj;
 			UnityEngine.Vector3 start = LuaInterface.ToLua.ToVector3(L, 2);
 			aniTwoPointStraight.start = start;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaInterface.LuaDLL.toluaL_exception(L, e, obj, "attempt to index start on a nil value");
+			return LuaInterface.LuaDLL.toluaL_exception(L, e, obj, "attempt to index start on a nil value");
 		}
-		return result;
 	}
 
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int set_end(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = LuaInterface.ToLua.ToObject(L, 1);
 			LuaFramework.AniTwoPointStraight aniTwoPointStraight = (LuaFramework.AniTwoPointStraight)obj;
 			UnityEngine.Vector3 end = LuaInterface.ToLua.ToVector3(L, 2);
 			aniTwoPointStraight.end = end;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaInterface.LuaDLL.toluaL_exception(L, e, obj, "attempt to index end on a nil value");
+			return LuaInterface.LuaDLL.toluaL_exception(L, e, obj, "attempt to index end on a nil value");
 		}
-		return result;
 	}
 
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int set_speed(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = LuaInterface.ToLua.ToObject(L, 1);
@@ -264,32 +243,29 @@ public class LuaFramework_AniTwoPointStraightWrap
 			// luaL_checknumber rejects non-numeric values; accepted values are narrowed to float.
 			float speed = (float)LuaInterface.LuaDLL.luaL_checknumber(L, 2);
 			aniTwoPointStraight.speed = speed;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaInterface.LuaDLL.toluaL_exception(L, e, obj, "attempt to index speed on a nil value");
+			return LuaInterface.LuaDLL.toluaL_exception(L, e, obj, "attempt to index speed on a nil value");
 		}
-		return result;
 	}
 
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int set_acc(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = LuaInterface.ToLua.ToObject(L, 1);
 			LuaFramework.AniTwoPointStraight aniTwoPointStraight = (LuaFramework.AniTwoPointStraight)obj;
 			float acc = (float)LuaInterface.LuaDLL.luaL_checknumber(L, 2);
 			aniTwoPointStraight.acc = acc;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaInterface.LuaDLL.toluaL_exception(L, e, obj, "attempt to index acc on a nil value");
+			return LuaInterface.LuaDLL.toluaL_exception(L, e, obj, "attempt to index acc on a nil value");
 		}
-		return result;
 	}
 }

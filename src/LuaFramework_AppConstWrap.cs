@@ -29,200 +29,176 @@ public class LuaFramework_AppConstWrap
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int get_extName(IntPtr L)
 	{
-		int result;
 		try
 		{
 			LuaInterface.LuaDLL.lua_pushstring(L, ".unity3d");
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaInterface.LuaDLL.toluaL_exception(L, e, null);
+			return LuaInterface.LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int get_streamingAssets(IntPtr L)
 	{
-		int result;
 		try
 		{
 			LuaInterface.LuaDLL.lua_pushstring(L, "StreamingAssets");
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaInterface.LuaDLL.toluaL_exception(L, e, null);
+			return LuaInterface.LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int get_updateUrl(IntPtr L)
 	{
-		int result;
 		try
 		{
 			LuaInterface.LuaDLL.lua_pushstring(L, "http://cdn.game-host.example/rome/android");
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaInterface.LuaDLL.toluaL_exception(L, e, null);
+			return LuaInterface.LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int get_language3Url(IntPtr L)
 	{
-		int result;
 		try
 		{
 			LuaInterface.LuaDLL.lua_pushstring(L, "http://lang.game-host.example");
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaInterface.LuaDLL.toluaL_exception(L, e, null);
+			return LuaInterface.LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int get_gmUrl(IntPtr L)
 	{
-		int result;
 		try
 		{
 			LuaInterface.LuaDLL.lua_pushstring(L, "http://gm.game-host.example");
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaInterface.LuaDLL.toluaL_exception(L, e, null);
+			return LuaInterface.LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int get_channel(IntPtr L)
 	{
-		int result;
 		try
 		{
 			LuaInterface.LuaDLL.lua_pushstring(L, "HaiWai");
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaInterface.LuaDLL.toluaL_exception(L, e, null);
+			return LuaInterface.LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int get_loginUrl(IntPtr L)
 	{
-		int result;
 		try
 		{
 			LuaInterface.LuaDLL.lua_pushstring(L, LuaFramework.AppConst.loginUrl);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaInterface.LuaDLL.toluaL_exception(L, e, null);
+			return LuaInterface.LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int get_gmVersion(IntPtr L)
 	{
-		int result;
 		try
 		{
 			// gmVersion reaches Lua as the string "1", not a number; in Lua "1" == 1 is false, so
 			// scripts must compare against a string.
 			LuaInterface.LuaDLL.lua_pushstring(L, "1");
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaInterface.LuaDLL.toluaL_exception(L, e, null);
+			return LuaInterface.LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int get_assetVersion(IntPtr L)
 	{
-		int result;
 		try
 		{
 			// Read from AppConst on every access, so Lua always sees the current value, including
 			// one set through set_assetVersion.
 			LuaInterface.LuaDLL.lua_pushstring(L, LuaFramework.AppConst.assetVersion);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaInterface.LuaDLL.toluaL_exception(L, e, null);
+			return LuaInterface.LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int get_realUpdateUrl(IntPtr L)
 	{
-		int result;
 		try
 		{
 			// Also read live on every access; Lua has no setter for it.
 			LuaInterface.LuaDLL.lua_pushstring(L, LuaFramework.AppConst.realUpdateUrl);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaInterface.LuaDLL.toluaL_exception(L, e, null);
+			return LuaInterface.LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int set_loginUrl(IntPtr L)
 	{
-		int result;
 		try
 		{
 			// The new value sits at stack index 2; index 1 is not read.
 			string loginUrl = LuaInterface.ToLua.CheckString(L, 2);
 			LuaFramework.AppConst.loginUrl = loginUrl;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaInterface.LuaDLL.toluaL_exception(L, e, null);
+			return LuaInterface.LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int set_assetVersion(IntPtr L)
 	{
-		int result;
 		try
 		{
 			string assetVersion = LuaInterface.ToLua.CheckString(L, 2);
 			LuaFramework.AppConst.assetVersion = assetVersion;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaInterface.LuaDLL.toluaL_exception(L, e, null);
+			return LuaInterface.LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 }

@@ -19,7 +19,6 @@ public class LuaFramework_ArrayUtilsWrap
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int NewArray(IntPtr L)
 	{
-		int result;
 		try
 		{
 			// Each factory takes exactly one argument, the length.
@@ -30,69 +29,62 @@ public class LuaFramework_ArrayUtilsWrap
 			// Casting to Array picks the Push overload for C# arrays, so Lua receives the array
 			// object rather than a table.
 			LuaInterface.ToLua.Push(L, (Array)array);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaInterface.LuaDLL.toluaL_exception(L, e, null);
+			return LuaInterface.LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int NewArrayString(IntPtr L)
 	{
-		int result;
 		try
 		{
 			LuaInterface.ToLua.CheckArgsCount(L, 1);
 			int arg = (int)LuaInterface.LuaDLL.luaL_checknumber(L, 1);
 			string[] array = LuaFramework.ArrayUtils.NewArrayString(arg);
 			LuaInterface.ToLua.Push(L, (Array)array);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaInterface.LuaDLL.toluaL_exception(L, e, null);
+			return LuaInterface.LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int NewArrayInt(IntPtr L)
 	{
-		int result;
 		try
 		{
 			LuaInterface.ToLua.CheckArgsCount(L, 1);
 			int arg = (int)LuaInterface.LuaDLL.luaL_checknumber(L, 1);
 			int[] array = LuaFramework.ArrayUtils.NewArrayInt(arg);
 			LuaInterface.ToLua.Push(L, (Array)array);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaInterface.LuaDLL.toluaL_exception(L, e, null);
+			return LuaInterface.LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int NewArrayFloat(IntPtr L)
 	{
-		int result;
 		try
 		{
 			LuaInterface.ToLua.CheckArgsCount(L, 1);
 			int arg = (int)LuaInterface.LuaDLL.luaL_checknumber(L, 1);
 			float[] array = LuaFramework.ArrayUtils.NewArrayFloat(arg);
 			LuaInterface.ToLua.Push(L, (Array)array);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaInterface.LuaDLL.toluaL_exception(L, e, null);
+			return LuaInterface.LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 }

@@ -22,26 +22,23 @@ public class LuaFramework_BadWordUtilsWrap
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int Test(IntPtr L)
 	{
-		int result;
 		try
 		{
 			LuaInterface.ToLua.CheckArgsCount(L, 0);
 			LuaFramework.BadWordUtils.Test();
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
 			// Converts a C# exception into a Lua error so it never unwinds across the native call
 			// boundary.
-			result = LuaInterface.LuaDLL.toluaL_exception(L, e);
+			return LuaInterface.LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int FilterBadWord(IntPtr L)
 	{
-		int result;
 		try
 		{
 			// Overloads are picked by Lua argument count, so an extra nil argument changes which
@@ -54,7 +51,7 @@ public class LuaFramework_BadWordUtilsWrap
 				// called with true.
 				string s = LuaFramework.BadWordUtils.FilterBadWord(text, true);
 				LuaInterface.LuaDLL.lua_pushstring(L, s);
-				result = 1;
+				return 1;
 			}
 			else if (num == 2)
 			{
@@ -62,26 +59,24 @@ public class LuaFramework_BadWordUtilsWrap
 				bool bReplace = LuaInterface.LuaDLL.luaL_checkboolean(L, 2);
 				string s2 = LuaFramework.BadWordUtils.FilterBadWord(text2, bReplace);
 				LuaInterface.LuaDLL.lua_pushstring(L, s2);
-				result = 1;
+				return 1;
 			}
 			else
 			{
 				// Any argument count other than 1 or 2 raises a Lua error rather than returning
 				// nil.
-				result = LuaInterface.LuaDLL.luaL_throw(L, "invalid arguments to method: LuaFramework.BadWordUtils.FilterBadWord");
+				return LuaInterface.LuaDLL.luaL_throw(L, "invalid arguments to method: LuaFramework.BadWordUtils.FilterBadWord");
 			}
 		}
 		catch (Exception e)
 		{
-			result = LuaInterface.LuaDLL.toluaL_exception(L, e);
+			return LuaInterface.LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int ExistBadWord(IntPtr L)
 	{
-		int result;
 		try
 		{
 			int num = LuaInterface.LuaDLL.lua_gettop(L);
@@ -92,7 +87,7 @@ public class LuaFramework_BadWordUtilsWrap
 				// second value.
 				bool b = LuaFramework.BadWordUtils.ExistBadWord(strText, true);
 				LuaInterface.LuaDLL.lua_pushboolean(L, b);
-				result = 1;
+				return 1;
 			}
 			else if (num == 2)
 			{
@@ -100,24 +95,22 @@ public class LuaFramework_BadWordUtilsWrap
 				bool bReplace = LuaInterface.LuaDLL.luaL_checkboolean(L, 2);
 				bool b2 = LuaFramework.BadWordUtils.ExistBadWord(strText2, bReplace);
 				LuaInterface.LuaDLL.lua_pushboolean(L, b2);
-				result = 1;
+				return 1;
 			}
 			else
 			{
-				result = LuaInterface.LuaDLL.luaL_throw(L, "invalid arguments to method: LuaFramework.BadWordUtils.ExistBadWord");
+				return LuaInterface.LuaDLL.luaL_throw(L, "invalid arguments to method: LuaFramework.BadWordUtils.ExistBadWord");
 			}
 		}
 		catch (Exception e)
 		{
-			result = LuaInterface.LuaDLL.toluaL_exception(L, e);
+			return LuaInterface.LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int FindBadWord(IntPtr L)
 	{
-		int result;
 		try
 		{
 			int num = LuaInterface.LuaDLL.lua_gettop(L);
@@ -127,7 +120,7 @@ public class LuaFramework_BadWordUtilsWrap
 				// A single argument passes true, as in the other lookup functions.
 				string s = LuaFramework.BadWordUtils.FindBadWord(text, true);
 				LuaInterface.LuaDLL.lua_pushstring(L, s);
-				result = 1;
+				return 1;
 			}
 			else if (num == 2)
 			{
@@ -135,24 +128,22 @@ public class LuaFramework_BadWordUtilsWrap
 				bool bReplace = LuaInterface.LuaDLL.luaL_checkboolean(L, 2);
 				string s2 = LuaFramework.BadWordUtils.FindBadWord(text2, bReplace);
 				LuaInterface.LuaDLL.lua_pushstring(L, s2);
-				result = 1;
+				return 1;
 			}
 			else
 			{
-				result = LuaInterface.LuaDLL.luaL_throw(L, "invalid arguments to method: LuaFramework.BadWordUtils.FindBadWord");
+				return LuaInterface.LuaDLL.luaL_throw(L, "invalid arguments to method: LuaFramework.BadWordUtils.FindBadWord");
 			}
 		}
 		catch (Exception e)
 		{
-			result = LuaInterface.LuaDLL.toluaL_exception(L, e);
+			return LuaInterface.LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int CreateTree(IntPtr L)
 	{
-		int result;
 		try
 		{
 			int num = LuaInterface.LuaDLL.lua_gettop(L);
@@ -161,7 +152,7 @@ public class LuaFramework_BadWordUtilsWrap
 			if (num == 0)
 			{
 				LuaFramework.BadWordUtils.CreateTree(null);
-				result = 0;
+				return 0;
 			}
 			else if (num == 1)
 			{
@@ -169,17 +160,16 @@ public class LuaFramework_BadWordUtilsWrap
 				// CreateTree is reached.
 				UnityEngine.TextAsset textAsset = (UnityEngine.TextAsset)LuaInterface.ToLua.CheckObject<UnityEngine.TextAsset>(L, 1);
 				LuaFramework.BadWordUtils.CreateTree(textAsset);
-				result = 0;
+				return 0;
 			}
 			else
 			{
-				result = LuaInterface.LuaDLL.luaL_throw(L, "invalid arguments to method: LuaFramework.BadWordUtils.CreateTree");
+				return LuaInterface.LuaDLL.luaL_throw(L, "invalid arguments to method: LuaFramework.BadWordUtils.CreateTree");
 			}
 		}
 		catch (Exception e)
 		{
-			result = LuaInterface.LuaDLL.toluaL_exception(L, e);
+			return LuaInterface.LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 }

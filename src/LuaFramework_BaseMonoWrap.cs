@@ -20,7 +20,6 @@ public class LuaFramework_BaseMonoWrap
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int op_Equality(IntPtr L)
 	{
-		int result;
 		try
 		{
 			LuaInterface.ToLua.CheckArgsCount(L, 2);
@@ -30,20 +29,18 @@ public class LuaFramework_BaseMonoWrap
 			UnityEngine.Object b = (UnityEngine.Object)LuaInterface.ToLua.ToObject(L, 2);
 			bool flag = a == b;
 			LuaInterface.LuaDLL.lua_pushboolean(L, flag);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaInterface.LuaDLL.toluaL_exception(L, e);
+			return LuaInterface.LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int get_destroyed(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			// obj is kept outside the try so the handler can tell a nil receiver apart, choosing
@@ -52,20 +49,18 @@ public class LuaFramework_BaseMonoWrap
 			LuaFramework.BaseMono baseMono = (LuaFramework.BaseMono)obj;
 			bool destroyed = baseMono.destroyed;
 			LuaInterface.LuaDLL.lua_pushboolean(L, destroyed);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaInterface.LuaDLL.toluaL_exception(L, e, obj, "attempt to index destroyed on a nil value");
+			return LuaInterface.LuaDLL.toluaL_exception(L, e, obj, "attempt to index destroyed on a nil value");
 		}
-		return result;
 	}
 
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int set_destroyed(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = LuaInterface.ToLua.ToObject(L, 1);
@@ -74,12 +69,11 @@ public class LuaFramework_BaseMonoWrap
 			// type.
 			bool destroyed = LuaInterface.LuaDLL.luaL_checkboolean(L, 2);
 			baseMono.destroyed = destroyed;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaInterface.LuaDLL.toluaL_exception(L, e, obj, "attempt to index destroyed on a nil value");
+			return LuaInterface.LuaDLL.toluaL_exception(L, e, obj, "attempt to index destroyed on a nil value");
 		}
-		return result;
 	}
 }

@@ -27,17 +27,15 @@ public class LuaFramework_CSharpSingle_LuaFramework_LocalizationWrap
     [MonoPInvokeCallback(typeof (LuaCSFunction))]
     private static int get_Instance(System.IntPtr L)
     {
-        int result;
         try
         {
             ToLua.PushObject(L, CSharpSingle<Localization>.Instance);
-            result = 1;
+            return 1;
         }
         catch (System.Exception e)
         {
-            result = LuaDLL.toluaL_exception(L, e);
+            return LuaDLL.toluaL_exception(L, e);
         }
 
-        return result;
     }
 }

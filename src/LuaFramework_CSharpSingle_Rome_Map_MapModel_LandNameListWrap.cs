@@ -27,17 +27,15 @@ public class LuaFramework_CSharpSingle_Rome_Map_MapModel_LandNameListWrap
     [MonoPInvokeCallback(typeof(LuaCSFunction))]
     private static int get_Instance(System.IntPtr L)
     {
-        int result;
         try
         {
             ToLua.PushObject(L, CSharpSingle<Rome.Map.MapModel.LandNameList>.Instance);
-            result = 1;
+            return 1;
         }
         catch (System.Exception e)
         {
-            result = LuaDLL.toluaL_exception(L, e);
+            return LuaDLL.toluaL_exception(L, e);
         }
 
-        return result;
     }
 }

@@ -25,7 +25,6 @@ public class LuaFramework_CaptureUtilsWrap
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int _CreateLuaFramework_CaptureUtils(IntPtr L)
 	{
-		int result;
 		try
 		{
 			int num = LuaDLL.lua_gettop(L);
@@ -34,24 +33,22 @@ public class LuaFramework_CaptureUtilsWrap
 			{
 				LuaFramework.CaptureUtils obj = new LuaFramework.CaptureUtils();
 				ToLua.PushObject(L, obj);
-				result = 1;
+				return 1;
 			}
 			else
 			{
-				result = LuaDLL.luaL_throw(L, "invalid arguments to ctor method: LuaFramework.CaptureUtils.New");
+				return LuaDLL.luaL_throw(L, "invalid arguments to ctor method: LuaFramework.CaptureUtils.New");
 			}
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null);
+			return LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int CaptureCameraRT(IntPtr L)
 	{
-		int result;
 		try
 		{
 			// Exactly four arguments are required. Width and height are truncated toward zero, so
@@ -63,20 +60,18 @@ public class LuaFramework_CaptureUtilsWrap
 			Camera[] cameras = ToLua.CheckObjectArray<Camera>(L, 4);
 			RenderTexture o = LuaFramework.CaptureUtils.CaptureCameraRT(width, height, format, cameras);
 			ToLua.Push(L, o);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
 			// Exceptions become Lua errors here rather than unwinding through the native Lua call.
-			result = LuaDLL.toluaL_exception(L, e, null);
+			return LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int CaptureCamera(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 4);
@@ -86,12 +81,11 @@ public class LuaFramework_CaptureUtilsWrap
 			Camera[] cameras = ToLua.CheckObjectArray<Camera>(L, 4);
 			Texture2D o = LuaFramework.CaptureUtils.CaptureCamera(width, height, format, cameras);
 			ToLua.PushSealed<Texture2D>(L, o);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null);
+			return LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 }

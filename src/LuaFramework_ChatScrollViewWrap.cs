@@ -31,7 +31,6 @@ public class LuaFramework_ChatScrollViewWrap
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int Init(IntPtr L)
 	{
-		int result;
 		try
 		{
 			// The count includes the view itself at index 1. A count of 1 means no list was given
@@ -44,7 +43,7 @@ public class LuaFramework_ChatScrollViewWrap
 				LuaFramework.ChatScrollView chatScrollView = (LuaFramework.ChatScrollView)ToLua.CheckObject<LuaFramework.ChatScrollView>(L, 1);
 				// Calling Init with no list passes null to the instance method.
 				chatScrollView.Init((List<int>)null);
-				result = 0;
+				return 0;
 			}
 			else if (num == 2 && TypeChecker.CheckTypes<List<int>>(L, 2))
 			{
@@ -53,31 +52,29 @@ public class LuaFramework_ChatScrollViewWrap
 				// above.
 				List<int> initList = (List<int>)ToLua.ToObject(L, 2);
 				chatScrollView2.Init(initList);
-				result = 0;
+				return 0;
 			}
 			else if (num == 2 && TypeChecker.CheckTypes<List<string>>(L, 2))
 			{
 				LuaFramework.ChatScrollView chatScrollView3 = (LuaFramework.ChatScrollView)ToLua.CheckObject<LuaFramework.ChatScrollView>(L, 1);
 				List<string> list = (List<string>)ToLua.ToObject(L, 2);
 				chatScrollView3.Init(list);
-				result = 0;
+				return 0;
 			}
 			else
 			{
-				result = LuaDLL.luaL_throw(L, "invalid arguments to method: LuaFramework.ChatScrollView.Init");
+				return LuaDLL.luaL_throw(L, "invalid arguments to method: LuaFramework.ChatScrollView.Init");
 			}
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null);
+			return LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int Add(IntPtr L)
 	{
-		int result;
 		try
 		{
 			int num = LuaDLL.lua_gettop(L);
@@ -89,31 +86,29 @@ public class LuaFramework_ChatScrollViewWrap
 				// The number is truncated toward zero, so 2.7 becomes 2.
 				int variant = (int)LuaDLL.lua_tonumber(L, 2);
 				chatScrollView.Add(variant);
-				result = 0;
+				return 0;
 			}
 			else if (num == 2 && TypeChecker.CheckTypes<string>(L, 2))
 			{
 				LuaFramework.ChatScrollView chatScrollView2 = (LuaFramework.ChatScrollView)ToLua.CheckObject<LuaFramework.ChatScrollView>(L, 1);
 				string variant2 = ToLua.ToString(L, 2);
 				chatScrollView2.Add(variant2);
-				result = 0;
+				return 0;
 			}
 			else
 			{
-				result = LuaDLL.luaL_throw(L, "invalid arguments to method: LuaFramework.ChatScrollView.Add");
+				return LuaDLL.luaL_throw(L, "invalid arguments to method: LuaFramework.ChatScrollView.Add");
 			}
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null);
+			return LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int op_Equality(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
@@ -123,13 +118,12 @@ public class LuaFramework_ChatScrollViewWrap
 			UnityEngine.Object y = (UnityEngine.Object)ToLua.ToObject(L, 2);
 			bool b = x == y;
 			LuaDLL.lua_pushboolean(L, b);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null);
+			return LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
@@ -138,7 +132,6 @@ public class LuaFramework_ChatScrollViewWrap
 		// obj is declared outside the try so the handler receives the instance, which is null when
 		// index 1 is nil, along with the nil-index message.
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
@@ -147,20 +140,18 @@ public class LuaFramework_ChatScrollViewWrap
 			// RectTransform is sealed, so PushSealed can use the declared type for the Lua
 			// binding.
 			ToLua.PushSealed<UnityEngine.RectTransform>(L, checkItem);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index checkItem on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index checkItem on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_scrollRect(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
@@ -168,60 +159,54 @@ public class LuaFramework_ChatScrollViewWrap
 			UnityEngine.UI.ScrollRect scrollRect = chatScrollView.scrollRect;
 			// ScrollRect can be subclassed, so the general Push is used instead of PushSealed.
 			ToLua.Push(L, scrollRect);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index scrollRect on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index scrollRect on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_itemModel(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			LuaFramework.ChatScrollView chatScrollView = (LuaFramework.ChatScrollView)obj;
 			UnityEngine.RectTransform itemModel = chatScrollView.itemModel;
 			ToLua.PushSealed<UnityEngine.RectTransform>(L, itemModel);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index itemModel on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index itemModel on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_minItemHeight(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			LuaFramework.ChatScrollView chatScrollView = (LuaFramework.ChatScrollView)obj;
 			float minItemHeight = chatScrollView.minItemHeight;
 			LuaDLL.lua_pushnumber(L, minItemHeight);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index minItemHeight on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index minItemHeight on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_startOffSet(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
@@ -230,60 +215,54 @@ public class LuaFramework_ChatScrollViewWrap
 			// new value through the setter.
 			Vector2 startOffSet = chatScrollView.startOffSet;
 			ToLua.Push(L, startOffSet);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index startOffSet on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index startOffSet on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_itemSpace(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			LuaFramework.ChatScrollView chatScrollView = (LuaFramework.ChatScrollView)obj;
 			float itemSpace = chatScrollView.itemSpace;
 			LuaDLL.lua_pushnumber(L, itemSpace);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index itemSpace on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index itemSpace on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_InitItemCallBack(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			LuaFramework.ChatScrollView chatScrollView = (LuaFramework.ChatScrollView)obj;
 			LuaFramework.Delegates.NotifierGOInt initItemCallBack = chatScrollView.InitItemCallBack;
 			ToLua.Push(L, initItemCallBack);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index InitItemCallBack on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index InitItemCallBack on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_checkItem(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
@@ -292,60 +271,54 @@ public class LuaFramework_ChatScrollViewWrap
 			// and leaves the field unchanged.
 			UnityEngine.RectTransform checkItem = (UnityEngine.RectTransform)ToLua.CheckObject(L, 2, typeof(UnityEngine.RectTransform));
 			chatScrollView.checkItem = checkItem;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index checkItem on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index checkItem on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_scrollRect(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			LuaFramework.ChatScrollView chatScrollView = (LuaFramework.ChatScrollView)obj;
 			UnityEngine.UI.ScrollRect scrollRect = (UnityEngine.UI.ScrollRect)ToLua.CheckObject<UnityEngine.UI.ScrollRect>(L, 2);
 			chatScrollView.scrollRect = scrollRect;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index scrollRect on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index scrollRect on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_itemModel(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			LuaFramework.ChatScrollView chatScrollView = (LuaFramework.ChatScrollView)obj;
 			UnityEngine.RectTransform itemModel = (UnityEngine.RectTransform)ToLua.CheckObject(L, 2, typeof(UnityEngine.RectTransform));
 			chatScrollView.itemModel = itemModel;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index itemModel on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index itemModel on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_minItemHeight(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
@@ -354,60 +327,54 @@ public class LuaFramework_ChatScrollViewWrap
 			// digits.
 			float minItemHeight = (float)LuaDLL.luaL_checknumber(L, 2);
 			chatScrollView.minItemHeight = minItemHeight;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index minItemHeight on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index minItemHeight on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_startOffSet(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			LuaFramework.ChatScrollView chatScrollView = (LuaFramework.ChatScrollView)obj;
 			Vector2 startOffSet = ToLua.ToVector2(L, 2);
 			chatScrollView.startOffSet = startOffSet;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index startOffSet on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index startOffSet on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_itemSpace(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			LuaFramework.ChatScrollView chatScrollView = (LuaFramework.ChatScrollView)obj;
 			float itemSpace = (float)LuaDLL.luaL_checknumber(L, 2);
 			chatScrollView.itemSpace = itemSpace;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index itemSpace on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index itemSpace on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_InitItemCallBack(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
@@ -416,12 +383,11 @@ public class LuaFramework_ChatScrollViewWrap
 			// any existing callback rather than adding to it.
 			LuaFramework.Delegates.NotifierGOInt initItemCallBack = (LuaFramework.Delegates.NotifierGOInt)ToLua.CheckDelegate<LuaFramework.Delegates.NotifierGOInt>(L, 2);
 			chatScrollView.InitItemCallBack = initItemCallBack;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index InitItemCallBack on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index InitItemCallBack on a nil value");
 		}
-		return result;
 	}
 }

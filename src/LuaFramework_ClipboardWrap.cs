@@ -19,7 +19,6 @@ public class LuaFramework_ClipboardWrap
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int _CreateLuaFramework_Clipboard(IntPtr L)
 	{
-		int result;
 		try
 		{
 			int num = LuaDLL.lua_gettop(L);
@@ -27,24 +26,22 @@ public class LuaFramework_ClipboardWrap
 			{
 				LuaFramework.Clipboard obj = new LuaFramework.Clipboard();
 				ToLua.PushObject(L, obj);
-				result = 1;
+				return 1;
 			}
 			else
 			{
-				result = LuaDLL.luaL_throw(L, "invalid arguments to ctor method: LuaFramework.Clipboard.New");
+				return LuaDLL.luaL_throw(L, "invalid arguments to ctor method: LuaFramework.Clipboard.New");
 			}
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null);
+			return LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int CopyTextToClipboard(IntPtr L)
 	{
-		int result;
 		try
 		{
 			// Exactly one argument, the text, is required. Nothing is pushed back, so the result
@@ -52,12 +49,11 @@ public class LuaFramework_ClipboardWrap
 			ToLua.CheckArgsCount(L, 1);
 			string text0 = ToLua.CheckString(L, 1);
 			LuaFramework.Clipboard.CopyTextToClipboard(text0);
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null);
+			return LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 }

@@ -15,19 +15,17 @@ public class LuaFramework_ColorUtilsWrap
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int HexToColor(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 1);
 			string s = ToLua.CheckString(L, 1);
 			UnityEngine.Color o = LuaFramework.ColorUtils.HexToColor(s);
 			ToLua.Push(L, o);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null);
+			return LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 }

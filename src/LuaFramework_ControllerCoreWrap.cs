@@ -30,29 +30,26 @@ public class LuaFramework_ControllerCoreWrap
     [MonoPInvokeCallback(typeof(LuaCSFunction))]
     private static int Dispose(System.IntPtr L)
     {
-        int result;
         try
         {
             // Exactly the instance plus no other argument; any other count raises a Lua error.
             ToLua.CheckArgsCount(L, 1);
             ControllerCore controllerCore = (ControllerCore) ToLua.CheckObject<ControllerCore>(L, 1);
             controllerCore.Dispose();
-            result = 0;
+            return 0;
         }
         catch (System.Exception e)
         {
             // Turns the managed exception into a Lua error instead of letting it cross the native
             // boundary.
-            result = LuaDLL.toluaL_exception(L, e);
+            return LuaDLL.toluaL_exception(L, e);
         }
 
-        return result;
     }
 
     [MonoPInvokeCallback(typeof(LuaCSFunction))]
     private static int GetController(System.IntPtr L)
     {
-        int result;
         try
         {
             ToLua.CheckArgsCount(L, 2);
@@ -62,40 +59,36 @@ public class LuaFramework_ControllerCoreWrap
             // The cast picks the UnityEngine.Object overload, so a destroyed or missing controller
             // reaches Lua as nil.
             ToLua.Push(L, (UnityEngine.Object) obj);
-            result = 1;
+            return 1;
         }
         catch (System.Exception e)
         {
-            result = LuaDLL.toluaL_exception(L, e);
+            return LuaDLL.toluaL_exception(L, e);
         }
 
-        return result;
     }
 
     [MonoPInvokeCallback(typeof (LuaCSFunction))]
     private static int RemoveController(System.IntPtr L)
     {
-        int result;
         try
         {
             ToLua.CheckArgsCount(L, 2);
             ControllerCore controllerCore = (ControllerCore) ToLua.CheckObject<ControllerCore>(L, 1);
             System.String cString = ToLua.CheckString(L, 2);
             controllerCore.RemoveController(cString);
-            result = 0;
+            return 0;
         }
         catch (System.Exception e)
         {
-            result = LuaDLL.toluaL_exception(L, e);
+            return LuaDLL.toluaL_exception(L, e);
         }
 
-        return result;
     }
 
     [MonoPInvokeCallback(typeof (LuaCSFunction))]
     private static int ExecuteCommand(System.IntPtr L)
     {
-        int result;
         try
         {
             // No fixed count here: everything after the third argument is forwarded as variadic
@@ -109,13 +102,12 @@ public class LuaFramework_ControllerCoreWrap
             System.Object[] args = ToLua.ToParamsObject(L, 4, num - 3);
             System.Object obj = controllerCore.ExecuteCommand(name, mType, args);
             ToLua.Push(L, obj);
-            result = 1;
+            return 1;
         }
         catch (System.Exception e)
         {
-            result = LuaDLL.toluaL_exception(L, e);
+            return LuaDLL.toluaL_exception(L, e);
         }
 
-        return result;
     }
 }

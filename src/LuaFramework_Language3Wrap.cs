@@ -28,7 +28,6 @@ public class LuaFramework_Language3Wrap
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int SetId(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
@@ -36,19 +35,17 @@ public class LuaFramework_Language3Wrap
 			// A fractional Lua number is truncated toward zero by the cast, so 3.9 selects id 3.
 			int id = (int)LuaDLL.luaL_checknumber(L, 2);
 			language.SetId(id);
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null, string.Empty);
+			return LuaDLL.toluaL_exception(L, e, null, string.Empty);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int op_Equality(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
@@ -58,42 +55,38 @@ public class LuaFramework_Language3Wrap
 			// null.
 			bool b = o == obj;
 			LuaDLL.lua_pushboolean(L, b);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null, string.Empty);
+			return LuaDLL.toluaL_exception(L, e, null, string.Empty);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_onSetText(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			LuaFramework.Language3 language = (LuaFramework.Language3)obj;
 			LuaFramework.Delegates.NotifierInt onSetText = language.onSetText;
 			ToLua.Push(L, onSetText);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
 			// A nil or wrong receiver in index 1 makes the cast throw, and the message is reported
 			// against that receiver.
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index onSetText on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index onSetText on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_onSetText(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
@@ -102,12 +95,11 @@ public class LuaFramework_Language3Wrap
 			// replaces any earlier handler.
 			LuaFramework.Delegates.NotifierInt onSetText = (LuaFramework.Delegates.NotifierInt)ToLua.CheckDelegate<LuaFramework.Delegates.NotifierInt>(L, 2);
 			language.onSetText = onSetText;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index onSetText on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index onSetText on a nil value");
 		}
-		return result;
 	}
 }

@@ -29,7 +29,6 @@ public class LuaFramework_ListUtilsWrap
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int NewList(IntPtr L)
 	{
-		int result;
 		try
 		{
 			// Any argument passed from Lua is rejected, so each call must be made with no
@@ -39,74 +38,66 @@ public class LuaFramework_ListUtilsWrap
 			// PushSealed pushes the list as userdata, so Lua holds a reference to the same list
 			// object it can then pass back to C#.
 			ToLua.PushSealed<List<object>>(L, o);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null, string.Empty);
+			return LuaDLL.toluaL_exception(L, e, null, string.Empty);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int NewListString(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 0);
 			List<string> o = LuaFramework.ListUtils.NewListString();
 			ToLua.PushSealed<List<string>>(L, o);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null, string.Empty);
+			return LuaDLL.toluaL_exception(L, e, null, string.Empty);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int NewListInt(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 0);
 			List<int> o = LuaFramework.ListUtils.NewListInt();
 			// List<int> stays typed on the C# side; numbers added from Lua must convert to int.
 			ToLua.PushSealed<List<int>>(L, o);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null, string.Empty);
+			return LuaDLL.toluaL_exception(L, e, null, string.Empty);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int NewListFloat(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 0);
 			List<float> o = LuaFramework.ListUtils.NewListFloat();
 			ToLua.PushSealed<List<float>>(L, o);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null, string.Empty);
+			return LuaDLL.toluaL_exception(L, e, null, string.Empty);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int NewListV2(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 0);
@@ -114,30 +105,27 @@ public class LuaFramework_ListUtilsWrap
 			// these lists.
 			List<Vector2> o = LuaFramework.ListUtils.NewListV2();
 			ToLua.PushSealed<List<Vector2>>(L, o);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null, string.Empty);
+			return LuaDLL.toluaL_exception(L, e, null, string.Empty);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int NewListV3(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 0);
 			List<Vector3> o = LuaFramework.ListUtils.NewListV3();
 			ToLua.PushSealed<List<Vector3>>(L, o);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null, string.Empty);
+			return LuaDLL.toluaL_exception(L, e, null, string.Empty);
 		}
-		return result;
 	}
 }

@@ -33,7 +33,6 @@ public class LuaFramework_LocalizationWrap
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int _CreateLuaFramework_Localization(IntPtr L)
 	{
-		int result;
 		try
 		{
 			// Only a zero-argument New is accepted; anything else raises a Lua error.
@@ -42,24 +41,22 @@ public class LuaFramework_LocalizationWrap
 			{
 				LuaFramework.Localization obj = new LuaFramework.Localization();
 				ToLua.PushObject(L, obj);
-				result = 1;
+				return 1;
 			}
 			else
 			{
-				result = LuaDLL.luaL_throw(L, "invalid arguments to ctor method: LuaFramework.Localization.New");
+				return LuaDLL.luaL_throw(L, "invalid arguments to ctor method: LuaFramework.Localization.New");
 			}
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null, string.Empty);
+			return LuaDLL.toluaL_exception(L, e, null, string.Empty);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int Add(IntPtr L)
 	{
-		int result;
 		try
 		{
 			int num = LuaDLL.lua_gettop(L);
@@ -70,7 +67,7 @@ public class LuaFramework_LocalizationWrap
 				LuaFramework.Localization localization = (LuaFramework.Localization)ToLua.CheckObject<LuaFramework.Localization>(L, 1);
 				string[] localization2 = ToLua.CheckStringArray(L, 2);
 				localization.Add(localization2);
-				result = 0;
+				return 0;
 			}
 			else if (num == 3)
 			{
@@ -79,24 +76,22 @@ public class LuaFramework_LocalizationWrap
 				int index = (int)LuaDLL.luaL_checknumber(L, 2);
 				string localization4 = ToLua.CheckString(L, 3);
 				localization3.Add(index, localization4);
-				result = 0;
+				return 0;
 			}
 			else
 			{
-				result = LuaDLL.luaL_throw(L, "invalid arguments to method: LuaFramework.Localization.Add");
+				return LuaDLL.luaL_throw(L, "invalid arguments to method: LuaFramework.Localization.Add");
 			}
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null, string.Empty);
+			return LuaDLL.toluaL_exception(L, e, null, string.Empty);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int Remove(IntPtr L)
 	{
-		int result;
 		try
 		{
 			int num = LuaDLL.lua_gettop(L);
@@ -107,7 +102,7 @@ public class LuaFramework_LocalizationWrap
 				LuaFramework.Localization localization = (LuaFramework.Localization)ToLua.CheckObject<LuaFramework.Localization>(L, 1);
 				int[] array = ToLua.ToNumberArray<int>(L, 2);
 				localization.Remove(array);
-				result = 0;
+				return 0;
 			}
 			else if (num == 2 && TypeChecker.CheckTypes<int>(L, 2))
 			{
@@ -116,24 +111,22 @@ public class LuaFramework_LocalizationWrap
 				// number here.
 				int index = (int)LuaDLL.lua_tonumber(L, 2);
 				localization2.Remove(index);
-				result = 0;
+				return 0;
 			}
 			else
 			{
-				result = LuaDLL.luaL_throw(L, "invalid arguments to method: LuaFramework.Localization.Remove");
+				return LuaDLL.luaL_throw(L, "invalid arguments to method: LuaFramework.Localization.Remove");
 			}
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null, string.Empty);
+			return LuaDLL.toluaL_exception(L, e, null, string.Empty);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int ContainsKey(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
@@ -141,37 +134,33 @@ public class LuaFramework_LocalizationWrap
 			int index = (int)LuaDLL.luaL_checknumber(L, 2);
 			bool b = localization.ContainsKey(index);
 			LuaDLL.lua_pushboolean(L, b);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null, string.Empty);
+			return LuaDLL.toluaL_exception(L, e, null, string.Empty);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int Clear(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 1);
 			LuaFramework.Localization localization = (LuaFramework.Localization)ToLua.CheckObject<LuaFramework.Localization>(L, 1);
 			localization.Clear();
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null, string.Empty);
+			return LuaDLL.toluaL_exception(L, e, null, string.Empty);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int Get(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
@@ -180,19 +169,17 @@ public class LuaFramework_LocalizationWrap
 			int idx = (int)LuaDLL.luaL_checknumber(L, 2);
 			string o = localization.Get(idx);
 			LuaDLL.lua_pushstring(L, o);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null, string.Empty);
+			return LuaDLL.toluaL_exception(L, e, null, string.Empty);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int GetFormat(IntPtr L)
 	{
-		int result;
 		try
 		{
 			// GetFormat is variadic: every argument after the id becomes a format argument.
@@ -204,69 +191,61 @@ public class LuaFramework_LocalizationWrap
 			object[] args = ToLua.ToParamsObject(L, 3, num - 2);
 			string o = localization.GetFormat(idx, args);
 			LuaDLL.lua_pushstring(L, o);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null, string.Empty);
+			return LuaDLL.toluaL_exception(L, e, null, string.Empty);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_chs(IntPtr L)
 	{
-		int result;
 		try
 		{
 			// The code is pushed directly as a literal; no instance is read.
 			LuaDLL.lua_pushstring(L, "chs");
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null, string.Empty);
+			return LuaDLL.toluaL_exception(L, e, null, string.Empty);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_cht(IntPtr L)
 	{
-		int result;
 		try
 		{
 			LuaDLL.lua_pushstring(L, "cht");
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null, string.Empty);
+			return LuaDLL.toluaL_exception(L, e, null, string.Empty);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_enu(IntPtr L)
 	{
-		int result;
 		try
 		{
 			LuaDLL.lua_pushstring(L, "enu");
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null, string.Empty);
+			return LuaDLL.toluaL_exception(L, e, null, string.Empty);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_PersistentDataPath(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			// The instance arrives at index 1 because Lua reads this property as a field of the
@@ -275,40 +254,36 @@ public class LuaFramework_LocalizationWrap
 			LuaFramework.Localization localization = (LuaFramework.Localization)obj;
 			string persistentDataPath = localization.PersistentDataPath;
 			LuaDLL.lua_pushstring(L, persistentDataPath);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index PersistentDataPath on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index PersistentDataPath on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_Language(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			LuaFramework.Localization localization = (LuaFramework.Localization)obj;
 			string language = localization.Language;
 			LuaDLL.lua_pushstring(L, language);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index Language on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index Language on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_Language(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
@@ -316,12 +291,11 @@ public class LuaFramework_LocalizationWrap
 			// The new language must be a Lua string; CheckString raises an error otherwise.
 			string language = ToLua.CheckString(L, 2);
 			localization.Language = language;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index Language on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index Language on a nil value");
 		}
-		return result;
 	}
 }

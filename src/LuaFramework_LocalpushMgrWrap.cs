@@ -27,7 +27,6 @@ public class LuaFramework_LocalpushMgrWrap
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int _CreateLuaFramework_LocalpushMgr(IntPtr L)
 	{
-		int result;
 		try
 		{
 			// New accepts only zero arguments, mirroring the parameterless constructor.
@@ -36,42 +35,38 @@ public class LuaFramework_LocalpushMgrWrap
 			{
 				LuaFramework.LocalpushMgr obj = new LuaFramework.LocalpushMgr();
 				ToLua.PushObject(L, obj);
-				result = 1;
+				return 1;
 			}
 			else
 			{
-				result = LuaDLL.luaL_throw(L, "invalid arguments to ctor method: LuaFramework.LocalpushMgr.New");
+				return LuaDLL.luaL_throw(L, "invalid arguments to ctor method: LuaFramework.LocalpushMgr.New");
 			}
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null, string.Empty);
+			return LuaDLL.toluaL_exception(L, e, null, string.Empty);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int InitNotificationMgr(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 1);
 			LuaFramework.LocalpushMgr localpushMgr = (LuaFramework.LocalpushMgr)ToLua.CheckObject<LuaFramework.LocalpushMgr>(L, 1);
 			localpushMgr.InitNotificationMgr();
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null, string.Empty);
+			return LuaDLL.toluaL_exception(L, e, null, string.Empty);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int Send(IntPtr L)
 	{
-		int result;
 		try
 		{
 			// Send has three overloads: four arguments with a string body, four with an integer
@@ -86,7 +81,7 @@ public class LuaFramework_LocalpushMgrWrap
 				string title = ToLua.CheckString(L, 3);
 				string body = ToLua.ToString(L, 4);
 				localpushMgr.Send(id, title, body);
-				result = 0;
+				return 0;
 			}
 			else if (num == 4 && TypeChecker.CheckTypes<int>(L, 4))
 			{
@@ -96,7 +91,7 @@ public class LuaFramework_LocalpushMgrWrap
 				// The delay is truncated from the Lua number; 1.5 becomes 1.
 				int delay = (int)LuaDLL.lua_tonumber(L, 4);
 				localpushMgr2.Send(id2, title2, delay);
-				result = 0;
+				return 0;
 			}
 			else if (num == 5)
 			{
@@ -109,24 +104,22 @@ public class LuaFramework_LocalpushMgrWrap
 				// The repeat flag must be an actual Lua boolean.
 				bool repeat = LuaDLL.luaL_checkboolean(L, 5);
 				localpushMgr3.Send(id3, title3, deliverDate, repeat);
-				result = 0;
+				return 0;
 			}
 			else
 			{
-				result = LuaDLL.luaL_throw(L, "invalid arguments to method: LuaFramework.LocalpushMgr.Send");
+				return LuaDLL.luaL_throw(L, "invalid arguments to method: LuaFramework.LocalpushMgr.Send");
 			}
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null, string.Empty);
+			return LuaDLL.toluaL_exception(L, e, null, string.Empty);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int Cancle(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
@@ -134,47 +127,42 @@ public class LuaFramework_LocalpushMgrWrap
 			// Cancel takes the same id that was passed to Send.
 			int id = (int)LuaDLL.luaL_checknumber(L, 2);
 			localpushMgr.Cancle(id);
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null, string.Empty);
+			return LuaDLL.toluaL_exception(L, e, null, string.Empty);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int ClearAll(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 1);
 			LuaFramework.LocalpushMgr localpushMgr = (LuaFramework.LocalpushMgr)ToLua.CheckObject<LuaFramework.LocalpushMgr>(L, 1);
 			localpushMgr.ClearAll();
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null, string.Empty);
+			return LuaDLL.toluaL_exception(L, e, null, string.Empty);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_Instance(IntPtr L)
 	{
-		int result;
 		try
 		{
 			// Instance is read each time it is accessed rather than being cached in Lua.
 			ToLua.PushObject(L, LuaFramework.LocalpushMgr.Instance);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null, string.Empty);
+			return LuaDLL.toluaL_exception(L, e, null, string.Empty);
 		}
-		return result;
 	}
 }

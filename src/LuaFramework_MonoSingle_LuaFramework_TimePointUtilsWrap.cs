@@ -22,18 +22,16 @@ public class LuaFramework_MonoSingle_LuaFramework_TimePointUtilsWrap
     [MonoPInvokeCallback(typeof(LuaCSFunction))]
     private static int get_Instance(System.IntPtr L)
     {
-        int result;
         try
         {
             // Made on first use, on the shared "MonoSingle" object.
             ToLua.Push(L, MonoSingle<TimePointUtils>.Instance);
-            result = 1;
+            return 1;
         }
         catch (System.Exception e)
         {
-            result = LuaDLL.toluaL_exception(L, e);
+            return LuaDLL.toluaL_exception(L, e);
         }
 
-        return result;
     }
 }

@@ -73,7 +73,6 @@ public class LuaFramework_TableViewWrap
 	{
 		// Every wrapper returns the number of values it left on the Lua stack: 0 for actions, 1
 		// for getters. A wrong count corrupts what the Lua caller receives.
-		int result;
 		try
 		{
 			// The self argument counts toward the total, so a one-argument C# call needs 2 here.
@@ -81,39 +80,35 @@ public class LuaFramework_TableViewWrap
 			ToLua.CheckArgsCount(L, 1);
 			LuaFramework.TableView tableView = (LuaFramework.TableView)ToLua.CheckObject<LuaFramework.TableView>(L, 1);
 			tableView.SelectAll();
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
 			// Any managed exception is turned into a Lua error here and does not propagate across
 			// the native boundary. Letting it escape would unwind through C frames.
-			result = LuaDLL.toluaL_exception(L, e, null);
+			return LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int SelectNone(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 1);
 			LuaFramework.TableView tableView = (LuaFramework.TableView)ToLua.CheckObject<LuaFramework.TableView>(L, 1);
 			tableView.SelectNone();
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null);
+			return LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int SelectIndex(IntPtr L)
 	{
-		int result;
 		try
 		{
 			// Exactly two stack slots are allowed: self and the index. Extra trailing arguments
@@ -124,19 +119,17 @@ public class LuaFramework_TableViewWrap
 			// 2 and -1.5 becomes -1. Scripts passing computed positions should round first.
 			int index = (int)LuaDLL.luaL_checknumber(L, 2);
 			tableView.SelectIndex(index);
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null);
+			return LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int GetItem(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
@@ -148,19 +141,17 @@ public class LuaFramework_TableViewWrap
 			// PushSealed skips a runtime type lookup because GameObject cannot be subclassed. A
 			// non-sealed type here would need the general Push.
 			ToLua.PushSealed<UnityEngine.GameObject>(L, item);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null);
+			return LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int GetAllItem(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 1);
@@ -170,38 +161,34 @@ public class LuaFramework_TableViewWrap
 			// instance.
 			System.Collections.Generic.List<UnityEngine.GameObject> allItem = tableView.GetAllItem();
 			ToLua.PushSealed<System.Collections.Generic.List<UnityEngine.GameObject>>(L, allItem);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null);
+			return LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int SetPostionByIndex(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
 			LuaFramework.TableView tableView = (LuaFramework.TableView)ToLua.CheckObject<LuaFramework.TableView>(L, 1);
 			int index = (int)LuaDLL.luaL_checknumber(L, 2);
 			tableView.SetPostionByIndex(index);
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null);
+			return LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int MoveContentByIndex(IntPtr L)
 	{
-		int result;
 		try
 		{
 			// Overloads are chosen by argument count alone, self included. Omitted trailing
@@ -215,7 +202,7 @@ public class LuaFramework_TableViewWrap
 				// These three defaults are repeated in the later branches and must stay in step
 				// with them.
 				tableView.MoveContentByIndex(index, true, true, 1f);
-				result = 0;
+				return 0;
 			}
 			else if (num == 3)
 			{
@@ -225,7 +212,7 @@ public class LuaFramework_TableViewWrap
 				// With three arguments only the tween flag is supplied. force stays true and the
 				// time cap stays 1 second.
 				tableView2.MoveContentByIndex(index2, useTween, true, 1f);
-				result = 0;
+				return 0;
 			}
 			else if (num == 4)
 			{
@@ -234,7 +221,7 @@ public class LuaFramework_TableViewWrap
 				bool useTween2 = LuaDLL.luaL_checkboolean(L, 3);
 				bool force = LuaDLL.luaL_checkboolean(L, 4);
 				tableView3.MoveContentByIndex(index3, useTween2, force, 1f);
-				result = 0;
+				return 0;
 			}
 			else if (num == 5)
 			{
@@ -246,26 +233,24 @@ public class LuaFramework_TableViewWrap
 				// precision but remain finite unless the script passes infinity.
 				float maxMoveTime = (float)LuaDLL.luaL_checknumber(L, 5);
 				tableView4.MoveContentByIndex(index4, useTween3, force2, maxMoveTime);
-				result = 0;
+				return 0;
 			}
 			else
 			{
 				// Any count other than 2 to 5 lands here. For example, calling with no index gives
 				// a count of 1, which raises this message as a Lua error.
-				result = LuaDLL.luaL_throw(L, "invalid arguments to method: LuaFramework.TableView.MoveContentByIndex");
+				return LuaDLL.luaL_throw(L, "invalid arguments to method: LuaFramework.TableView.MoveContentByIndex");
 			}
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null);
+			return LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int AddItem(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
@@ -273,19 +258,17 @@ public class LuaFramework_TableViewWrap
 			// The argument is truncated to an int before use, so 3.7 is taken as 3.
 			int cellCount = (int)LuaDLL.luaL_checknumber(L, 2);
 			tableView.AddItem(cellCount);
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null);
+			return LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int DelItem(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
@@ -294,19 +277,17 @@ public class LuaFramework_TableViewWrap
 			// DelItem unchanged.
 			int delCount = (int)LuaDLL.luaL_checknumber(L, 2);
 			tableView.DelItem(delCount);
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null);
+			return LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int GetLocalPositionByIndex(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
@@ -316,19 +297,17 @@ public class LuaFramework_TableViewWrap
 			// the item.
 			UnityEngine.Vector3 localPositionByIndex = tableView.GetLocalPositionByIndex(index);
 			ToLua.Push(L, localPositionByIndex);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null);
+			return LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int IndexOf(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
@@ -340,19 +319,17 @@ public class LuaFramework_TableViewWrap
 			// The integer is pushed as-is, including whatever IndexOf returns for an object that
 			// is not in the view.
 			LuaDLL.lua_pushinteger(L, value);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null);
+			return LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int InitTableView(IntPtr L)
 	{
-		int result;
 		try
 		{
 			// All four arguments are required: self, scroll rect, content and prefab. There are no
@@ -366,19 +343,17 @@ public class LuaFramework_TableViewWrap
 			UnityEngine.RectTransform content = (UnityEngine.RectTransform)ToLua.CheckObject(L, 3, typeof(UnityEngine.RectTransform));
 			UnityEngine.GameObject gridPrefab = (UnityEngine.GameObject)ToLua.CheckObject(L, 4, typeof(UnityEngine.GameObject));
 			tableView.InitTableView(scrollRect, content, gridPrefab);
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null);
+			return LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int ReLoad(IntPtr L)
 	{
-		int result;
 		try
 		{
 			// ReLoad is overloaded by argument count. Self plus the count alone means both flags
@@ -389,7 +364,7 @@ public class LuaFramework_TableViewWrap
 				LuaFramework.TableView tableView = (LuaFramework.TableView)ToLua.CheckObject<LuaFramework.TableView>(L, 1);
 				int cellCount = (int)LuaDLL.luaL_checknumber(L, 2);
 				tableView.ReLoad(cellCount, true, true);
-				result = 0;
+				return 0;
 			}
 			else if (num == 3)
 			{
@@ -401,7 +376,7 @@ public class LuaFramework_TableViewWrap
 				int index = (int)LuaDLL.luaL_checknumber(L, 2);
 				bool useTween = LuaDLL.luaL_checkboolean(L, 3);
 				tableView2.ReLoad(index, useTween, true);
-				result = 0;
+				return 0;
 			}
 			else if (num == 4)
 			{
@@ -412,26 +387,24 @@ public class LuaFramework_TableViewWrap
 				bool resetPos = LuaDLL.luaL_checkboolean(L, 3);
 				bool useTween2 = LuaDLL.luaL_checkboolean(L, 4);
 				tableView3.ReLoad(cellCount2, resetPos, useTween2);
-				result = 0;
+				return 0;
 			}
 			else
 			{
 				// Counts other than 2, 3 or 4 raise this error. For example, ReLoad() with no
 				// count arrives with only self, a count of 1.
-				result = LuaDLL.luaL_throw(L, "invalid arguments to method: LuaFramework.TableView.ReLoad");
+				return LuaDLL.luaL_throw(L, "invalid arguments to method: LuaFramework.TableView.ReLoad");
 			}
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null);
+			return LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int InitList(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
@@ -439,19 +412,17 @@ public class LuaFramework_TableViewWrap
 			// The count is truncated to int, so 10.5 initialises 10 cells.
 			int cellcount = (int)LuaDLL.luaL_checknumber(L, 2);
 			tableView.InitList(cellcount);
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null);
+			return LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int SetOnDragBreakBound(IntPtr L)
 	{
-		int result;
 		try
 		{
 			// SetOnDragBreakBound takes either the callback alone or the callback plus a distance.
@@ -466,7 +437,7 @@ public class LuaFramework_TableViewWrap
 				LuaFramework.Delegates.NotifierBool onStartCallBack = (LuaFramework.Delegates.NotifierBool)ToLua.CheckDelegate<LuaFramework.Delegates.NotifierBool>(L, 2);
 				// Without an explicit distance, the limit defaults to 100 units.
 				tableView.SetOnDragBreakBound(onStartCallBack, 100f);
-				result = 0;
+				return 0;
 			}
 			else if (num == 3)
 			{
@@ -475,24 +446,22 @@ public class LuaFramework_TableViewWrap
 				// The distance is narrowed to float before being passed on.
 				float limitDis = (float)LuaDLL.luaL_checknumber(L, 3);
 				tableView2.SetOnDragBreakBound(onStartCallBack2, limitDis);
-				result = 0;
+				return 0;
 			}
 			else
 			{
-				result = LuaDLL.luaL_throw(L, "invalid arguments to method: LuaFramework.TableView.SetOnDragBreakBound");
+				return LuaDLL.luaL_throw(L, "invalid arguments to method: LuaFramework.TableView.SetOnDragBreakBound");
 			}
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null);
+			return LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int op_Equality(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
@@ -505,13 +474,12 @@ public class LuaFramework_TableViewWrap
 			// two wrappers of the same native object compare equal.
 			bool b = lhs == rhs;
 			LuaDLL.lua_pushboolean(L, b);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null);
+			return LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
@@ -520,7 +488,6 @@ public class LuaFramework_TableViewWrap
 		// obj is declared outside the try so the catch block can pass it to the error helper. That
 		// is how a nil self is told apart from other failures in the message.
 		object obj = null;
-		int result;
 		try
 		{
 			// Getters use ToObject, not CheckObject, for self. A nil self yields null, and the
@@ -532,60 +499,54 @@ public class LuaFramework_TableViewWrap
 			// The general Push is used because ScrollRect is not sealed. It resolves the runtime
 			// type so subclasses keep their own metatable.
 			ToLua.Push(L, o);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index scrollRect on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index scrollRect on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_content(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			LuaFramework.TableView tableView = (LuaFramework.TableView)obj;
 			UnityEngine.RectTransform content = tableView.content;
 			ToLua.PushSealed<UnityEngine.RectTransform>(L, content);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index content on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index content on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_itemPrefab(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			LuaFramework.TableView tableView = (LuaFramework.TableView)obj;
 			UnityEngine.GameObject itemPrefab = tableView.itemPrefab;
 			ToLua.PushSealed<UnityEngine.GameObject>(L, itemPrefab);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index itemPrefab on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index itemPrefab on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_itemClickFullName(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
@@ -593,20 +554,18 @@ public class LuaFramework_TableViewWrap
 			string itemClickFullName = tableView.itemClickFullName;
 			// A null string is pushed as a Lua nil, not an empty string.
 			LuaDLL.lua_pushstring(L, itemClickFullName);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index itemClickFullName on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index itemClickFullName on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_arrangement(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
@@ -615,20 +574,18 @@ public class LuaFramework_TableViewWrap
 			// The enum is pushed as a boxed enum value, so Lua sees a userdata of the enum type,
 			// not a plain number. Comparisons in Lua must use the enum's bound values.
 			ToLua.Push(L, arrangement);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index arrangement on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index arrangement on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_SetItemCallBack(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
@@ -637,100 +594,90 @@ public class LuaFramework_TableViewWrap
 			// field gives nil.
 			LuaFramework.Delegates.NotifierGOInt setItemCallBack = tableView.SetItemCallBack;
 			ToLua.Push(L, setItemCallBack);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index SetItemCallBack on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index SetItemCallBack on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_SetItemSelectCallBack(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			LuaFramework.TableView tableView = (LuaFramework.TableView)obj;
 			LuaFramework.Delegates.NotifierGOIntBool setItemSelectCallBack = tableView.SetItemSelectCallBack;
 			ToLua.Push(L, setItemSelectCallBack);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index SetItemSelectCallBack on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index SetItemSelectCallBack on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_SetOnClickBack(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			LuaFramework.TableView tableView = (LuaFramework.TableView)obj;
 			LuaFramework.Delegates.NotifierGOInt setOnClickBack = tableView.SetOnClickBack;
 			ToLua.Push(L, setOnClickBack);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index SetOnClickBack on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index SetOnClickBack on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_InitFinish(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			LuaFramework.TableView tableView = (LuaFramework.TableView)obj;
 			LuaFramework.Delegates.Notifier initFinish = tableView.InitFinish;
 			ToLua.Push(L, initFinish);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index InitFinish on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index InitFinish on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_ScorllMove(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			LuaFramework.TableView tableView = (LuaFramework.TableView)obj;
 			LuaFramework.Delegates.NotifierFloatFloat scorllMove = tableView.ScorllMove;
 			ToLua.Push(L, scorllMove);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index ScorllMove on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index ScorllMove on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_maxPerLine(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
@@ -740,280 +687,252 @@ public class LuaFramework_TableViewWrap
 			// float, which can show extra digits, for example 0.1f reads back as
 			// 0.100000001490116.
 			LuaDLL.lua_pushinteger(L, maxPerLine);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index maxPerLine on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index maxPerLine on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_cellWidthSpace(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			LuaFramework.TableView tableView = (LuaFramework.TableView)obj;
 			float cellWidthSpace = tableView.cellWidthSpace;
 			LuaDLL.lua_pushnumber(L, (double)cellWidthSpace);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index cellWidthSpace on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index cellWidthSpace on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_cellHeightSpace(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			LuaFramework.TableView tableView = (LuaFramework.TableView)obj;
 			float cellHeightSpace = tableView.cellHeightSpace;
 			LuaDLL.lua_pushnumber(L, (double)cellHeightSpace);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index cellHeightSpace on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index cellHeightSpace on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_StartWidthSpace(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			LuaFramework.TableView tableView = (LuaFramework.TableView)obj;
 			float startWidthSpace = tableView.StartWidthSpace;
 			LuaDLL.lua_pushnumber(L, (double)startWidthSpace);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index StartWidthSpace on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index StartWidthSpace on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_StartHeightSpace(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			LuaFramework.TableView tableView = (LuaFramework.TableView)obj;
 			float startHeightSpace = tableView.StartHeightSpace;
 			LuaDLL.lua_pushnumber(L, (double)startHeightSpace);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index StartHeightSpace on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index StartHeightSpace on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_CancleDragIfFits(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			LuaFramework.TableView tableView = (LuaFramework.TableView)obj;
 			bool o = tableView.CancleDragIfFits;
 			LuaDLL.lua_pushboolean(L, o);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index CancleDragIfFits on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index CancleDragIfFits on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_onSelectChange(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			LuaFramework.TableView tableView = (LuaFramework.TableView)obj;
 			LuaFramework.Delegates.Notifier onSelectChange = tableView.onSelectChange;
 			ToLua.Push(L, onSelectChange);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index onSelectChange on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index onSelectChange on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_selectionMode(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			LuaFramework.TableView tableView = (LuaFramework.TableView)obj;
 			LuaFramework.TableView.SelectionMode selectionMode = tableView.selectionMode;
 			ToLua.Push(L, selectionMode);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index selectionMode on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index selectionMode on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_selectionMultiMax(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			LuaFramework.TableView tableView = (LuaFramework.TableView)obj;
 			int selectionMultiMax = tableView.selectionMultiMax;
 			LuaDLL.lua_pushinteger(L, selectionMultiMax);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index selectionMultiMax on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index selectionMultiMax on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_selectionInvertEnable(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			LuaFramework.TableView tableView = (LuaFramework.TableView)obj;
 			bool selectionInvertEnable = tableView.selectionInvertEnable;
 			LuaDLL.lua_pushboolean(L, selectionInvertEnable);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index selectionInvertEnable on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index selectionInvertEnable on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_onBeyondChange(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			LuaFramework.TableView tableView = (LuaFramework.TableView)obj;
 			LuaFramework.Delegates.NotifierBoolBool onBeyondChange = tableView.onBeyondChange;
 			ToLua.Push(L, onBeyondChange);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index onBeyondChange on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index onBeyondChange on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_beyondTop(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			LuaFramework.TableView tableView = (LuaFramework.TableView)obj;
 			bool beyondTop = tableView.beyondTop;
 			LuaDLL.lua_pushboolean(L, beyondTop);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index beyondTop on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index beyondTop on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_beyondBottom(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			LuaFramework.TableView tableView = (LuaFramework.TableView)obj;
 			bool beyondBottom = tableView.beyondBottom;
 			LuaDLL.lua_pushboolean(L, beyondBottom);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index beyondBottom on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index beyondBottom on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_cellCount(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			LuaFramework.TableView tableView = (LuaFramework.TableView)obj;
 			int cellCount = tableView.cellCount;
 			LuaDLL.lua_pushinteger(L, cellCount);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index cellCount on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index cellCount on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_SelectedIndexs(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
@@ -1023,40 +942,36 @@ public class LuaFramework_TableViewWrap
 			// onSelectChange.
 			System.Collections.Generic.List<int> selectedIndexs = tableView.SelectedIndexs;
 			ToLua.PushSealed<System.Collections.Generic.List<int>>(L, selectedIndexs);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index SelectedIndexs on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index SelectedIndexs on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_SelectedIndex(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			LuaFramework.TableView tableView = (LuaFramework.TableView)obj;
 			int selectedIndex = tableView.SelectedIndex;
 			LuaDLL.lua_pushinteger(L, selectedIndex);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index SelectedIndex on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index SelectedIndex on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_scrollRect(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
@@ -1065,60 +980,54 @@ public class LuaFramework_TableViewWrap
 			// wrong self type fails on the cast and is reported through the same message.
 			UnityEngine.UI.ScrollRect scrollRect = (UnityEngine.UI.ScrollRect)ToLua.CheckObject<UnityEngine.UI.ScrollRect>(L, 2);
 			tableView.scrollRect = scrollRect;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index scrollRect on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index scrollRect on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_content(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			LuaFramework.TableView tableView = (LuaFramework.TableView)obj;
 			UnityEngine.RectTransform content = (UnityEngine.RectTransform)ToLua.CheckObject(L, 2, typeof(UnityEngine.RectTransform));
 			tableView.content = content;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index content on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index content on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_itemPrefab(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			LuaFramework.TableView tableView = (LuaFramework.TableView)obj;
 			UnityEngine.GameObject itemPrefab = (UnityEngine.GameObject)ToLua.CheckObject(L, 2, typeof(UnityEngine.GameObject));
 			tableView.itemPrefab = itemPrefab;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index itemPrefab on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index itemPrefab on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_itemClickFullName(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
@@ -1127,20 +1036,18 @@ public class LuaFramework_TableViewWrap
 			// form.
 			string itemClickFullName = ToLua.CheckString(L, 2);
 			tableView.itemClickFullName = itemClickFullName;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index itemClickFullName on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index itemClickFullName on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_arrangement(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
@@ -1149,20 +1056,18 @@ public class LuaFramework_TableViewWrap
 			// the check unless the binding converts it.
 			LuaFramework.TableView.Arrangement arrangement = (LuaFramework.TableView.Arrangement)ToLua.CheckObject(L, 2, typeof(LuaFramework.TableView.Arrangement));
 			tableView.arrangement = arrangement;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index arrangement on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index arrangement on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_SetItemCallBack(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
@@ -1171,100 +1076,90 @@ public class LuaFramework_TableViewWrap
 			// recently set Lua function is called.
 			LuaFramework.Delegates.NotifierGOInt setItemCallBack = (LuaFramework.Delegates.NotifierGOInt)ToLua.CheckDelegate<LuaFramework.Delegates.NotifierGOInt>(L, 2);
 			tableView.SetItemCallBack = setItemCallBack;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index SetItemCallBack on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index SetItemCallBack on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_SetItemSelectCallBack(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			LuaFramework.TableView tableView = (LuaFramework.TableView)obj;
 			LuaFramework.Delegates.NotifierGOIntBool setItemSelectCallBack = (LuaFramework.Delegates.NotifierGOIntBool)ToLua.CheckDelegate<LuaFramework.Delegates.NotifierGOIntBool>(L, 2);
 			tableView.SetItemSelectCallBack = setItemSelectCallBack;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index SetItemSelectCallBack on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index SetItemSelectCallBack on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_SetOnClickBack(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			LuaFramework.TableView tableView = (LuaFramework.TableView)obj;
 			LuaFramework.Delegates.NotifierGOInt setOnClickBack = (LuaFramework.Delegates.NotifierGOInt)ToLua.CheckDelegate<LuaFramework.Delegates.NotifierGOInt>(L, 2);
 			tableView.SetOnClickBack = setOnClickBack;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index SetOnClickBack on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index SetOnClickBack on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_InitFinish(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			LuaFramework.TableView tableView = (LuaFramework.TableView)obj;
 			LuaFramework.Delegates.Notifier initFinish = (LuaFramework.Delegates.Notifier)ToLua.CheckDelegate<LuaFramework.Delegates.Notifier>(L, 2);
 			tableView.InitFinish = initFinish;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index InitFinish on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index InitFinish on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_ScorllMove(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			LuaFramework.TableView tableView = (LuaFramework.TableView)obj;
 			LuaFramework.Delegates.NotifierFloatFloat scorllMove = (LuaFramework.Delegates.NotifierFloatFloat)ToLua.CheckDelegate<LuaFramework.Delegates.NotifierFloatFloat>(L, 2);
 			tableView.ScorllMove = scorllMove;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index ScorllMove on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index ScorllMove on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_maxPerLine(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
@@ -1273,20 +1168,18 @@ public class LuaFramework_TableViewWrap
 			// values are stored unchecked.
 			int maxPerLine = (int)LuaDLL.luaL_checknumber(L, 2);
 			tableView.maxPerLine = maxPerLine;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index maxPerLine on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index maxPerLine on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_cellWidthSpace(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
@@ -1294,80 +1187,72 @@ public class LuaFramework_TableViewWrap
 			// Spacing values are stored as float after narrowing from the Lua double.
 			float cellWidthSpace = (float)LuaDLL.luaL_checknumber(L, 2);
 			tableView.cellWidthSpace = cellWidthSpace;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index cellWidthSpace on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index cellWidthSpace on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_cellHeightSpace(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			LuaFramework.TableView tableView = (LuaFramework.TableView)obj;
 			float cellHeightSpace = (float)LuaDLL.luaL_checknumber(L, 2);
 			tableView.cellHeightSpace = cellHeightSpace;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index cellHeightSpace on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index cellHeightSpace on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_StartWidthSpace(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			LuaFramework.TableView tableView = (LuaFramework.TableView)obj;
 			float startWidthSpace = (float)LuaDLL.luaL_checknumber(L, 2);
 			tableView.StartWidthSpace = startWidthSpace;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index StartWidthSpace on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index StartWidthSpace on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_StartHeightSpace(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			LuaFramework.TableView tableView = (LuaFramework.TableView)obj;
 			float startHeightSpace = (float)LuaDLL.luaL_checknumber(L, 2);
 			tableView.StartHeightSpace = startHeightSpace;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index StartHeightSpace on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index StartHeightSpace on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_CancleDragIfFits(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
@@ -1376,60 +1261,54 @@ public class LuaFramework_TableViewWrap
 			// meaning false.
 			bool cancleDragIfFits = LuaDLL.luaL_checkboolean(L, 2);
 			tableView.CancleDragIfFits = cancleDragIfFits;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index CancleDragIfFits on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index CancleDragIfFits on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_onSelectChange(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			LuaFramework.TableView tableView = (LuaFramework.TableView)obj;
 			LuaFramework.Delegates.Notifier onSelectChange = (LuaFramework.Delegates.Notifier)ToLua.CheckDelegate<LuaFramework.Delegates.Notifier>(L, 2);
 			tableView.onSelectChange = onSelectChange;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index onSelectChange on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index onSelectChange on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_selectionMode(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			LuaFramework.TableView tableView = (LuaFramework.TableView)obj;
 			LuaFramework.TableView.SelectionMode selectionMode = (LuaFramework.TableView.SelectionMode)ToLua.CheckObject(L, 2, typeof(LuaFramework.TableView.SelectionMode));
 			tableView.selectionMode = selectionMode;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index selectionMode on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index selectionMode on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_selectionMultiMax(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
@@ -1437,60 +1316,54 @@ public class LuaFramework_TableViewWrap
 			// The maximum is truncated to int and stored without range checks.
 			int selectionMultiMax = (int)LuaDLL.luaL_checknumber(L, 2);
 			tableView.selectionMultiMax = selectionMultiMax;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index selectionMultiMax on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index selectionMultiMax on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_selectionInvertEnable(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			LuaFramework.TableView tableView = (LuaFramework.TableView)obj;
 			bool selectionInvertEnable = LuaDLL.luaL_checkboolean(L, 2);
 			tableView.selectionInvertEnable = selectionInvertEnable;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index selectionInvertEnable on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index selectionInvertEnable on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_onBeyondChange(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			LuaFramework.TableView tableView = (LuaFramework.TableView)obj;
 			LuaFramework.Delegates.NotifierBoolBool onBeyondChange = (LuaFramework.Delegates.NotifierBoolBool)ToLua.CheckDelegate<LuaFramework.Delegates.NotifierBoolBool>(L, 2);
 			tableView.onBeyondChange = onBeyondChange;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index onBeyondChange on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index onBeyondChange on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_beyondTop(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
@@ -1499,40 +1372,36 @@ public class LuaFramework_TableViewWrap
 			// does not call onBeyondChange.
 			bool beyondTop = LuaDLL.luaL_checkboolean(L, 2);
 			tableView.beyondTop = beyondTop;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index beyondTop on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index beyondTop on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_beyondBottom(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			LuaFramework.TableView tableView = (LuaFramework.TableView)obj;
 			bool beyondBottom = LuaDLL.luaL_checkboolean(L, 2);
 			tableView.beyondBottom = beyondBottom;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index beyondBottom on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index beyondBottom on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_SelectedIndexs(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
@@ -1542,12 +1411,11 @@ public class LuaFramework_TableViewWrap
 			// getter's own list back stores the same instance.
 			System.Collections.Generic.List<int> selectedIndexs = (System.Collections.Generic.List<int>)ToLua.CheckObject(L, 2, typeof(System.Collections.Generic.List<int>));
 			tableView.SelectedIndexs = selectedIndexs;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index SelectedIndexs on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index SelectedIndexs on a nil value");
 		}
-		return result;
 	}
 }

@@ -49,44 +49,39 @@ public class LuaFramework_ViewLayersWrap
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int Dispose(IntPtr L)
 	{
-		int result;
 		try
 		{
 			// The count includes the instance itself, so Dispose takes no script arguments.
 			ToLua.CheckArgsCount(L, 1);
 			LuaFramework.ViewLayers viewLayers = (LuaFramework.ViewLayers)ToLua.CheckObject<LuaFramework.ViewLayers>(L, 1);
 			viewLayers.Dispose();
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e);
+			return LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int Reset(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 1);
 			LuaFramework.ViewLayers viewLayers = (LuaFramework.ViewLayers)ToLua.CheckObject<LuaFramework.ViewLayers>(L, 1);
 			viewLayers.Reset();
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e);
+			return LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int GetLayer(IntPtr L)
 	{
-		int result;
 		try
 		{
 			// Two slots are required: the instance and the layer id.
@@ -98,19 +93,17 @@ public class LuaFramework_ViewLayersWrap
 			LuaFramework.ViewLayer layer = viewLayers.GetLayer(type);
 			// The cast to UnityEngine.Object selects the Push overload for Unity objects.
 			ToLua.Push(L, (UnityEngine.Object)layer);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e);
+			return LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int SetLayerVisible(IntPtr L)
 	{
-		int result;
 		try
 		{
 			// The third argument must be an actual boolean. A number or nil there raises an error
@@ -120,19 +113,17 @@ public class LuaFramework_ViewLayersWrap
 			int type = (int)LuaDLL.luaL_checknumber(L, 2);
 			bool visible = LuaDLL.luaL_checkboolean(L, 3);
 			viewLayers.SetLayerVisible(type, visible);
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e);
+			return LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int SetLayerActive(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 3);
@@ -140,13 +131,12 @@ public class LuaFramework_ViewLayersWrap
 			int type = (int)LuaDLL.luaL_checknumber(L, 2);
 			bool active = LuaDLL.luaL_checkboolean(L, 3);
 			viewLayers.SetLayerActive(type, active);
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e);
+			return LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 
 	/// <summary>
@@ -157,7 +147,6 @@ public class LuaFramework_ViewLayersWrap
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int AddChild(IntPtr L)
 	{
-		int result;
 		try
 		{
 			int num = LuaDLL.lua_gettop(L);
@@ -167,7 +156,7 @@ public class LuaFramework_ViewLayersWrap
 				UnityEngine.GameObject obj = (UnityEngine.GameObject)ToLua.CheckObject(L, 2, typeof(UnityEngine.GameObject));
 				int layer = (int)LuaDLL.luaL_checknumber(L, 3);
 				viewLayers.AddChild(obj, layer);
-				result = 0;
+				return 0;
 			}
 			else
 			{
@@ -179,25 +168,23 @@ public class LuaFramework_ViewLayersWrap
 					// The alpha is read as a Lua number and narrowed to float.
 					float alpha = (float)LuaDLL.luaL_checknumber(L, 4);
 					viewLayers2.AddChild(obj2, layer2, alpha);
-					result = 0;
+					return 0;
 				}
 				else
 				{
-					result = LuaDLL.luaL_throw(L, "invalid arguments to method: LuaFramework.ViewLayers.AddChild");
+					return LuaDLL.luaL_throw(L, "invalid arguments to method: LuaFramework.ViewLayers.AddChild");
 				}
 			}
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e);
+			return LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int InLayer(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 3);
@@ -206,19 +193,17 @@ public class LuaFramework_ViewLayersWrap
 			int layer = (int)LuaDLL.luaL_checknumber(L, 3);
 			bool b = viewLayers.InLayer(obj, layer);
 			LuaDLL.lua_pushboolean(L, b);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e);
+			return LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int IsTop(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 3);
@@ -227,19 +212,17 @@ public class LuaFramework_ViewLayersWrap
 			int layer = (int)LuaDLL.luaL_checknumber(L, 3);
 			bool b = viewLayers.IsTop(obj, layer);
 			LuaDLL.lua_pushboolean(L, b);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e);
+			return LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int SwapChild(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 3);
@@ -247,39 +230,35 @@ public class LuaFramework_ViewLayersWrap
 			UnityEngine.GameObject go = (UnityEngine.GameObject)ToLua.CheckObject(L, 2, typeof(UnityEngine.GameObject));
 			UnityEngine.GameObject go2 = (UnityEngine.GameObject)ToLua.CheckObject(L, 3, typeof(UnityEngine.GameObject));
 			viewLayers.SwapChild(go, go2);
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e);
+			return LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int TopChild(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
 			LuaFramework.ViewLayers viewLayers = (LuaFramework.ViewLayers)ToLua.CheckObject<LuaFramework.ViewLayers>(L, 1);
 			UnityEngine.GameObject go = (UnityEngine.GameObject)ToLua.CheckObject(L, 2, typeof(UnityEngine.GameObject));
 			viewLayers.TopChild(go);
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e);
+			return LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_root(IntPtr L)
 	{
 		object o = null;
-		int result;
 		try
 		{
 			// ToObject does not check the type. A nil or wrong receiver fails at the cast or
@@ -290,60 +269,54 @@ public class LuaFramework_ViewLayersWrap
 			UnityEngine.Canvas root = viewLayers.root;
 			// Canvas is a sealed type, so the sealed push overload is used.
 			ToLua.PushSealed<UnityEngine.Canvas>(L, root);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, o, "attempt to index root on a nil value");
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index root on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_rootTrans(IntPtr L)
 	{
 		object o = null;
-		int result;
 		try
 		{
 			o = ToLua.ToObject(L, 1);
 			LuaFramework.ViewLayers viewLayers = (LuaFramework.ViewLayers)o;
 			UnityEngine.Transform rootTrans = viewLayers.rootTrans;
 			ToLua.Push(L, (UnityEngine.Object)rootTrans);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, o, "attempt to index rootTrans on a nil value");
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index rootTrans on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_canvasScale(IntPtr L)
 	{
 		object o = null;
-		int result;
 		try
 		{
 			o = ToLua.ToObject(L, 1);
 			LuaFramework.ViewLayers viewLayers = (LuaFramework.ViewLayers)o;
 			UnityEngine.Vector3 canvasScale = viewLayers.canvasScale;
 			ToLua.Push(L, canvasScale);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, o, "attempt to index canvasScale on a nil value");
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index canvasScale on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_root(IntPtr L)
 	{
 		object o = null;
-		int result;
 		try
 		{
 			o = ToLua.ToObject(L, 1);
@@ -351,20 +324,18 @@ public class LuaFramework_ViewLayersWrap
 			// The assigned value is type-checked as a Canvas, unlike the receiver in slot 1.
 			UnityEngine.Canvas root = (UnityEngine.Canvas)ToLua.CheckObject(L, 2, typeof(UnityEngine.Canvas));
 			viewLayers.root = root;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, o, "attempt to index root on a nil value");
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index root on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_rootTrans(IntPtr L)
 	{
 		object o = null;
-		int result;
 		try
 		{
 			o = ToLua.ToObject(L, 1);
@@ -373,12 +344,11 @@ public class LuaFramework_ViewLayersWrap
 			// error before rootTrans changes.
 			UnityEngine.Transform rootTrans = (UnityEngine.Transform)ToLua.CheckObject<UnityEngine.Transform>(L, 2);
 			viewLayers.rootTrans = rootTrans;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, o, "attempt to index rootTrans on a nil value");
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index rootTrans on a nil value");
 		}
-		return result;
 	}
 }

@@ -56,7 +56,6 @@ public class Rome_Map_MapModel_Graph3DWrap
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int _CreateRome_Map_MapModel_Graph3D(IntPtr L)
 	{
-		int result;
 		try
 		{
 			int num = LuaDLL.lua_gettop(L);
@@ -70,24 +69,22 @@ public class Rome_Map_MapModel_Graph3DWrap
 				Rome.Map.MapModel.GraphTile graphTile = (Rome.Map.MapModel.GraphTile)ToLua.CheckObject<Rome.Map.MapModel.GraphTile>(L, 2);
 				Rome.Map.MapModel.Graph3D o = new Rome.Map.MapModel.Graph3D(graph, graphTile);
 				ToLua.PushObject(L, o);
-				result = 1;
+				return 1;
 			}
 			else
 			{
-				result = LuaDLL.luaL_throw(L, "invalid arguments to ctor method: Rome.Map.MapModel.Graph3D.New");
+				return LuaDLL.luaL_throw(L, "invalid arguments to ctor method: Rome.Map.MapModel.Graph3D.New");
 			}
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null);
+			return LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int Float_2to3(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 1);
@@ -96,19 +93,17 @@ public class Rome_Map_MapModel_Graph3DWrap
 			float arg = (float)LuaDLL.luaL_checknumber(L, 1);
 			float d = Rome.Map.MapModel.Graph3D.Float_2to3(arg);
 			LuaDLL.lua_pushnumber(L, (double)d);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null);
+			return LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int Rect_2to3(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 1);
@@ -116,19 +111,17 @@ public class Rome_Map_MapModel_Graph3DWrap
 			UnityEngine.Rect arg = StackTraits<UnityEngine.Rect>.Check(L, 1);
 			UnityEngine.Rect o = Rome.Map.MapModel.Graph3D.Rect_2to3(arg);
 			ToLua.PushValue(L, o);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null);
+			return LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int V2_2to3(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 1);
@@ -137,19 +130,17 @@ public class Rome_Map_MapModel_Graph3DWrap
 			UnityEngine.Vector2 value = ToLua.ToVector2(L, 1);
 			UnityEngine.Vector2 o = Rome.Map.MapModel.Graph3D.V2_2to3(value);
 			ToLua.Push(L, o);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null);
+			return LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int V3_2to3(IntPtr L)
 	{
-		int result;
 		try
 		{
 			// The argument count selects the overload. One value is read as a Vector2, two are
@@ -160,7 +151,7 @@ public class Rome_Map_MapModel_Graph3DWrap
 				UnityEngine.Vector2 value = ToLua.ToVector2(L, 1);
 				UnityEngine.Vector3 o = Rome.Map.MapModel.Graph3D.V3_2to3(value);
 				ToLua.Push(L, o);
-				result = 1;
+				return 1;
 			}
 			else if (num == 2)
 			{
@@ -168,43 +159,39 @@ public class Rome_Map_MapModel_Graph3DWrap
 				float y = (float)LuaDLL.luaL_checknumber(L, 2);
 				UnityEngine.Vector3 o2 = Rome.Map.MapModel.Graph3D.V3_2to3(xz, y);
 				ToLua.Push(L, o2);
-				result = 1;
+				return 1;
 			}
 			else
 			{
-				result = LuaDLL.luaL_throw(L, "invalid arguments to method: Rome.Map.MapModel.Graph3D.V3_2to3");
+				return LuaDLL.luaL_throw(L, "invalid arguments to method: Rome.Map.MapModel.Graph3D.V3_2to3");
 			}
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null);
+			return LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int V2_3to2(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 1);
 			UnityEngine.Vector3 value = ToLua.ToVector3(L, 1);
 			UnityEngine.Vector2 o = Rome.Map.MapModel.Graph3D.V2_3to2(value);
 			ToLua.Push(L, o);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null);
+			return LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int GetHillsByPoint(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
@@ -214,19 +201,17 @@ public class Rome_Map_MapModel_Graph3DWrap
 			// table.
 			System.Collections.Generic.List<Rome.Map.MapModel.Graph3D.Mountain> list = arg.GetHillsByPoint(position);
 			ToLua.PushSealed<System.Collections.Generic.List<Rome.Map.MapModel.Graph3D.Mountain>>(L, list);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null);
+			return LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int DrawCLine(IntPtr L)
 	{
-		int result;
 		try
 		{
 			int num = LuaDLL.lua_gettop(L);
@@ -241,7 +226,7 @@ public class Rome_Map_MapModel_Graph3DWrap
 				UnityEngine.Color color = ToLua.ToColor(L, 3);
 				graph3D.DrawCLine(index, color, true);
 				// Nothing is pushed, so the Lua call returns no values.
-				result = 0;
+				return 0;
 			}
 			else if (num == 4)
 			{
@@ -251,24 +236,22 @@ public class Rome_Map_MapModel_Graph3DWrap
 				// luaL_checkboolean raises a Lua error if the fourth argument is not a boolean.
 				bool isHold = LuaDLL.luaL_checkboolean(L, 4);
 				graph3D2.DrawCLine(index2, color2, isHold);
-				result = 0;
+				return 0;
 			}
 			else
 			{
-				result = LuaDLL.luaL_throw(L, "invalid arguments to method: Rome.Map.MapModel.Graph3D.DrawCLine");
+				return LuaDLL.luaL_throw(L, "invalid arguments to method: Rome.Map.MapModel.Graph3D.DrawCLine");
 			}
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null);
+			return LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int DrawMiniMap(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
@@ -277,13 +260,12 @@ public class Rome_Map_MapModel_Graph3DWrap
 			float scale = (float)LuaDLL.luaL_checknumber(L, 2);
 			UnityEngine.Texture2D texture2D = graph3D.DrawMiniMap(scale);
 			ToLua.PushSealed(L, texture2D);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null);
+			return LuaDLL.toluaL_exception(L, e, null);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
@@ -293,7 +275,6 @@ public class Rome_Map_MapModel_Graph3DWrap
 		// yields null and reading the field throws, and the handler gets the "on a nil value"
 		// message together with the null obj.
 		object obj = null;
-		int result;
 		try
 		{
 			// ToObject does not check the type. A self that is not a Graph3D fails at the cast,
@@ -302,120 +283,108 @@ public class Rome_Map_MapModel_Graph3DWrap
 			Rome.Map.MapModel.Graph3D graph3D = (Rome.Map.MapModel.Graph3D)obj;
 			Rome.Map.MapModel.Graph graph = graph3D.graph;
 			ToLua.PushObject(L, graph);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index graph on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index graph on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_graphTile(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			Rome.Map.MapModel.Graph3D graph3D = (Rome.Map.MapModel.Graph3D)obj;
 			Rome.Map.MapModel.GraphTile graphTile = graph3D.graphTile;
 			ToLua.PushObject(L, graphTile);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index graphTile on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index graphTile on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_mountains(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			Rome.Map.MapModel.Graph3D graph3D = (Rome.Map.MapModel.Graph3D)obj;
 			System.Collections.Generic.List<Rome.Map.MapModel.Graph3D.Mountain> list = graph3D.mountains;
 			ToLua.PushSealed<System.Collections.Generic.List<Rome.Map.MapModel.Graph3D.Mountain>>(L, list);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index mountains on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index mountains on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_centerObjects(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			Rome.Map.MapModel.Graph3D graph3D = (Rome.Map.MapModel.Graph3D)obj;
 			System.Collections.Generic.List<Rome.Map.MapModel.Graph3D.CenterObject> list = graph3D.centerObjects;
 			ToLua.PushSealed<System.Collections.Generic.List<Rome.Map.MapModel.Graph3D.CenterObject>>(L, list);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index centerObjects on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index centerObjects on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_skyObjects(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			Rome.Map.MapModel.Graph3D graph3D = (Rome.Map.MapModel.Graph3D)obj;
 			System.Collections.Generic.List<Rome.Map.MapModel.Graph3D.SkyObject> list = graph3D.skyObjects;
 			ToLua.PushSealed<System.Collections.Generic.List<Rome.Map.MapModel.Graph3D.SkyObject>>(L, list);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index skyObjects on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index skyObjects on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_rivers(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			Rome.Map.MapModel.Graph3D graph3D = (Rome.Map.MapModel.Graph3D)obj;
 			System.Collections.Generic.List<Rome.Map.MapModel.Graph3D.River> list = graph3D.rivers;
 			ToLua.PushSealed<System.Collections.Generic.List<Rome.Map.MapModel.Graph3D.River>>(L, list);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index rivers on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index rivers on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_builds(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
@@ -424,20 +393,18 @@ public class Rome_Map_MapModel_Graph3DWrap
 			// The Building array is pushed as an array object. The setter accepts it back through
 			// CheckObjectArray.
 			ToLua.Push(L, array);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index builds on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index builds on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_width(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
@@ -445,40 +412,36 @@ public class Rome_Map_MapModel_Graph3DWrap
 			int width = graph3D.width;
 			// Width and height are pushed as Lua integers.
 			LuaDLL.lua_pushinteger(L, width);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index width on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index width on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_height(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			Rome.Map.MapModel.Graph3D graph3D = (Rome.Map.MapModel.Graph3D)obj;
 			int height = graph3D.height;
 			LuaDLL.lua_pushinteger(L, height);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index height on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index height on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_tiles(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
@@ -487,100 +450,90 @@ public class Rome_Map_MapModel_Graph3DWrap
 			// through that object, not as a nested table.
 			Rome.Map.MapModel.Graph3D.Tile[,] array = graph3D.tiles;
 			ToLua.Push(L, array);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index tiles on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index tiles on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_tileDataTex(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			Rome.Map.MapModel.Graph3D graph3D = (Rome.Map.MapModel.Graph3D)obj;
 			UnityEngine.Texture2D tileDataTex = graph3D.tileDataTex;
 			ToLua.PushSealed(L, tileDataTex);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index tileDataTex on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index tileDataTex on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_pLineDataTex(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			Rome.Map.MapModel.Graph3D graph3D = (Rome.Map.MapModel.Graph3D)obj;
 			UnityEngine.Texture2D pLineDataTex = graph3D.pLineDataTex;
 			ToLua.PushSealed(L, pLineDataTex);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index pLineDataTex on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index pLineDataTex on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_cLineDataTex(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			Rome.Map.MapModel.Graph3D graph3D = (Rome.Map.MapModel.Graph3D)obj;
 			UnityEngine.Texture2D cLineDataTex = graph3D.cLineDataTex;
 			ToLua.PushSealed(L, cLineDataTex);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index cLineDataTex on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index cLineDataTex on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_roadDataTex(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			Rome.Map.MapModel.Graph3D graph3D = (Rome.Map.MapModel.Graph3D)obj;
 			UnityEngine.Texture2D roadDataTex = graph3D.roadDataTex;
 			ToLua.PushSealed(L, roadDataTex);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index roadDataTex on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index roadDataTex on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_graph(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
@@ -589,40 +542,36 @@ public class Rome_Map_MapModel_Graph3DWrap
 			// field is changed.
 			Rome.Map.MapModel.Graph graph = (Rome.Map.MapModel.Graph)ToLua.CheckObject<Rome.Map.MapModel.Graph>(L, 2);
 			graph3D.graph = graph;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index graph on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index graph on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_graphTile(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			Rome.Map.MapModel.Graph3D graph3D = (Rome.Map.MapModel.Graph3D)obj;
 			Rome.Map.MapModel.GraphTile graphTile = (Rome.Map.MapModel.GraphTile)ToLua.CheckObject<Rome.Map.MapModel.GraphTile>(L, 2);
 			graph3D.graphTile = graphTile;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index graphTile on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index graphTile on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_mountains(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
@@ -631,80 +580,72 @@ public class Rome_Map_MapModel_Graph3DWrap
 			// element type is rejected.
 			System.Collections.Generic.List<Rome.Map.MapModel.Graph3D.Mountain> list = (System.Collections.Generic.List<Rome.Map.MapModel.Graph3D.Mountain>)ToLua.CheckObject(L, 2, typeof(System.Collections.Generic.List<Rome.Map.MapModel.Graph3D.Mountain>));
 			graph3D.mountains = list;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index mountains on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index mountains on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_centerObjects(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			Rome.Map.MapModel.Graph3D graph3D = (Rome.Map.MapModel.Graph3D)obj;
 			System.Collections.Generic.List<Rome.Map.MapModel.Graph3D.CenterObject> list = (System.Collections.Generic.List<Rome.Map.MapModel.Graph3D.CenterObject>)ToLua.CheckObject(L, 2, typeof(System.Collections.Generic.List<Rome.Map.MapModel.Graph3D.CenterObject>));
 			graph3D.centerObjects = list;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index centerObjects on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index centerObjects on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_skyObjects(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			Rome.Map.MapModel.Graph3D graph3D = (Rome.Map.MapModel.Graph3D)obj;
 			System.Collections.Generic.List<Rome.Map.MapModel.Graph3D.SkyObject> list = (System.Collections.Generic.List<Rome.Map.MapModel.Graph3D.SkyObject>)ToLua.CheckObject(L, 2, typeof(System.Collections.Generic.List<Rome.Map.MapModel.Graph3D.SkyObject>));
 			graph3D.skyObjects = list;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index skyObjects on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index skyObjects on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_rivers(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			Rome.Map.MapModel.Graph3D graph3D = (Rome.Map.MapModel.Graph3D)obj;
 			System.Collections.Generic.List<Rome.Map.MapModel.Graph3D.River> list = (System.Collections.Generic.List<Rome.Map.MapModel.Graph3D.River>)ToLua.CheckObject(L, 2, typeof(System.Collections.Generic.List<Rome.Map.MapModel.Graph3D.River>));
 			graph3D.rivers = list;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index rivers on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index rivers on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_builds(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
@@ -713,20 +654,18 @@ public class Rome_Map_MapModel_Graph3DWrap
 			// Building.
 			Rome.Map.MapModel.Graph3D.Building[] value = ToLua.CheckObjectArray<Rome.Map.MapModel.Graph3D.Building>(L, 2);
 			graph3D.builds = value;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index builds on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index builds on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_width(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
@@ -735,20 +674,18 @@ public class Rome_Map_MapModel_Graph3DWrap
 			// made here, so zero or negative sizes are stored as given.
 			int width = (int)LuaDLL.luaL_checknumber(L, 2);
 			graph3D.width = width;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index width on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index width on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_height(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
@@ -756,20 +693,18 @@ public class Rome_Map_MapModel_Graph3DWrap
 			// Same truncation as width. A height of -3.2 is stored as -3.
 			int height = (int)LuaDLL.luaL_checknumber(L, 2);
 			graph3D.height = height;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index height on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index height on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_tiles(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
@@ -778,12 +713,11 @@ public class Rome_Map_MapModel_Graph3DWrap
 			// table.
 			Rome.Map.MapModel.Graph3D.Tile[,] tiles = (Rome.Map.MapModel.Graph3D.Tile[,])ToLua.CheckObject(L, 2, typeof(Rome.Map.MapModel.Graph3D.Tile[,]));
 			graph3D.tiles = tiles;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index tiles on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index tiles on a nil value");
 		}
-		return result;
 	}
 }

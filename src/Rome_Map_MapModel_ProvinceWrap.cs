@@ -36,7 +36,6 @@ public class Rome_Map_MapModel_ProvinceWrap
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int _CreateRome_Map_MapModel_Province(IntPtr L)
 	{
-		int result;
 		try
 		{
 			// Dispatches on the Lua argument count: one argument builds a province from an id
@@ -50,7 +49,7 @@ public class Rome_Map_MapModel_ProvinceWrap
 				int id = (int)LuaDLL.luaL_checknumber(L, 1);
 				Province obj = new Province(id);
 				ToLua.PushObject(L, obj);
-				result = 1;
+				return 1;
 			}
 			else if (num == 2)
 			{
@@ -58,121 +57,109 @@ public class Rome_Map_MapModel_ProvinceWrap
 				IEnumerable<Center> centers = (IEnumerable<Center>)ToLua.CheckObject<IEnumerable<Center>>(L, 2);
 				Province obj2 = new Province(id2, centers);
 				ToLua.PushObject(L, obj2);
-				result = 1;
+				return 1;
 			}
 			else
 			{
-				result = LuaDLL.luaL_throw(L, "invalid arguments to ctor method: Rome.Map.MapModel.Province.New");
+				return LuaDLL.luaL_throw(L, "invalid arguments to ctor method: Rome.Map.MapModel.Province.New");
 			}
 		}
 		catch (Exception e)
 		{
 			// Every callback turns a C# exception into a Lua error through toluaL_exception rather
 			// than letting it cross the native boundary.
-			result = LuaDLL.toluaL_exception(L, e);
+			return LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int GetColorById(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 1);
 			int id = (int)LuaDLL.luaL_checknumber(L, 1);
 			Color color = Province.GetColorById(id);
 			ToLua.Push(L, color);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e);
+			return LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int Dispose(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 1);
 			Province province = (Province)ToLua.CheckObject<Province>(L, 1);
 			province.Dispose();
 			// Returns no values to Lua, since Dispose has no result.
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e);
+			return LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int GetEdgeCenter(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 1);
 			Province province = (Province)ToLua.CheckObject<Province>(L, 1);
 			Center edgeCenter = province.GetEdgeCenter();
 			ToLua.PushObject(L, edgeCenter);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e);
+			return LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int GetName(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 1);
 			Province province = (Province)ToLua.CheckObject<Province>(L, 1);
 			string @name = province.GetName();
 			LuaDLL.lua_pushstring(L, @name);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e);
+			return LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int GetRandomCenter(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 1);
 			Province province = (Province)ToLua.CheckObject<Province>(L, 1);
 			Center randomCenter = province.GetRandomCenter();
 			ToLua.PushObject(L, randomCenter);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e);
+			return LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int GetEdges(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 1);
@@ -181,57 +168,51 @@ public class Rome_Map_MapModel_ProvinceWrap
 			// The cast to Array sends the edges through the array push path, so Lua receives the
 			// C# array rather than a table copy.
 			ToLua.Push(L, (Array)edges);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e);
+			return LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int GetCorners(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 1);
 			Province province = (Province)ToLua.CheckObject<Province>(L, 1);
 			Corner[] corners = province.GetCorners();
 			ToLua.Push(L, (Array)corners);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e);
+			return LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int GetCornersPoints(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 1);
 			Province province = (Province)ToLua.CheckObject<Province>(L, 1);
 			Vector2[] cornersPoints = province.GetCornersPoints();
 			ToLua.Push(L, (Array)cornersPoints);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e);
+			return LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int IsNotEdgeCenter(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 1);
@@ -240,19 +221,17 @@ public class Rome_Map_MapModel_ProvinceWrap
 			// province.
 			bool b = Province.IsNotEdgeCenter(center);
 			LuaDLL.lua_pushboolean(L, b);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e);
+			return LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int get_centers(IntPtr L)
 	{
-		int result;
 		// Declared outside the try so the catch can pass the indexed object, possibly still null,
 		// to the error report.
 		object o = null;
@@ -266,21 +245,19 @@ public class Rome_Map_MapModel_ProvinceWrap
 			// Pushes the province's own list rather than a copy, so Lua code that edits it changes
 			// the province's cells.
 			ToLua.PushSealed<List<Center>>(L, centers);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
 			// The "nil value" message is chosen with the object fetched from slot 1, so a failure
 			// before that fetch still reports against null.
-			result = LuaDLL.toluaL_exception(L, e, o, "attempt to index centers on a nil value");
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index centers on a nil value");
 		}
-		return result;
 	}
 
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int set_centers(IntPtr L)
 	{
-		int result;
 		object o = null;
 		try
 		{
@@ -290,12 +267,11 @@ public class Rome_Map_MapModel_ProvinceWrap
 			// touched, leaving its old list in place.
 			List<Center> centers = (List<Center>)ToLua.CheckObject(L, 2, typeof(List<Center>));
 			province.centers = centers;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, o, "attempt to index centers on a nil value");
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index centers on a nil value");
 		}
-		return result;
 	}
 }

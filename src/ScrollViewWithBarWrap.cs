@@ -51,7 +51,6 @@ public class ScrollViewWithBarWrap
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int InitList(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
@@ -60,21 +59,19 @@ public class ScrollViewWithBarWrap
 			// argument raises a Lua error instead.
 			int num = (int)LuaDLL.luaL_checknumber(L, 2);
 			scrollViewWithBar.InitList(num);
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
 			// Any managed exception is turned into a Lua error here, so no C# exception crosses
 			// back into native Lua code.
-			result = LuaDLL.toluaL_exception(L, e, null, null);
+			return LuaDLL.toluaL_exception(L, e, null, null);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int SelectGrid(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
@@ -83,19 +80,17 @@ public class ScrollViewWithBarWrap
 			// Type checking is left to SelectGrid.
 			object item = ToLua.ToVarObject(L, 2);
 			scrollViewWithBar.SelectGrid(item);
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null, null);
+			return LuaDLL.toluaL_exception(L, e, null, null);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int OnClickItem(IntPtr L)
 	{
-		int result;
 		try
 		{
 			// Three arguments are required: the instance and two numbers, each truncated to int.
@@ -104,19 +99,17 @@ public class ScrollViewWithBarWrap
 			int item = (int)LuaDLL.luaL_checknumber(L, 2);
 			int item2 = (int)LuaDLL.luaL_checknumber(L, 3);
 			scrollViewWithBar.OnClickItem(item, item2);
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null, null);
+			return LuaDLL.toluaL_exception(L, e, null, null);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int ResetList(IntPtr L)
 	{
-		int result;
 		try
 		{
 			// lua_gettop counts the instance too, so obj:ResetList(5) gives 2 and obj:ResetList(5,
@@ -127,7 +120,7 @@ public class ScrollViewWithBarWrap
 				ScrollViewWithBar scrollViewWithBar = (ScrollViewWithBar)ToLua.CheckObject<ScrollViewWithBar>(L, 1);
 				int item = (int)LuaDLL.luaL_checknumber(L, 2);
 				scrollViewWithBar.ResetList(item, false);
-				result = 0;
+				return 0;
 			}
 			else if (num == 3)
 			{
@@ -135,24 +128,22 @@ public class ScrollViewWithBarWrap
 				int num2 = (int)LuaDLL.luaL_checknumber(L, 2);
 				bool flag = LuaDLL.luaL_checkboolean(L, 3);
 				scrollViewWithBar2.ResetList(num2, flag);
-				result = 0;
+				return 0;
 			}
 			else
 			{
-				result = LuaDLL.luaL_throw(L, "invalid arguments to method: ScrollViewWithBar.ResetList");
+				return LuaDLL.luaL_throw(L, "invalid arguments to method: ScrollViewWithBar.ResetList");
 			}
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null, null);
+			return LuaDLL.toluaL_exception(L, e, null, null);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int op_Equality(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
@@ -162,20 +153,18 @@ public class ScrollViewWithBarWrap
 			// nil, and two different live objects compare unequal.
 			bool b = left == right;
 			LuaDLL.lua_pushboolean(L, b);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null, null);
+			return LuaDLL.toluaL_exception(L, e, null, null);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_SetItemCallBack(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
@@ -184,40 +173,36 @@ public class ScrollViewWithBarWrap
 			// Pushes the delegate currently stored. It may be a wrapped Lua function assigned
 			// through the setter.
 			ToLua.Push(L, setItemCallBack);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index SetItemCallBack on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index SetItemCallBack on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_SetGridClickBack(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			ScrollViewWithBar scrollViewWithBar = (ScrollViewWithBar)obj;
 			Delegates.NotifierIntInt setGridClickBack = scrollViewWithBar.SetGridClickBack;
 			ToLua.Push(L, setGridClickBack);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index SetGridClickBack on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index SetGridClickBack on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_scrollView(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
@@ -226,100 +211,90 @@ public class ScrollViewWithBarWrap
 			// PushSealed is used for RectTransform and GameObject, the sealed types. ScrollRect
 			// goes through Push instead because subclasses of it may exist.
 			ToLua.PushSealed(L, scrollView);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index scrollView on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index scrollView on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_scrollRect(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			ScrollViewWithBar scrollViewWithBar = (ScrollViewWithBar)obj;
 			UnityEngine.UI.ScrollRect scrollRect = scrollViewWithBar.scrollRect;
 			ToLua.Push(L, scrollRect);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index scrollRect on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index scrollRect on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_selectIcon(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			ScrollViewWithBar scrollViewWithBar = (ScrollViewWithBar)obj;
 			UnityEngine.GameObject selectIcon = scrollViewWithBar.selectIcon;
 			ToLua.PushSealed(L, selectIcon);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index selectIcon on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index selectIcon on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_toolbar(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			ScrollViewWithBar scrollViewWithBar = (ScrollViewWithBar)obj;
 			UnityEngine.GameObject toolbar = scrollViewWithBar.toolbar;
 			ToLua.PushSealed(L, toolbar);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index toolbar on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index toolbar on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_itemGO(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			ScrollViewWithBar scrollViewWithBar = (ScrollViewWithBar)obj;
 			UnityEngine.GameObject itemGO = scrollViewWithBar.itemGO;
 			ToLua.PushSealed(L, itemGO);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index itemGO on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index itemGO on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_oneLineItemNum(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
@@ -328,120 +303,108 @@ public class ScrollViewWithBarWrap
 			// Ints are widened to long for lua_pushinteger, so every int value round-trips
 			// exactly.
 			LuaDLL.lua_pushinteger(L, (long)oneLineItemNum);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index oneLineItemNum on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index oneLineItemNum on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_initialItemNum(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			ScrollViewWithBar scrollViewWithBar = (ScrollViewWithBar)obj;
 			int initialItemNum = scrollViewWithBar.initialItemNum;
 			LuaDLL.lua_pushinteger(L, (long)initialItemNum);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index initialItemNum on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index initialItemNum on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_oneLineHeight(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			ScrollViewWithBar scrollViewWithBar = (ScrollViewWithBar)obj;
 			int oneLineHeight = scrollViewWithBar.oneLineHeight;
 			LuaDLL.lua_pushinteger(L, (long)oneLineHeight);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index oneLineHeight on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index oneLineHeight on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_toolBarHeight(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			ScrollViewWithBar scrollViewWithBar = (ScrollViewWithBar)obj;
 			int toolBarHeight = scrollViewWithBar.toolBarHeight;
 			LuaDLL.lua_pushinteger(L, (long)toolBarHeight);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index toolBarHeight on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index toolBarHeight on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_visibleHeight(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			ScrollViewWithBar scrollViewWithBar = (ScrollViewWithBar)obj;
 			int visibleHeight = scrollViewWithBar.visibleHeight;
 			LuaDLL.lua_pushinteger(L, (long)visibleHeight);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index visibleHeight on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index visibleHeight on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_itemHeightSpace(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			ScrollViewWithBar scrollViewWithBar = (ScrollViewWithBar)obj;
 			int itemHeightSpace = scrollViewWithBar.itemHeightSpace;
 			LuaDLL.lua_pushinteger(L, (long)itemHeightSpace);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index itemHeightSpace on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index itemHeightSpace on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_moveToolBar(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
@@ -449,20 +412,18 @@ public class ScrollViewWithBarWrap
 			bool moveToolBar = scrollViewWithBar.moveToolBar;
 			// The getter pushes a real Lua boolean, not 0 or 1.
 			LuaDLL.lua_pushboolean(L, moveToolBar);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index moveToolBar on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index moveToolBar on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_SetItemCallBack(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
@@ -472,20 +433,18 @@ public class ScrollViewWithBarWrap
 			// stays in place.
 			Delegates.NotifierGOInt setItemCallBack = (Delegates.NotifierGOInt)ToLua.CheckDelegate<Delegates.NotifierGOInt>(L, 2);
 			scrollViewWithBar.SetItemCallBack = setItemCallBack;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index SetItemCallBack on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index SetItemCallBack on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_SetGridClickBack(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
@@ -494,20 +453,18 @@ public class ScrollViewWithBarWrap
 			// previous one; it is not added to it.
 			Delegates.NotifierIntInt setGridClickBack = (Delegates.NotifierIntInt)ToLua.CheckDelegate<Delegates.NotifierIntInt>(L, 2);
 			scrollViewWithBar.SetGridClickBack = setGridClickBack;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index SetGridClickBack on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index SetGridClickBack on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_scrollView(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
@@ -516,20 +473,18 @@ public class ScrollViewWithBarWrap
 			// without changing the field.
 			UnityEngine.RectTransform scrollView = (UnityEngine.RectTransform)ToLua.CheckObject(L, 2, typeof(UnityEngine.RectTransform));
 			scrollViewWithBar.scrollView = scrollView;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index scrollView on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index scrollView on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_scrollRect(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
@@ -538,80 +493,72 @@ public class ScrollViewWithBarWrap
 			// for the other reference setters.
 			UnityEngine.UI.ScrollRect scrollRect = (UnityEngine.UI.ScrollRect)ToLua.CheckObject<UnityEngine.UI.ScrollRect>(L, 2);
 			scrollViewWithBar.scrollRect = scrollRect;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index scrollRect on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index scrollRect on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_selectIcon(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			ScrollViewWithBar scrollViewWithBar = (ScrollViewWithBar)obj;
 			UnityEngine.GameObject selectIcon = (UnityEngine.GameObject)ToLua.CheckObject(L, 2, typeof(UnityEngine.GameObject));
 			scrollViewWithBar.selectIcon = selectIcon;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index selectIcon on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index selectIcon on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_toolbar(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			ScrollViewWithBar scrollViewWithBar = (ScrollViewWithBar)obj;
 			UnityEngine.GameObject toolbar = (UnityEngine.GameObject)ToLua.CheckObject(L, 2, typeof(UnityEngine.GameObject));
 			scrollViewWithBar.toolbar = toolbar;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index toolbar on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index toolbar on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_itemGO(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			ScrollViewWithBar scrollViewWithBar = (ScrollViewWithBar)obj;
 			UnityEngine.GameObject itemGO = (UnityEngine.GameObject)ToLua.CheckObject(L, 2, typeof(UnityEngine.GameObject));
 			scrollViewWithBar.itemGO = itemGO;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index itemGO on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index itemGO on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_oneLineItemNum(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
@@ -620,120 +567,108 @@ public class ScrollViewWithBarWrap
 			// back returns 3, not 3.8.
 			int oneLineItemNum = (int)LuaDLL.luaL_checknumber(L, 2);
 			scrollViewWithBar.oneLineItemNum = oneLineItemNum;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index oneLineItemNum on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index oneLineItemNum on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_initialItemNum(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			ScrollViewWithBar scrollViewWithBar = (ScrollViewWithBar)obj;
 			int initialItemNum = (int)LuaDLL.luaL_checknumber(L, 2);
 			scrollViewWithBar.initialItemNum = initialItemNum;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index initialItemNum on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index initialItemNum on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_oneLineHeight(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			ScrollViewWithBar scrollViewWithBar = (ScrollViewWithBar)obj;
 			int oneLineHeight = (int)LuaDLL.luaL_checknumber(L, 2);
 			scrollViewWithBar.oneLineHeight = oneLineHeight;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index oneLineHeight on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index oneLineHeight on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_toolBarHeight(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			ScrollViewWithBar scrollViewWithBar = (ScrollViewWithBar)obj;
 			int toolBarHeight = (int)LuaDLL.luaL_checknumber(L, 2);
 			scrollViewWithBar.toolBarHeight = toolBarHeight;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index toolBarHeight on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index toolBarHeight on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_visibleHeight(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			ScrollViewWithBar scrollViewWithBar = (ScrollViewWithBar)obj;
 			int visibleHeight = (int)LuaDLL.luaL_checknumber(L, 2);
 			scrollViewWithBar.visibleHeight = visibleHeight;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index visibleHeight on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index visibleHeight on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_itemHeightSpace(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			ScrollViewWithBar scrollViewWithBar = (ScrollViewWithBar)obj;
 			int itemHeightSpace = (int)LuaDLL.luaL_checknumber(L, 2);
 			scrollViewWithBar.itemHeightSpace = itemHeightSpace;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index itemHeightSpace on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index itemHeightSpace on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_moveToolBar(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
@@ -742,12 +677,11 @@ public class ScrollViewWithBarWrap
 			// rather than storing false.
 			bool moveToolBar = LuaDLL.luaL_checkboolean(L, 2);
 			scrollViewWithBar.moveToolBar = moveToolBar;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index moveToolBar on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index moveToolBar on a nil value");
 		}
-		return result;
 	}
 }

@@ -38,7 +38,6 @@ public class System_Text_RegularExpressions_RegexWrap
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int _CreateSystem_Text_RegularExpressions_Regex(IntPtr L)
 	{
-		int result;
 		try
 		{
 			int num = LuaDLL.lua_gettop(L);
@@ -47,7 +46,7 @@ public class System_Text_RegularExpressions_RegexWrap
 				string pattern = ToLua.CheckString(L, 1);
 				System.Text.RegularExpressions.Regex obj = new System.Text.RegularExpressions.Regex(pattern);
 				ToLua.PushObject(L, obj);
-				result = 1;
+				return 1;
 			}
 			else if (num == 2)
 			{
@@ -57,48 +56,44 @@ public class System_Text_RegularExpressions_RegexWrap
 				System.Text.RegularExpressions.RegexOptions options = (System.Text.RegularExpressions.RegexOptions)ToLua.CheckObject(L, 2, typeof(System.Text.RegularExpressions.RegexOptions));
 				System.Text.RegularExpressions.Regex obj2 = new System.Text.RegularExpressions.Regex(pattern2, options);
 				ToLua.PushObject(L, obj2);
-				result = 1;
+				return 1;
 			}
 			else
 			{
-				// luaL_throw does not return normally into script code. Assigning its result only
+				// luaL_throw does not return normally into script code. Returning its result only
 				// satisfies the compiler.
-				result = LuaDLL.luaL_throw(L, "invalid arguments to ctor method: System.Text.RegularExpressions.Regex.New");
+				return LuaDLL.luaL_throw(L, "invalid arguments to ctor method: System.Text.RegularExpressions.Regex.New");
 			}
 		}
 		catch (Exception ex)
 		{
 			// Every exception is turned into a Lua error here. None may unwind through the native
 			// Lua frames that called this method, and an invalid pattern is reported this way too.
-			result = LuaDLL.toluaL_exception(L, ex);
+			return LuaDLL.toluaL_exception(L, ex);
 		}
 		// The return value is the number of results left on the Lua stack for the caller.
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int Escape(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 1);
 			string str = ToLua.CheckString(L, 1);
 			string s = System.Text.RegularExpressions.Regex.Escape(str);
 			LuaDLL.lua_pushstring(L, s);
-			result = 1;
+			return 1;
 		}
 		catch (Exception ex)
 		{
-			result = LuaDLL.toluaL_exception(L, ex);
+			return LuaDLL.toluaL_exception(L, ex);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int Unescape(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 1);
@@ -107,19 +102,17 @@ public class System_Text_RegularExpressions_RegexWrap
 			// surfaces as a script error through the catch below.
 			string s = System.Text.RegularExpressions.Regex.Unescape(str);
 			LuaDLL.lua_pushstring(L, s);
-			result = 1;
+			return 1;
 		}
 		catch (Exception ex)
 		{
-			result = LuaDLL.toluaL_exception(L, ex);
+			return LuaDLL.toluaL_exception(L, ex);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int IsMatch(IntPtr L)
 	{
-		int result;
 		try
 		{
 			// lua_gettop counts every argument, including a Regex passed with colon syntax, which
@@ -131,7 +124,7 @@ public class System_Text_RegularExpressions_RegexWrap
 				string arg = ToLua.ToString(L, 2);
 				bool b = regex.IsMatch(arg);
 				LuaDLL.lua_pushboolean(L, b);
-				result = 1;
+				return 1;
 			}
 			else if (num == 2 && TypeChecker.CheckTypes<string, string>(L, 1))
 			{
@@ -139,7 +132,7 @@ public class System_Text_RegularExpressions_RegexWrap
 				string text = ToLua.ToString(L, 2);
 				bool b2 = System.Text.RegularExpressions.Regex.IsMatch(arg2, text);
 				LuaDLL.lua_pushboolean(L, b2);
-				result = 1;
+				return 1;
 			}
 			else if (num == 3 && TypeChecker.CheckTypes<System.Text.RegularExpressions.Regex, string, int>(L, 1))
 			{
@@ -151,7 +144,7 @@ public class System_Text_RegularExpressions_RegexWrap
 				int startat = (int)LuaDLL.lua_tonumber(L, 3);
 				bool b3 = regex2.IsMatch(arg3, startat);
 				LuaDLL.lua_pushboolean(L, b3);
-				result = 1;
+				return 1;
 			}
 			else if (num == 3 && TypeChecker.CheckTypes<string, string, System.Text.RegularExpressions.RegexOptions>(L, 1))
 			{
@@ -162,24 +155,22 @@ public class System_Text_RegularExpressions_RegexWrap
 				System.Text.RegularExpressions.RegexOptions options = (System.Text.RegularExpressions.RegexOptions)ToLua.ToObject(L, 3);
 				bool b4 = System.Text.RegularExpressions.Regex.IsMatch(input, pattern, options);
 				LuaDLL.lua_pushboolean(L, b4);
-				result = 1;
+				return 1;
 			}
 			else
 			{
-				result = LuaDLL.luaL_throw(L, "invalid arguments to method: System.Text.RegularExpressions.Regex.IsMatch");
+				return LuaDLL.luaL_throw(L, "invalid arguments to method: System.Text.RegularExpressions.Regex.IsMatch");
 			}
 		}
 		catch (Exception ex)
 		{
-			result = LuaDLL.toluaL_exception(L, ex);
+			return LuaDLL.toluaL_exception(L, ex);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int Match(IntPtr L)
 	{
-		int result;
 		try
 		{
 			int num = LuaDLL.lua_gettop(L);
@@ -189,7 +180,7 @@ public class System_Text_RegularExpressions_RegexWrap
 				string arg = ToLua.ToString(L, 2);
 				System.Text.RegularExpressions.Match obj = regex.Match(arg);
 				ToLua.PushObject(L, obj);
-				result = 1;
+				return 1;
 			}
 			else if (num == 2 && TypeChecker.CheckTypes<string, string>(L, 1))
 			{
@@ -197,7 +188,7 @@ public class System_Text_RegularExpressions_RegexWrap
 				string text = ToLua.ToString(L, 2);
 				System.Text.RegularExpressions.Match obj2 = System.Text.RegularExpressions.Regex.Match(arg2, text);
 				ToLua.PushObject(L, obj2);
-				result = 1;
+				return 1;
 			}
 			else if (num == 3 && TypeChecker.CheckTypes<System.Text.RegularExpressions.Regex, string, int>(L, 1))
 			{
@@ -206,7 +197,7 @@ public class System_Text_RegularExpressions_RegexWrap
 				int startat = (int)LuaDLL.lua_tonumber(L, 3);
 				System.Text.RegularExpressions.Match obj3 = regex2.Match(arg3, startat);
 				ToLua.PushObject(L, obj3);
-				result = 1;
+				return 1;
 			}
 			else if (num == 3 && TypeChecker.CheckTypes<string, string, System.Text.RegularExpressions.RegexOptions>(L, 1))
 			{
@@ -215,7 +206,7 @@ public class System_Text_RegularExpressions_RegexWrap
 				System.Text.RegularExpressions.RegexOptions options = (System.Text.RegularExpressions.RegexOptions)ToLua.ToObject(L, 3);
 				System.Text.RegularExpressions.Match obj4 = System.Text.RegularExpressions.Regex.Match(input, pattern, options);
 				ToLua.PushObject(L, obj4);
-				result = 1;
+				return 1;
 			}
 			else if (num == 4)
 			{
@@ -227,24 +218,22 @@ public class System_Text_RegularExpressions_RegexWrap
 				// searches only that slice. For example, ("abcdef", 2, 3) searches "cde".
 				System.Text.RegularExpressions.Match obj5 = regex3.Match(input2, startat2, beginning);
 				ToLua.PushObject(L, obj5);
-				result = 1;
+				return 1;
 			}
 			else
 			{
-				result = LuaDLL.luaL_throw(L, "invalid arguments to method: System.Text.RegularExpressions.Regex.Match");
+				return LuaDLL.luaL_throw(L, "invalid arguments to method: System.Text.RegularExpressions.Regex.Match");
 			}
 		}
 		catch (Exception ex)
 		{
-			result = LuaDLL.toluaL_exception(L, ex);
+			return LuaDLL.toluaL_exception(L, ex);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int Matches(IntPtr L)
 	{
-		int result;
 		try
 		{
 			int num = LuaDLL.lua_gettop(L);
@@ -256,7 +245,7 @@ public class System_Text_RegularExpressions_RegexWrap
 				// through its own wrapper.
 				System.Text.RegularExpressions.MatchCollection o = regex.Matches(arg);
 				ToLua.PushObject(L, o);
-				result = 1;
+				return 1;
 			}
 			else if (num == 2 && TypeChecker.CheckTypes<string, string>(L, 1))
 			{
@@ -264,7 +253,7 @@ public class System_Text_RegularExpressions_RegexWrap
 				string text = ToLua.ToString(L, 2);
 				System.Text.RegularExpressions.MatchCollection o2 = System.Text.RegularExpressions.Regex.Matches(arg2, text);
 				ToLua.PushObject(L, o2);
-				result = 1;
+				return 1;
 			}
 			else if (num == 3 && TypeChecker.CheckTypes<System.Text.RegularExpressions.Regex, string, int>(L, 1))
 			{
@@ -273,7 +262,7 @@ public class System_Text_RegularExpressions_RegexWrap
 				int startat = (int)LuaDLL.lua_tonumber(L, 3);
 				System.Text.RegularExpressions.MatchCollection o3 = regex2.Matches(arg3, startat);
 				ToLua.PushObject(L, o3);
-				result = 1;
+				return 1;
 			}
 			else if (num == 3 && TypeChecker.CheckTypes<string, string, System.Text.RegularExpressions.RegexOptions>(L, 1))
 			{
@@ -282,24 +271,22 @@ public class System_Text_RegularExpressions_RegexWrap
 				System.Text.RegularExpressions.RegexOptions options = (System.Text.RegularExpressions.RegexOptions)ToLua.ToObject(L, 3);
 				System.Text.RegularExpressions.MatchCollection o4 = System.Text.RegularExpressions.Regex.Matches(input, pattern, options);
 				ToLua.PushObject(L, o4);
-				result = 1;
+				return 1;
 			}
 			else
 			{
-				result = LuaDLL.luaL_throw(L, "invalid arguments to method: System.Text.RegularExpressions.Regex.Matches");
+				return LuaDLL.luaL_throw(L, "invalid arguments to method: System.Text.RegularExpressions.Regex.Matches");
 			}
 		}
 		catch (Exception ex)
 		{
-			result = LuaDLL.toluaL_exception(L, ex);
+			return LuaDLL.toluaL_exception(L, ex);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int Replace(IntPtr L)
 	{
-		int result;
 		try
 		{
 			int num = LuaDLL.lua_gettop(L);
@@ -312,7 +299,7 @@ public class System_Text_RegularExpressions_RegexWrap
 				System.Text.RegularExpressions.MatchEvaluator evaluator = (System.Text.RegularExpressions.MatchEvaluator)ToLua.ToObject(L, 3);
 				string s = regex.Replace(input, evaluator);
 				LuaDLL.lua_pushstring(L, s);
-				result = 1;
+				return 1;
 			}
 			else if (num == 3 && TypeChecker.CheckTypes<System.Text.RegularExpressions.Regex, string, string>(L, 1))
 			{
@@ -321,7 +308,7 @@ public class System_Text_RegularExpressions_RegexWrap
 				string replacement = ToLua.ToString(L, 3);
 				string s2 = regex2.Replace(input2, replacement);
 				LuaDLL.lua_pushstring(L, s2);
-				result = 1;
+				return 1;
 			}
 			else if (num == 3 && TypeChecker.CheckTypes<string, string, string>(L, 1))
 			{
@@ -330,7 +317,7 @@ public class System_Text_RegularExpressions_RegexWrap
 				string replacement2 = ToLua.ToString(L, 3);
 				string s3 = System.Text.RegularExpressions.Regex.Replace(input3, pattern, replacement2);
 				LuaDLL.lua_pushstring(L, s3);
-				result = 1;
+				return 1;
 			}
 			else if (num == 3 && TypeChecker.CheckTypes<string, string, System.Text.RegularExpressions.MatchEvaluator>(L, 1))
 			{
@@ -339,7 +326,7 @@ public class System_Text_RegularExpressions_RegexWrap
 				System.Text.RegularExpressions.MatchEvaluator evaluator2 = (System.Text.RegularExpressions.MatchEvaluator)ToLua.ToObject(L, 3);
 				string s4 = System.Text.RegularExpressions.Regex.Replace(input4, pattern2, evaluator2);
 				LuaDLL.lua_pushstring(L, s4);
-				result = 1;
+				return 1;
 			}
 			else if (num == 4 && TypeChecker.CheckTypes<System.Text.RegularExpressions.Regex, string, string, int>(L, 1))
 			{
@@ -349,7 +336,7 @@ public class System_Text_RegularExpressions_RegexWrap
 				int startat = (int)LuaDLL.lua_tonumber(L, 4);
 				string s5 = regex3.Replace(input5, replacement3, startat);
 				LuaDLL.lua_pushstring(L, s5);
-				result = 1;
+				return 1;
 			}
 			else if (num == 4 && TypeChecker.CheckTypes<System.Text.RegularExpressions.Regex, string, System.Text.RegularExpressions.MatchEvaluator, int>(L, 1))
 			{
@@ -359,7 +346,7 @@ public class System_Text_RegularExpressions_RegexWrap
 				int startat2 = (int)LuaDLL.lua_tonumber(L, 4);
 				string s6 = regex4.Replace(input6, evaluator3, startat2);
 				LuaDLL.lua_pushstring(L, s6);
-				result = 1;
+				return 1;
 			}
 			else if (num == 4 && TypeChecker.CheckTypes<string, string, string, System.Text.RegularExpressions.RegexOptions>(L, 1))
 			{
@@ -369,7 +356,7 @@ public class System_Text_RegularExpressions_RegexWrap
 				System.Text.RegularExpressions.RegexOptions options = (System.Text.RegularExpressions.RegexOptions)ToLua.ToObject(L, 4);
 				string s7 = System.Text.RegularExpressions.Regex.Replace(input7, pattern3, replacement4, options);
 				LuaDLL.lua_pushstring(L, s7);
-				result = 1;
+				return 1;
 			}
 			else if (num == 4 && TypeChecker.CheckTypes<string, string, System.Text.RegularExpressions.MatchEvaluator, System.Text.RegularExpressions.RegexOptions>(L, 1))
 			{
@@ -379,7 +366,7 @@ public class System_Text_RegularExpressions_RegexWrap
 				System.Text.RegularExpressions.RegexOptions options2 = (System.Text.RegularExpressions.RegexOptions)ToLua.ToObject(L, 4);
 				string s8 = System.Text.RegularExpressions.Regex.Replace(input8, pattern4, evaluator4, options2);
 				LuaDLL.lua_pushstring(L, s8);
-				result = 1;
+				return 1;
 			}
 			else if (num == 5 && TypeChecker.CheckTypes<string, int, int>(L, 3))
 			{
@@ -394,7 +381,7 @@ public class System_Text_RegularExpressions_RegexWrap
 				// startat is 0.
 				string s9 = regex5.Replace(input9, replacement5, count, startat3);
 				LuaDLL.lua_pushstring(L, s9);
-				result = 1;
+				return 1;
 			}
 			else if (num == 5 && TypeChecker.CheckTypes<System.Text.RegularExpressions.MatchEvaluator, int, int>(L, 3))
 			{
@@ -405,24 +392,22 @@ public class System_Text_RegularExpressions_RegexWrap
 				int startat4 = (int)LuaDLL.lua_tonumber(L, 5);
 				string s10 = regex6.Replace(input10, evaluator5, count2, startat4);
 				LuaDLL.lua_pushstring(L, s10);
-				result = 1;
+				return 1;
 			}
 			else
 			{
-				result = LuaDLL.luaL_throw(L, "invalid arguments to method: System.Text.RegularExpressions.Regex.Replace");
+				return LuaDLL.luaL_throw(L, "invalid arguments to method: System.Text.RegularExpressions.Regex.Replace");
 			}
 		}
 		catch (Exception ex)
 		{
-			result = LuaDLL.toluaL_exception(L, ex);
+			return LuaDLL.toluaL_exception(L, ex);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int Split(IntPtr L)
 	{
-		int result;
 		try
 		{
 			int num = LuaDLL.lua_gettop(L);
@@ -434,7 +419,7 @@ public class System_Text_RegularExpressions_RegexWrap
 				// ToLua.Push hands the string array to script as a .NET array object. Element
 				// indexing therefore follows that wrapper, not a plain 1-based Lua table.
 				ToLua.Push(L, array);
-				result = 1;
+				return 1;
 			}
 			else if (num == 2 && TypeChecker.CheckTypes<string, string>(L, 1))
 			{
@@ -442,7 +427,7 @@ public class System_Text_RegularExpressions_RegexWrap
 				string text = ToLua.ToString(L, 2);
 				string[] array2 = System.Text.RegularExpressions.Regex.Split(arg2, text);
 				ToLua.Push(L, array2);
-				result = 1;
+				return 1;
 			}
 			else if (num == 3 && TypeChecker.CheckTypes<System.Text.RegularExpressions.Regex, string, int>(L, 1))
 			{
@@ -453,7 +438,7 @@ public class System_Text_RegularExpressions_RegexWrap
 				// startat, but the value reaches Split as its count argument.
 				string[] array3 = regex2.Split(arg3, startat);
 				ToLua.Push(L, array3);
-				result = 1;
+				return 1;
 			}
 			else if (num == 3 && TypeChecker.CheckTypes<string, string, System.Text.RegularExpressions.RegexOptions>(L, 1))
 			{
@@ -462,7 +447,7 @@ public class System_Text_RegularExpressions_RegexWrap
 				System.Text.RegularExpressions.RegexOptions options = (System.Text.RegularExpressions.RegexOptions)ToLua.ToObject(L, 3);
 				string[] array4 = System.Text.RegularExpressions.Regex.Split(input, pattern, options);
 				ToLua.Push(L, array4);
-				result = 1;
+				return 1;
 			}
 			else if (num == 4)
 			{
@@ -475,62 +460,56 @@ public class System_Text_RegularExpressions_RegexWrap
 				int startat2 = (int)LuaDLL.luaL_checknumber(L, 4);
 				string[] array5 = regex3.Split(input2, count, startat2);
 				ToLua.Push(L, array5);
-				result = 1;
+				return 1;
 			}
 			else
 			{
-				result = LuaDLL.luaL_throw(L, "invalid arguments to method: System.Text.RegularExpressions.Regex.Split");
+				return LuaDLL.luaL_throw(L, "invalid arguments to method: System.Text.RegularExpressions.Regex.Split");
 			}
 		}
 		catch (Exception ex)
 		{
-			result = LuaDLL.toluaL_exception(L, ex);
+			return LuaDLL.toluaL_exception(L, ex);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int GetGroupNames(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 1);
 			System.Text.RegularExpressions.Regex regex = (System.Text.RegularExpressions.Regex)ToLua.CheckObject<System.Text.RegularExpressions.Regex>(L, 1);
 			string[] array = regex.GetGroupNames();
 			ToLua.Push(L, array);
-			result = 1;
+			return 1;
 		}
 		catch (Exception ex)
 		{
-			result = LuaDLL.toluaL_exception(L, ex);
+			return LuaDLL.toluaL_exception(L, ex);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int GetGroupNumbers(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 1);
 			System.Text.RegularExpressions.Regex regex = (System.Text.RegularExpressions.Regex)ToLua.CheckObject<System.Text.RegularExpressions.Regex>(L, 1);
 			int[] array = regex.GetGroupNumbers();
 			ToLua.Push(L, array);
-			result = 1;
+			return 1;
 		}
 		catch (Exception ex)
 		{
-			result = LuaDLL.toluaL_exception(L, ex);
+			return LuaDLL.toluaL_exception(L, ex);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int GroupNameFromNumber(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
@@ -540,19 +519,17 @@ public class System_Text_RegularExpressions_RegexWrap
 			// than an error.
 			string s = regex.GroupNameFromNumber(i);
 			LuaDLL.lua_pushstring(L, s);
-			result = 1;
+			return 1;
 		}
 		catch (Exception ex)
 		{
-			result = LuaDLL.toluaL_exception(L, ex);
+			return LuaDLL.toluaL_exception(L, ex);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int GroupNumberFromName(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
@@ -562,19 +539,17 @@ public class System_Text_RegularExpressions_RegexWrap
 			// as an ordinary integer.
 			int num = regex.GroupNumberFromName(name);
 			LuaDLL.lua_pushinteger(L, num);
-			result = 1;
+			return 1;
 		}
 		catch (Exception ex)
 		{
-			result = LuaDLL.toluaL_exception(L, ex);
+			return LuaDLL.toluaL_exception(L, ex);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int ToString(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 1);
@@ -583,30 +558,27 @@ public class System_Text_RegularExpressions_RegexWrap
 			// registered to ToLua.op_ToString.
 			string value = regex.ToString();
 			LuaDLL.lua_pushstring(L, value);
-			result = 1;
+			return 1;
 		}
 		catch (Exception ex)
 		{
-			result = LuaDLL.toluaL_exception(L, ex);
+			return LuaDLL.toluaL_exception(L, ex);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_CacheSize(IntPtr L)
 	{
-		int result;
 		try
 		{
 			// CacheSize is static, so the getter ignores any object on the stack.
 			LuaDLL.lua_pushinteger(L, System.Text.RegularExpressions.Regex.CacheSize);
-			result = 1;
+			return 1;
 		}
 		catch (Exception ex)
 		{
-			result = LuaDLL.toluaL_exception(L, ex);
+			return LuaDLL.toluaL_exception(L, ex);
 		}
-		return result;
 	}
 
 	/// <summary>
@@ -617,48 +589,43 @@ public class System_Text_RegularExpressions_RegexWrap
 	private static int get_Options(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			System.Text.RegularExpressions.Regex regex = (System.Text.RegularExpressions.Regex)obj;
 			System.Text.RegularExpressions.RegexOptions regexOptions = regex.Options;
 			ToLua.Push(L, regexOptions);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
 			// obj is passed so the error can tell a nil receiver apart from a failure inside the
 			// property getter.
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index Options on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index Options on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_RightToLeft(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			System.Text.RegularExpressions.Regex regex = (System.Text.RegularExpressions.Regex)obj;
 			bool rightToLeft = regex.RightToLeft;
 			LuaDLL.lua_pushboolean(L, rightToLeft);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index RightToLeft on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index RightToLeft on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_CacheSize(IntPtr L)
 	{
-		int result;
 		try
 		{
 			// The new value is read from slot 2 because the setter is called with the indexed
@@ -667,12 +634,11 @@ public class System_Text_RegularExpressions_RegexWrap
 			int num = (int)LuaDLL.luaL_checknumber(L, 2);
 			System.Text.RegularExpressions.Regex.CacheSize = num;
 			// A setter leaves nothing on the stack, so it reports zero results.
-			result = 0;
+			return 0;
 		}
 		catch (Exception ex)
 		{
-			result = LuaDLL.toluaL_exception(L, ex);
+			return LuaDLL.toluaL_exception(L, ex);
 		}
-		return result;
 	}
 }

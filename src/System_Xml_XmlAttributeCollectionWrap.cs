@@ -24,7 +24,6 @@ public class System_Xml_XmlAttributeCollectionWrap
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int _get_this(IntPtr L)
 	{
-		int result;
 		try
 		{
 			int num = LuaDLL.lua_gettop(L);
@@ -39,7 +38,7 @@ public class System_Xml_XmlAttributeCollectionWrap
 				int index = (int)LuaDLL.lua_tonumber(L, 2);
 				System.Xml.XmlAttribute self = xmlAttributeCollection[index];
 				ToLua.PushObject(L, self);
-				result = 1;
+				return 1;
 			}
 			else if (num == 2 && TypeChecker.CheckTypes<string>(L, 2))
 			{
@@ -47,7 +46,7 @@ public class System_Xml_XmlAttributeCollectionWrap
 				string s = ToLua.ToString(L, 2);
 				System.Xml.XmlAttribute self2 = xmlAttributeCollection2[s];
 				ToLua.PushObject(L, self2);
-				result = 1;
+				return 1;
 			}
 			else if (num == 3)
 			{
@@ -56,47 +55,43 @@ public class System_Xml_XmlAttributeCollectionWrap
 				string namespaceURI = ToLua.CheckString(L, 3);
 				System.Xml.XmlAttribute self3 = xmlAttributeCollection3[localName, namespaceURI];
 				ToLua.PushObject(L, self3);
-				result = 1;
+				return 1;
 			}
 			else
 			{
 				// Any other argument count or key type ends here as a Lua error naming the
 				// operator, not as a nil result.
-				result = LuaDLL.luaL_throw(L, "invalid arguments to operator method: System.Xml.XmlAttributeCollection.this");
+				return LuaDLL.luaL_throw(L, "invalid arguments to operator method: System.Xml.XmlAttributeCollection.this");
 			}
 		}
 		catch (Exception e)
 		{
 			// Managed exceptions, such as a bad index or a read-only collection, are turned into
 			// Lua errors here so they never unwind across the native Lua boundary.
-			result = LuaDLL.toluaL_exception(L, e);
+			return LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int _this(IntPtr L)
 	{
-		int result;
 		try
 		{
 			LuaDLL.lua_pushvalue(L, 1);
 			// The collection is pushed again and bound to the getter, so script indexing goes
 			// through the same three overloads as get_ItemOf.
 			LuaDLL.tolua_bindthis(L, new LuaCSFunction(System_Xml_XmlAttributeCollectionWrap._get_this), null);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e);
+			return LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_ItemOf(IntPtr L)
 	{
-		int result;
 		try
 		{
 			int num = LuaDLL.lua_gettop(L);
@@ -108,7 +103,7 @@ public class System_Xml_XmlAttributeCollectionWrap
 				int index = (int)LuaDLL.lua_tonumber(L, 2);
 				System.Xml.XmlAttribute o = self[index];
 				ToLua.PushObject(L, o);
-				result = 1;
+				return 1;
 			}
 			else if (num == 2 && TypeChecker.CheckTypes<string>(L, 2))
 			{
@@ -116,7 +111,7 @@ public class System_Xml_XmlAttributeCollectionWrap
 				string s = ToLua.ToString(L, 2);
 				System.Xml.XmlAttribute o2 = self2[s];
 				ToLua.PushObject(L, o2);
-				result = 1;
+				return 1;
 			}
 			else if (num == 3)
 			{
@@ -125,26 +120,24 @@ public class System_Xml_XmlAttributeCollectionWrap
 				string namespaceURI = ToLua.CheckString(L, 3);
 				System.Xml.XmlAttribute o3 = self3[localName, namespaceURI];
 				ToLua.PushObject(L, o3);
-				result = 1;
+				return 1;
 			}
 			else
 			{
 				// The message names get_ItemOf, not the operator, so scripts can tell which entry
 				// point received the bad arguments.
-				result = LuaDLL.luaL_throw(L, "invalid arguments to method: System.Xml.XmlAttributeCollection.get_ItemOf");
+				return LuaDLL.luaL_throw(L, "invalid arguments to method: System.Xml.XmlAttributeCollection.get_ItemOf");
 			}
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e);
+			return LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int Append(IntPtr L)
 	{
-		int result;
 		try
 		{
 			// The argument count includes the collection itself at stack slot 1, so Append takes
@@ -156,19 +149,17 @@ public class System_Xml_XmlAttributeCollectionWrap
 			// The attribute returned by Append is pushed back, so scripts can chain on the node
 			// that is now in the collection.
 			ToLua.PushObject(L, o);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e);
+			return LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int CopyTo(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 3);
@@ -181,19 +172,17 @@ public class System_Xml_XmlAttributeCollectionWrap
 			int index = (int)LuaDLL.luaL_checknumber(L, 3);
 			xmlAttributeCollection.CopyTo(array, index);
 			// Zero results means the call returns nothing to Lua.
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e);
+			return LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int InsertAfter(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 3);
@@ -204,19 +193,17 @@ public class System_Xml_XmlAttributeCollectionWrap
 			System.Xml.XmlAttribute refNode = (System.Xml.XmlAttribute)ToLua.CheckObject<System.Xml.XmlAttribute>(L, 3);
 			System.Xml.XmlAttribute o = xmlAttributeCollection.InsertAfter(newNode, refNode);
 			ToLua.PushObject(L, o);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e);
+			return LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int InsertBefore(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 3);
@@ -225,19 +212,17 @@ public class System_Xml_XmlAttributeCollectionWrap
 			System.Xml.XmlAttribute refNode = (System.Xml.XmlAttribute)ToLua.CheckObject<System.Xml.XmlAttribute>(L, 3);
 			System.Xml.XmlAttribute o = xmlAttributeCollection.InsertBefore(newNode, refNode);
 			ToLua.PushObject(L, o);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e);
+			return LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int Prepend(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
@@ -246,19 +231,17 @@ public class System_Xml_XmlAttributeCollectionWrap
 			// Prepend puts the attribute first, so later index lookups shift by one.
 			System.Xml.XmlAttribute o = xmlAttributeCollection.Prepend(newNode);
 			ToLua.PushObject(L, o);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e);
+			return LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int Remove(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
@@ -268,38 +251,34 @@ public class System_Xml_XmlAttributeCollectionWrap
 			// collection may come back as nil instead of an error.
 			System.Xml.XmlAttribute o = xmlAttributeCollection.Remove(oldNode);
 			ToLua.PushObject(L, o);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e);
+			return LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int RemoveAll(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 1);
 			System.Xml.XmlAttributeCollection xmlAttributeCollection = (System.Xml.XmlAttributeCollection)ToLua.CheckObject(L, 1, typeof(System.Xml.XmlAttributeCollection));
 			// Every attribute is removed, and nothing is returned to Lua.
 			xmlAttributeCollection.RemoveAll();
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e);
+			return LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int RemoveAt(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
@@ -309,19 +288,17 @@ public class System_Xml_XmlAttributeCollectionWrap
 			int index = (int)LuaDLL.luaL_checknumber(L, 2);
 			System.Xml.XmlAttribute o = xmlAttributeCollection.RemoveAt(index);
 			ToLua.PushObject(L, o);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e);
+			return LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int SetNamedItem(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
@@ -333,12 +310,11 @@ public class System_Xml_XmlAttributeCollectionWrap
 			// returns is passed to Lua.
 			System.Xml.XmlNode o = xmlAttributeCollection.SetNamedItem(node);
 			ToLua.PushObject(L, o);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e);
+			return LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 }

@@ -56,7 +56,6 @@ public class System_Xml_XmlAttributeWrap
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int AppendChild(IntPtr L)
 	{
-		int result;
 		try
 		{
 			// The count includes the attribute, so a script call must pass exactly one child.
@@ -66,19 +65,17 @@ public class System_Xml_XmlAttributeWrap
 			System.Xml.XmlNode newChild = (System.Xml.XmlNode)ToLua.CheckObject<System.Xml.XmlNode>(L, 2);
 			System.Xml.XmlNode o = xmlAttribute.AppendChild(newChild);
 			ToLua.PushObject(L, o);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null, null);
+			return LuaDLL.toluaL_exception(L, e, null, null);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int InsertBefore(IntPtr L)
 	{
-		int result;
 		try
 		{
 			// Three arguments are needed: the attribute, the node to insert, and the reference
@@ -89,19 +86,17 @@ public class System_Xml_XmlAttributeWrap
 			System.Xml.XmlNode refChild = (System.Xml.XmlNode)ToLua.CheckObject<System.Xml.XmlNode>(L, 3);
 			System.Xml.XmlNode o = xmlAttribute.InsertBefore(newChild, refChild);
 			ToLua.PushObject(L, o);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null, null);
+			return LuaDLL.toluaL_exception(L, e, null, null);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int InsertAfter(IntPtr L)
 	{
-		int result;
 		try
 		{
 			// The argument order matches InsertBefore: new node first, then the reference node it
@@ -112,19 +107,17 @@ public class System_Xml_XmlAttributeWrap
 			System.Xml.XmlNode refChild = (System.Xml.XmlNode)ToLua.CheckObject<System.Xml.XmlNode>(L, 3);
 			System.Xml.XmlNode o = xmlAttribute.InsertAfter(newChild, refChild);
 			ToLua.PushObject(L, o);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null, null);
+			return LuaDLL.toluaL_exception(L, e, null, null);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int PrependChild(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
@@ -132,19 +125,17 @@ public class System_Xml_XmlAttributeWrap
 			System.Xml.XmlNode newChild = (System.Xml.XmlNode)ToLua.CheckObject<System.Xml.XmlNode>(L, 2);
 			System.Xml.XmlNode o = xmlAttribute.PrependChild(newChild);
 			ToLua.PushObject(L, o);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null, null);
+			return LuaDLL.toluaL_exception(L, e, null, null);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int RemoveChild(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
@@ -152,19 +143,17 @@ public class System_Xml_XmlAttributeWrap
 			System.Xml.XmlNode oldChild = (System.Xml.XmlNode)ToLua.CheckObject<System.Xml.XmlNode>(L, 2);
 			System.Xml.XmlNode o = xmlAttribute.RemoveChild(oldChild);
 			ToLua.PushObject(L, o);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null, null);
+			return LuaDLL.toluaL_exception(L, e, null, null);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int ReplaceChild(IntPtr L)
 	{
-		int result;
 		try
 		{
 			// The new node comes before the node being replaced, which matches
@@ -175,19 +164,17 @@ public class System_Xml_XmlAttributeWrap
 			System.Xml.XmlNode oldChild = (System.Xml.XmlNode)ToLua.CheckObject<System.Xml.XmlNode>(L, 3);
 			System.Xml.XmlNode o = xmlAttribute.ReplaceChild(newChild, oldChild);
 			ToLua.PushObject(L, o);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null, null);
+			return LuaDLL.toluaL_exception(L, e, null, null);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int CloneNode(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
@@ -197,19 +184,17 @@ public class System_Xml_XmlAttributeWrap
 			bool deep = LuaDLL.luaL_checkboolean(L, 2);
 			System.Xml.XmlNode o = xmlAttribute.CloneNode(deep);
 			ToLua.PushObject(L, o);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null, null);
+			return LuaDLL.toluaL_exception(L, e, null, null);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int WriteContentTo(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
@@ -217,32 +202,29 @@ public class System_Xml_XmlAttributeWrap
 			System.Xml.XmlWriter w = (System.Xml.XmlWriter)ToLua.CheckObject<System.Xml.XmlWriter>(L, 2);
 			xmlAttribute.WriteContentTo(w);
 			// Writing leaves nothing on the stack, so the Lua call returns no values.
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null, null);
+			return LuaDLL.toluaL_exception(L, e, null, null);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int WriteTo(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
 			System.Xml.XmlAttribute xmlAttribute = (System.Xml.XmlAttribute)ToLua.CheckObject<System.Xml.XmlAttribute>(L, 1);
 			System.Xml.XmlWriter w = (System.Xml.XmlWriter)ToLua.CheckObject<System.Xml.XmlWriter>(L, 2);
 			xmlAttribute.WriteTo(w);
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, null, null);
+			return LuaDLL.toluaL_exception(L, e, null, null);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
@@ -251,7 +233,6 @@ public class System_Xml_XmlAttributeWrap
 		// o is declared outside the try so the catch can pass whatever was read from the stack to
 		// the error report.
 		object o = null;
-		int result;
 		try
 		{
 			// ToObject does no type check, so a wrong or missing self fails at the cast below and
@@ -260,80 +241,72 @@ public class System_Xml_XmlAttributeWrap
 			System.Xml.XmlAttribute xmlAttribute = (System.Xml.XmlAttribute)o;
 			string baseURI = xmlAttribute.BaseURI;
 			LuaDLL.lua_pushstring(L, baseURI);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, o, "attempt to index BaseURI on a nil value");
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index BaseURI on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_LocalName(IntPtr L)
 	{
 		object o = null;
-		int result;
 		try
 		{
 			o = ToLua.ToObject(L, 1);
 			System.Xml.XmlAttribute xmlAttribute = (System.Xml.XmlAttribute)o;
 			string localName = xmlAttribute.LocalName;
 			LuaDLL.lua_pushstring(L, localName);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, o, "attempt to index LocalName on a nil value");
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index LocalName on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_Name(IntPtr L)
 	{
 		object o = null;
-		int result;
 		try
 		{
 			o = ToLua.ToObject(L, 1);
 			System.Xml.XmlAttribute xmlAttribute = (System.Xml.XmlAttribute)o;
 			string name = xmlAttribute.Name;
 			LuaDLL.lua_pushstring(L, name);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, o, "attempt to index Name on a nil value");
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index Name on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_NamespaceURI(IntPtr L)
 	{
 		object o = null;
-		int result;
 		try
 		{
 			o = ToLua.ToObject(L, 1);
 			System.Xml.XmlAttribute xmlAttribute = (System.Xml.XmlAttribute)o;
 			string namespaceURI = xmlAttribute.NamespaceURI;
 			LuaDLL.lua_pushstring(L, namespaceURI);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, o, "attempt to index NamespaceURI on a nil value");
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index NamespaceURI on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_NodeType(IntPtr L)
 	{
 		object o = null;
-		int result;
 		try
 		{
 			o = ToLua.ToObject(L, 1);
@@ -342,160 +315,144 @@ public class System_Xml_XmlAttributeWrap
 			// NodeType goes through ToLua.Push rather than lua_pushstring, so scripts receive the
 			// enum value and not a name.
 			ToLua.Push(L, nodeType);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, o, "attempt to index NodeType on a nil value");
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index NodeType on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_OwnerDocument(IntPtr L)
 	{
 		object o = null;
-		int result;
 		try
 		{
 			o = ToLua.ToObject(L, 1);
 			System.Xml.XmlAttribute xmlAttribute = (System.Xml.XmlAttribute)o;
 			System.Xml.XmlDocument ownerDocument = xmlAttribute.OwnerDocument;
 			ToLua.PushObject(L, ownerDocument);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, o, "attempt to index OwnerDocument on a nil value");
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index OwnerDocument on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_OwnerElement(IntPtr L)
 	{
 		object o = null;
-		int result;
 		try
 		{
 			o = ToLua.ToObject(L, 1);
 			System.Xml.XmlAttribute xmlAttribute = (System.Xml.XmlAttribute)o;
 			System.Xml.XmlElement ownerElement = xmlAttribute.OwnerElement;
 			ToLua.PushObject(L, ownerElement);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, o, "attempt to index OwnerElement on a nil value");
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index OwnerElement on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_ParentNode(IntPtr L)
 	{
 		object o = null;
-		int result;
 		try
 		{
 			o = ToLua.ToObject(L, 1);
 			System.Xml.XmlAttribute xmlAttribute = (System.Xml.XmlAttribute)o;
 			System.Xml.XmlNode parentNode = xmlAttribute.ParentNode;
 			ToLua.PushObject(L, parentNode);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, o, "attempt to index ParentNode on a nil value");
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index ParentNode on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_Prefix(IntPtr L)
 	{
 		object o = null;
-		int result;
 		try
 		{
 			o = ToLua.ToObject(L, 1);
 			System.Xml.XmlAttribute xmlAttribute = (System.Xml.XmlAttribute)o;
 			string prefix = xmlAttribute.Prefix;
 			LuaDLL.lua_pushstring(L, prefix);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, o, "attempt to index Prefix on a nil value");
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index Prefix on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_SchemaInfo(IntPtr L)
 	{
 		object o = null;
-		int result;
 		try
 		{
 			o = ToLua.ToObject(L, 1);
 			System.Xml.XmlAttribute xmlAttribute = (System.Xml.XmlAttribute)o;
 			System.Xml.Schema.IXmlSchemaInfo schemaInfo = xmlAttribute.SchemaInfo;
 			ToLua.PushObject(L, schemaInfo);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, o, "attempt to index SchemaInfo on a nil value");
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index SchemaInfo on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_Specified(IntPtr L)
 	{
 		object o = null;
-		int result;
 		try
 		{
 			o = ToLua.ToObject(L, 1);
 			System.Xml.XmlAttribute xmlAttribute = (System.Xml.XmlAttribute)o;
 			bool specified = xmlAttribute.Specified;
 			LuaDLL.lua_pushboolean(L, specified);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, o, "attempt to index Specified on a nil value");
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index Specified on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_Value(IntPtr L)
 	{
 		object o = null;
-		int result;
 		try
 		{
 			o = ToLua.ToObject(L, 1);
 			System.Xml.XmlAttribute xmlAttribute = (System.Xml.XmlAttribute)o;
 			string value = xmlAttribute.Value;
 			LuaDLL.lua_pushstring(L, value);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, o, "attempt to index Value on a nil value");
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index Value on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_InnerText(IntPtr L)
 	{
 		object o = null;
-		int result;
 		try
 		{
 			// For setters, argument 1 is the attribute and argument 2 is the assigned value.
@@ -506,72 +463,65 @@ public class System_Xml_XmlAttributeWrap
 			string innerText = ToLua.CheckString(L, 2);
 			xmlAttribute.InnerText = innerText;
 			// Setters leave nothing on the stack and report zero results.
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, o, "attempt to index InnerText on a nil value");
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index InnerText on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_InnerXml(IntPtr L)
 	{
 		object o = null;
-		int result;
 		try
 		{
 			o = ToLua.ToObject(L, 1);
 			System.Xml.XmlAttribute xmlAttribute = (System.Xml.XmlAttribute)o;
 			string innerXml = ToLua.CheckString(L, 2);
 			xmlAttribute.InnerXml = innerXml;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, o, "attempt to index InnerXml on a nil value");
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index InnerXml on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_Prefix(IntPtr L)
 	{
 		object o = null;
-		int result;
 		try
 		{
 			o = ToLua.ToObject(L, 1);
 			System.Xml.XmlAttribute xmlAttribute = (System.Xml.XmlAttribute)o;
 			string prefix = ToLua.CheckString(L, 2);
 			xmlAttribute.Prefix = prefix;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, o, "attempt to index Prefix on a nil value");
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index Prefix on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_Value(IntPtr L)
 	{
 		object o = null;
-		int result;
 		try
 		{
 			o = ToLua.ToObject(L, 1);
 			System.Xml.XmlAttribute xmlAttribute = (System.Xml.XmlAttribute)o;
 			string value = ToLua.CheckString(L, 2);
 			xmlAttribute.Value = value;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, o, "attempt to index Value on a nil value");
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index Value on a nil value");
 		}
-		return result;
 	}
 }

@@ -69,7 +69,6 @@ public class System_Xml_XmlNodeWrap
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int _get_this(IntPtr L)
 	{
-		int result;
 		try
 		{
 			// The stack count includes the node itself. A count of 2 means node[name], a count of
@@ -86,7 +85,7 @@ public class System_Xml_XmlNodeWrap
 				// error.
 				System.Xml.XmlElement o = xmlNode[text];
 				ToLua.PushObject(L, o);
-				result = 1;
+				return 1;
 			}
 			else
 			{
@@ -98,19 +97,18 @@ public class System_Xml_XmlNodeWrap
 					string text3 = ToLua.CheckString(L, 3);
 					System.Xml.XmlElement o2 = xmlNode2[text2, text3];
 					ToLua.PushObject(L, o2);
-					result = 1;
+					return 1;
 				}
 				else
 				{
-					result = LuaDLL.luaL_throw(L, "invalid arguments to operator method: System.Xml.XmlNode.this");
+					return LuaDLL.luaL_throw(L, "invalid arguments to operator method: System.Xml.XmlNode.this");
 				}
 			}
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e);
+			return LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 
 	/// <summary>
@@ -120,7 +118,6 @@ public class System_Xml_XmlNodeWrap
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int _this(IntPtr L)
 	{
-		int result;
 		try
 		{
 			// The node at index 1 is copied to the top of the stack first, because tolua_bindthis
@@ -129,13 +126,12 @@ public class System_Xml_XmlNodeWrap
 			LuaDLL.lua_pushvalue(L, 1);
 			// The setter is passed as null, which is what makes the indexer read-only from Lua.
 			LuaDLL.tolua_bindthis(L, new LuaCSFunction(System_Xml_XmlNodeWrap._get_this), null);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e);
+			return LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 
 	/// <summary>
@@ -145,7 +141,6 @@ public class System_Xml_XmlNodeWrap
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_Item(IntPtr L)
 	{
-		int result;
 		try
 		{
 			// lua_gettop counts the node as argument 1. For example, node:get_Item("a", "urn:x")
@@ -158,7 +153,7 @@ public class System_Xml_XmlNodeWrap
 				string text = ToLua.CheckString(L, 2);
 				System.Xml.XmlElement o = xmlNode[text];
 				ToLua.PushObject(L, o);
-				result = 1;
+				return 1;
 			}
 			else
 			{
@@ -170,13 +165,13 @@ public class System_Xml_XmlNodeWrap
 					string text3 = ToLua.CheckString(L, 3);
 					System.Xml.XmlElement o2 = xmlNode2[text2, text3];
 					ToLua.PushObject(L, o2);
-					result = 1;
+					return 1;
 				}
 				else
 				{
 					// luaL_throw raises a Lua error that names the method, so a script calling
 					// with the wrong number of arguments sees which binding rejected it.
-					result = LuaDLL.luaL_throw(L, "invalid arguments to method: System.Xml.XmlNode.get_Item");
+					return LuaDLL.luaL_throw(L, "invalid arguments to method: System.Xml.XmlNode.get_Item");
 				}
 			}
 		}
@@ -184,15 +179,13 @@ public class System_Xml_XmlNodeWrap
 		{
 			// Any exception thrown by System.Xml or by an argument check is turned into a Lua
 			// error here. A C# exception must not escape a function that Lua calls.
-			result = LuaDLL.toluaL_exception(L, e);
+			return LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int AppendChild(IntPtr L)
 	{
-		int result;
 		try
 		{
 			// CheckArgsCount counts the node itself, so 2 here means the node plus one new child.
@@ -205,22 +198,17 @@ public class System_Xml_XmlNodeWrap
 			// System.Xml throw, which ends up as a Lua error.
 			System.Xml.XmlNode o = xmlNode.AppendChild(newChild);
 			ToLua.PushObject(L, o);
-			result = 1;
-			// The early return skips the catch. The final return is reached only after an
-			// exception has been converted.
-			return result;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e);
+			return LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int Clone(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 1);
@@ -229,20 +217,17 @@ public class System_Xml_XmlNodeWrap
 			// inserts it.
 			System.Xml.XmlNode o = xmlNode.Clone();
 			ToLua.PushObject(L, o);
-			result = 1;
-			return result;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e);
+			return LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int CloneNode(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
@@ -252,40 +237,34 @@ public class System_Xml_XmlNodeWrap
 			bool deep = LuaDLL.luaL_checkboolean(L, 2);
 			System.Xml.XmlNode o = xmlNode.CloneNode(deep);
 			ToLua.PushObject(L, o);
-			result = 1;
-			return result;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e);
+			return LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int CreateNavigator(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 1);
 			System.Xml.XmlNode xmlNode = (System.Xml.XmlNode)ToLua.CheckObject<System.Xml.XmlNode>(L, 1);
 			System.Xml.XPath.XPathNavigator o = xmlNode.CreateNavigator();
 			ToLua.PushObject(L, o);
-			result = 1;
-			return result;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e);
+			return LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int GetEnumerator(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 1);
@@ -294,20 +273,17 @@ public class System_Xml_XmlNodeWrap
 			// ToLua's general push path for IEnumerator values.
 			System.Collections.IEnumerator o = xmlNode.GetEnumerator();
 			ToLua.Push(L, o);
-			result = 1;
-			return result;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e);
+			return LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int GetNamespaceOfPrefix(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
@@ -317,20 +293,17 @@ public class System_Xml_XmlNodeWrap
 			// nil rather than a string.
 			string s = xmlNode.GetNamespaceOfPrefix(prefix);
 			LuaDLL.lua_pushstring(L, s);
-			result = 1;
-			return result;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e);
+			return LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int GetPrefixOfNamespace(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
@@ -340,20 +313,17 @@ public class System_Xml_XmlNodeWrap
 			// null.
 			string s = xmlNode.GetPrefixOfNamespace(namespaceURI);
 			LuaDLL.lua_pushstring(L, s);
-			result = 1;
-			return result;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e);
+			return LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int InsertAfter(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 3);
@@ -364,20 +334,17 @@ public class System_Xml_XmlNodeWrap
 			// returned is the inserted node.
 			System.Xml.XmlNode o = xmlNode.InsertAfter(newChild, refChild);
 			ToLua.PushObject(L, o);
-			result = 1;
-			return result;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e);
+			return LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int InsertBefore(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 3);
@@ -388,20 +355,17 @@ public class System_Xml_XmlNodeWrap
 			// refChild.
 			System.Xml.XmlNode o = xmlNode.InsertBefore(newChild, refChild);
 			ToLua.PushObject(L, o);
-			result = 1;
-			return result;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e);
+			return LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int Normalize(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 1);
@@ -409,19 +373,17 @@ public class System_Xml_XmlNodeWrap
 			// Normalize merges adjacent text nodes below this node. It returns nothing, so the
 			// wrapper reports 0 results.
 			xmlNode.Normalize();
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e);
+			return LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int PrependChild(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
@@ -431,20 +393,17 @@ public class System_Xml_XmlNodeWrap
 			// AppendChild returns it.
 			System.Xml.XmlNode o = xmlNode.PrependChild(newChild);
 			ToLua.PushObject(L, o);
-			result = 1;
-			return result;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e);
+			return LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int RemoveAll(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 1);
@@ -452,19 +411,17 @@ public class System_Xml_XmlNodeWrap
 			// RemoveAll clears the children and the attributes. Nothing is pushed, so the Lua call
 			// yields no value.
 			xmlNode.RemoveAll();
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e);
+			return LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int RemoveChild(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
@@ -474,20 +431,17 @@ public class System_Xml_XmlNodeWrap
 			// that is not a child of this node makes System.Xml throw.
 			System.Xml.XmlNode o = xmlNode.RemoveChild(oldChild);
 			ToLua.PushObject(L, o);
-			result = 1;
-			return result;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e);
+			return LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int ReplaceChild(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 3);
@@ -498,20 +452,17 @@ public class System_Xml_XmlNodeWrap
 			// The value returned is the node that was replaced.
 			System.Xml.XmlNode o = xmlNode.ReplaceChild(newChild, oldChild);
 			ToLua.PushObject(L, o);
-			result = 1;
-			return result;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e);
+			return LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int SelectNodes(IntPtr L)
 	{
-		int result;
 		try
 		{
 			// With a count of 2, the XPath runs without namespaces. With a count of 3, the third
@@ -527,7 +478,7 @@ public class System_Xml_XmlNodeWrap
 				// Lua error.
 				System.Xml.XmlNodeList o = xmlNode.SelectNodes(xpath);
 				ToLua.PushObject(L, o);
-				result = 1;
+				return 1;
 			}
 			else
 			{
@@ -539,25 +490,23 @@ public class System_Xml_XmlNodeWrap
 					System.Xml.XmlNamespaceManager nsmgr = (System.Xml.XmlNamespaceManager)ToLua.CheckObject<System.Xml.XmlNamespaceManager>(L, 3);
 					System.Xml.XmlNodeList o2 = xmlNode2.SelectNodes(xpath2, nsmgr);
 					ToLua.PushObject(L, o2);
-					result = 1;
+					return 1;
 				}
 				else
 				{
-					result = LuaDLL.luaL_throw(L, "invalid arguments to method: System.Xml.XmlNode.SelectNodes");
+					return LuaDLL.luaL_throw(L, "invalid arguments to method: System.Xml.XmlNode.SelectNodes");
 				}
 			}
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e);
+			return LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int SelectSingleNode(IntPtr L)
 	{
-		int result;
 		try
 		{
 			int num = LuaDLL.lua_gettop(L);
@@ -570,7 +519,7 @@ public class System_Xml_XmlNodeWrap
 				// result for nil before indexing it.
 				System.Xml.XmlNode o = xmlNode.SelectSingleNode(xpath);
 				ToLua.PushObject(L, o);
-				result = 1;
+				return 1;
 			}
 			else
 			{
@@ -582,25 +531,23 @@ public class System_Xml_XmlNodeWrap
 					System.Xml.XmlNamespaceManager nsmgr = (System.Xml.XmlNamespaceManager)ToLua.CheckObject<System.Xml.XmlNamespaceManager>(L, 3);
 					System.Xml.XmlNode o2 = xmlNode2.SelectSingleNode(xpath2, nsmgr);
 					ToLua.PushObject(L, o2);
-					result = 1;
+					return 1;
 				}
 				else
 				{
-					result = LuaDLL.luaL_throw(L, "invalid arguments to method: System.Xml.XmlNode.SelectSingleNode");
+					return LuaDLL.luaL_throw(L, "invalid arguments to method: System.Xml.XmlNode.SelectSingleNode");
 				}
 			}
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e);
+			return LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int Supports(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 3);
@@ -611,20 +558,17 @@ public class System_Xml_XmlNodeWrap
 			// CheckArgsCount demands exactly 3 arguments.
 			bool b = xmlNode.Supports(feature, version);
 			LuaDLL.lua_pushboolean(L, b);
-			result = 1;
-			return result;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e);
+			return LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int WriteContentTo(IntPtr L)
 	{
-		int result;
 		try
 		{
 			// The writer at argument 2 must already be an XmlWriter object on the Lua side.
@@ -634,32 +578,29 @@ public class System_Xml_XmlNodeWrap
 			System.Xml.XmlWriter w = (System.Xml.XmlWriter)ToLua.CheckObject<System.Xml.XmlWriter>(L, 2);
 			// The writer is not flushed or closed here. That stays with whoever owns it.
 			xmlNode.WriteContentTo(w);
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e);
+			return LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int WriteTo(IntPtr L)
 	{
-		int result;
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
 			System.Xml.XmlNode xmlNode = (System.Xml.XmlNode)ToLua.CheckObject<System.Xml.XmlNode>(L, 1);
 			System.Xml.XmlWriter w = (System.Xml.XmlWriter)ToLua.CheckObject<System.Xml.XmlWriter>(L, 2);
 			xmlNode.WriteTo(w);
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e);
+			return LuaDLL.toluaL_exception(L, e);
 		}
-		return result;
 	}
 
 	/// <summary>
@@ -671,7 +612,6 @@ public class System_Xml_XmlNodeWrap
 	private static int get_Attributes(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
@@ -680,62 +620,56 @@ public class System_Xml_XmlNodeWrap
 			// PushSealed is used because XmlAttributeCollection is pushed as its exact type.
 			// Non-element nodes return null here, which the script sees as nil.
 			ToLua.PushSealed<System.Xml.XmlAttributeCollection>(L, attributes);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
 			// When obj is null, this text becomes the Lua error, which mirrors the message Lua
 			// gives for indexing nil. Otherwise the caught exception is reported.
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index Attributes on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index Attributes on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_BaseURI(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			System.Xml.XmlNode xmlNode = (System.Xml.XmlNode)obj;
 			string baseURI = xmlNode.BaseURI;
 			LuaDLL.lua_pushstring(L, baseURI);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index BaseURI on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index BaseURI on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_ChildNodes(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			System.Xml.XmlNode xmlNode = (System.Xml.XmlNode)obj;
 			System.Xml.XmlNodeList childNodes = xmlNode.ChildNodes;
 			ToLua.PushObject(L, childNodes);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index ChildNodes on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index ChildNodes on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_FirstChild(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
@@ -744,40 +678,36 @@ public class System_Xml_XmlNodeWrap
 			// tree. Walking loops in scripts should stop on nil.
 			System.Xml.XmlNode firstChild = xmlNode.FirstChild;
 			ToLua.PushObject(L, firstChild);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index FirstChild on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index FirstChild on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_HasChildNodes(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			System.Xml.XmlNode xmlNode = (System.Xml.XmlNode)obj;
 			bool hasChildNodes = xmlNode.HasChildNodes;
 			LuaDLL.lua_pushboolean(L, hasChildNodes);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index HasChildNodes on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index HasChildNodes on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_InnerText(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
@@ -786,160 +716,144 @@ public class System_Xml_XmlNodeWrap
 			// "xy".
 			string innerText = xmlNode.InnerText;
 			LuaDLL.lua_pushstring(L, innerText);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index InnerText on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index InnerText on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_InnerXml(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			System.Xml.XmlNode xmlNode = (System.Xml.XmlNode)obj;
 			string innerXml = xmlNode.InnerXml;
 			LuaDLL.lua_pushstring(L, innerXml);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index InnerXml on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index InnerXml on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_IsReadOnly(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			System.Xml.XmlNode xmlNode = (System.Xml.XmlNode)obj;
 			bool isReadOnly = xmlNode.IsReadOnly;
 			LuaDLL.lua_pushboolean(L, isReadOnly);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index IsReadOnly on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index IsReadOnly on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_LastChild(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			System.Xml.XmlNode xmlNode = (System.Xml.XmlNode)obj;
 			System.Xml.XmlNode lastChild = xmlNode.LastChild;
 			ToLua.PushObject(L, lastChild);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index LastChild on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index LastChild on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_LocalName(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			System.Xml.XmlNode xmlNode = (System.Xml.XmlNode)obj;
 			string localName = xmlNode.LocalName;
 			LuaDLL.lua_pushstring(L, localName);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index LocalName on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index LocalName on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_Name(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			System.Xml.XmlNode xmlNode = (System.Xml.XmlNode)obj;
 			string name = xmlNode.Name;
 			LuaDLL.lua_pushstring(L, name);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index Name on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index Name on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_NamespaceURI(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			System.Xml.XmlNode xmlNode = (System.Xml.XmlNode)obj;
 			string namespaceURI = xmlNode.NamespaceURI;
 			LuaDLL.lua_pushstring(L, namespaceURI);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index NamespaceURI on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index NamespaceURI on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_NextSibling(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			System.Xml.XmlNode xmlNode = (System.Xml.XmlNode)obj;
 			System.Xml.XmlNode nextSibling = xmlNode.NextSibling;
 			ToLua.PushObject(L, nextSibling);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index NextSibling on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index NextSibling on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_NodeType(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
@@ -948,120 +862,108 @@ public class System_Xml_XmlNodeWrap
 			// The enum is pushed through ToLua.Push, so scripts compare it against the XmlNodeType
 			// values that are bound for Lua rather than against plain numbers.
 			ToLua.Push(L, nodeType);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index NodeType on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index NodeType on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_OuterXml(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			System.Xml.XmlNode xmlNode = (System.Xml.XmlNode)obj;
 			string outerXml = xmlNode.OuterXml;
 			LuaDLL.lua_pushstring(L, outerXml);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index OuterXml on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index OuterXml on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_OwnerDocument(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			System.Xml.XmlNode xmlNode = (System.Xml.XmlNode)obj;
 			System.Xml.XmlDocument ownerDocument = xmlNode.OwnerDocument;
 			ToLua.PushObject(L, ownerDocument);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index OwnerDocument on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index OwnerDocument on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_ParentNode(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			System.Xml.XmlNode xmlNode = (System.Xml.XmlNode)obj;
 			System.Xml.XmlNode parentNode = xmlNode.ParentNode;
 			ToLua.PushObject(L, parentNode);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index ParentNode on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index ParentNode on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_Prefix(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			System.Xml.XmlNode xmlNode = (System.Xml.XmlNode)obj;
 			string prefix = xmlNode.Prefix;
 			LuaDLL.lua_pushstring(L, prefix);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index Prefix on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index Prefix on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_PreviousSibling(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			System.Xml.XmlNode xmlNode = (System.Xml.XmlNode)obj;
 			System.Xml.XmlNode previousSibling = xmlNode.PreviousSibling;
 			ToLua.PushObject(L, previousSibling);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index PreviousSibling on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index PreviousSibling on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_Value(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
@@ -1070,40 +972,36 @@ public class System_Xml_XmlNodeWrap
 			// attribute nodes return their contents.
 			string value = xmlNode.Value;
 			LuaDLL.lua_pushstring(L, value);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index Value on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index Value on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_SchemaInfo(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
 			System.Xml.XmlNode xmlNode = (System.Xml.XmlNode)obj;
 			System.Xml.Schema.IXmlSchemaInfo schemaInfo = xmlNode.SchemaInfo;
 			ToLua.PushObject(L, schemaInfo);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index SchemaInfo on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index SchemaInfo on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_InnerText(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
@@ -1114,20 +1012,18 @@ public class System_Xml_XmlNodeWrap
 			// Setting InnerText replaces all existing children with a single text node, and the
 			// string is escaped rather than parsed as markup.
 			xmlNode.InnerText = innerText;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index InnerText on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index InnerText on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_InnerXml(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
@@ -1136,20 +1032,18 @@ public class System_Xml_XmlNodeWrap
 			// InnerXml is parsed as markup. A malformed string throws, and the node is not changed
 			// by this assignment.
 			xmlNode.InnerXml = innerXml;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index InnerXml on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index InnerXml on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_Prefix(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
@@ -1158,20 +1052,18 @@ public class System_Xml_XmlNodeWrap
 			// The prefix can only be changed on nodes that allow one. Other node types make
 			// System.Xml throw, which is reported to the script.
 			xmlNode.Prefix = prefix;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index Prefix on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index Prefix on a nil value");
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int set_Value(IntPtr L)
 	{
 		object obj = null;
-		int result;
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
@@ -1180,12 +1072,11 @@ public class System_Xml_XmlNodeWrap
 			// Setting Value on a node type that holds no value, such as an element, throws in
 			// System.Xml and becomes a Lua error.
 			xmlNode.Value = value;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e, obj, "attempt to index Value on a nil value");
+			return LuaDLL.toluaL_exception(L, e, obj, "attempt to index Value on a nil value");
 		}
-		return result;
 	}
 }
