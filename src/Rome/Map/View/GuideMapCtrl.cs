@@ -98,8 +98,7 @@ namespace Rome.Map.View
                     new1 = Input.GetTouch(0).position;
                     new2 = Input.GetTouch(1).position;
 
-                    bool flag = IsZoomIn(old1, old2, new1, new2);
-                    if (flag)
+                    if (IsZoomIn(old1, old2, new1, new2))
                     {
                         CameraZoom();
                     }
