@@ -75,8 +75,7 @@ public class System_Xml_XmlNodeWrap
 			// 3 means node[localName, namespaceURI], and any other count raises a Lua error
 			// instead of guessing.
 			int num = LuaDLL.lua_gettop(L);
-			bool flag = num == 2;
-			if (flag)
+			if (num == 2)
 			{
 				System.Xml.XmlNode xmlNode = (System.Xml.XmlNode)ToLua.CheckObject<System.Xml.XmlNode>(L, 1);
 				string text = ToLua.CheckString(L, 2);
@@ -89,8 +88,7 @@ public class System_Xml_XmlNodeWrap
 			}
 			else
 			{
-				bool flag2 = num == 3;
-				if (flag2)
+				if (num == 3)
 				{
 					System.Xml.XmlNode xmlNode2 = (System.Xml.XmlNode)ToLua.CheckObject<System.Xml.XmlNode>(L, 1);
 					string text2 = ToLua.CheckString(L, 2);
@@ -146,8 +144,7 @@ public class System_Xml_XmlNodeWrap
 			// lua_gettop counts the node as argument 1. For example, node:get_Item("a", "urn:x")
 			// gives a count of 3 and takes the namespace branch.
 			int num = LuaDLL.lua_gettop(L);
-			bool flag = num == 2;
-			if (flag)
+			if (num == 2)
 			{
 				System.Xml.XmlNode xmlNode = (System.Xml.XmlNode)ToLua.CheckObject<System.Xml.XmlNode>(L, 1);
 				string text = ToLua.CheckString(L, 2);
@@ -157,8 +154,7 @@ public class System_Xml_XmlNodeWrap
 			}
 			else
 			{
-				bool flag2 = num == 3;
-				if (flag2)
+				if (num == 3)
 				{
 					System.Xml.XmlNode xmlNode2 = (System.Xml.XmlNode)ToLua.CheckObject<System.Xml.XmlNode>(L, 1);
 					string text2 = ToLua.CheckString(L, 2);
@@ -469,8 +465,7 @@ public class System_Xml_XmlNodeWrap
 			// argument must be an XmlNamespaceManager, which prefixed queries need in order to
 			// resolve.
 			int num = LuaDLL.lua_gettop(L);
-			bool flag = num == 2;
-			if (flag)
+			if (num == 2)
 			{
 				System.Xml.XmlNode xmlNode = (System.Xml.XmlNode)ToLua.CheckObject<System.Xml.XmlNode>(L, 1);
 				string xpath = ToLua.CheckString(L, 2);
@@ -482,8 +477,7 @@ public class System_Xml_XmlNodeWrap
 			}
 			else
 			{
-				bool flag2 = num == 3;
-				if (flag2)
+				if (num == 3)
 				{
 					System.Xml.XmlNode xmlNode2 = (System.Xml.XmlNode)ToLua.CheckObject<System.Xml.XmlNode>(L, 1);
 					string xpath2 = ToLua.CheckString(L, 2);
@@ -510,8 +504,7 @@ public class System_Xml_XmlNodeWrap
 		try
 		{
 			int num = LuaDLL.lua_gettop(L);
-			bool flag = num == 2;
-			if (flag)
+			if (num == 2)
 			{
 				System.Xml.XmlNode xmlNode = (System.Xml.XmlNode)ToLua.CheckObject<System.Xml.XmlNode>(L, 1);
 				string xpath = ToLua.CheckString(L, 2);
@@ -523,8 +516,7 @@ public class System_Xml_XmlNodeWrap
 			}
 			else
 			{
-				bool flag2 = num == 3;
-				if (flag2)
+				if (num == 3)
 				{
 					System.Xml.XmlNode xmlNode2 = (System.Xml.XmlNode)ToLua.CheckObject<System.Xml.XmlNode>(L, 1);
 					string xpath2 = ToLua.CheckString(L, 2);
