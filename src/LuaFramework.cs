@@ -26,11 +26,11 @@ public class LuaFramework_GradientWrap
 	{
 		try
 		{
-			int num = LuaInterface.LuaDLL.lua_gettop(L);
+			int count = LuaInterface.LuaDLL.lua_gettop(L);
 			// Overloads are picked by the type of argument 2, and Mesh is tested before
 			// VertexHelper. Any other type, or a count other than 2, falls through to the "invalid
 			// arguments" error.
-			if (num == 2 && LuaInterface.TypeChecker.CheckTypes<UnityEngine.Mesh>(L, 2))
+			if (count == 2 && LuaInterface.TypeChecker.CheckTypes<UnityEngine.Mesh>(L, 2))
 			{
 				// Argument 1 is checked only after a branch is chosen, so a wrong self value
 				// raises a type error here rather than the overload error.
@@ -39,7 +39,7 @@ public class LuaFramework_GradientWrap
 				gradient.ModifyMesh(mesh);
 				return 0;
 			}
-			else if (num == 2 && LuaInterface.TypeChecker.CheckTypes<UnityEngine.UI.VertexHelper>(L, 2))
+			else if (count == 2 && LuaInterface.TypeChecker.CheckTypes<UnityEngine.UI.VertexHelper>(L, 2))
 			{
 				LuaFramework.Gradient gradient = (LuaFramework.Gradient)LuaInterface.ToLua.CheckObject<LuaFramework.Gradient>(L, 1);
 				UnityEngine.UI.VertexHelper vh = (UnityEngine.UI.VertexHelper)LuaInterface.ToLua.ToObject(L, 2);
@@ -432,10 +432,10 @@ public class LuaFramework_IOUtilsWrap
 	{
 		try
 		{
-			int num = LuaInterface.LuaDLL.lua_gettop(L);
+			int count = LuaInterface.LuaDLL.lua_gettop(L);
 			// With 3 arguments, Texture2D is tried before RenderTexture. Both branches use
 			// ToString only after CheckTypes has confirmed the argument types.
-			if (num == 3 && LuaInterface.TypeChecker.CheckTypes<UnityEngine.Texture2D, string, string>(L, 1))
+			if (count == 3 && LuaInterface.TypeChecker.CheckTypes<UnityEngine.Texture2D, string, string>(L, 1))
 			{
 				UnityEngine.Texture2D texture2D = (UnityEngine.Texture2D)LuaInterface.ToLua.ToObject(L, 1);
 				string savePath = LuaInterface.ToLua.ToString(L, 2);
@@ -446,7 +446,7 @@ public class LuaFramework_IOUtilsWrap
 				LuaInterface.LuaDLL.lua_pushboolean(L, b);
 				return 1;
 			}
-			else if (num == 3 && LuaInterface.TypeChecker.CheckTypes<UnityEngine.RenderTexture, string, string>(L, 1))
+			else if (count == 3 && LuaInterface.TypeChecker.CheckTypes<UnityEngine.RenderTexture, string, string>(L, 1))
 			{
 				UnityEngine.RenderTexture texture = (UnityEngine.RenderTexture)LuaInterface.ToLua.ToObject(L, 1);
 				string savePath2 = LuaInterface.ToLua.ToString(L, 2);
@@ -455,7 +455,7 @@ public class LuaFramework_IOUtilsWrap
 				LuaInterface.LuaDLL.lua_pushboolean(L, b);
 				return 1;
 			}
-			else if (num == 4)
+			else if (count == 4)
 			{
 				UnityEngine.Texture texture = (UnityEngine.Texture)LuaInterface.ToLua.CheckObject<UnityEngine.Texture>(L, 1);
 				UnityEngine.Shader shader = (UnityEngine.Shader)LuaInterface.ToLua.CheckObject(L, 2, typeof(UnityEngine.Shader));
@@ -519,15 +519,15 @@ public class LuaFramework_IOUtilsWrap
 	{
 		try
 		{
-			int num = LuaInterface.LuaDLL.lua_gettop(L);
-			if (num == 2)
+			int count = LuaInterface.LuaDLL.lua_gettop(L);
+			if (count == 2)
 			{
 				string outPath = LuaInterface.ToLua.CheckString(L, 1);
 				string text = LuaInterface.ToLua.CheckString(L, 2);
 				LuaFramework.IOUtils.SaveTxt(outPath, text);
 				return 0;
 			}
-			else if (num == 3)
+			else if (count == 3)
 			{
 				string outPath2 = LuaInterface.ToLua.CheckString(L, 1);
 				string text2 = LuaInterface.ToLua.CheckString(L, 2);
@@ -571,8 +571,8 @@ public class LuaFramework_IOUtilsWrap
 	{
 		try
 		{
-			int num = LuaInterface.LuaDLL.lua_gettop(L);
-			if (num == 2)
+			int count = LuaInterface.LuaDLL.lua_gettop(L);
+			if (count == 2)
 			{
 				string sourcePath = LuaInterface.ToLua.CheckString(L, 1);
 				string destPath = LuaInterface.ToLua.CheckString(L, 2);
@@ -581,7 +581,7 @@ public class LuaFramework_IOUtilsWrap
 				LuaFramework.IOUtils.CopyFile(sourcePath, destPath, true, false);
 				return 0;
 			}
-			else if (num == 3)
+			else if (count == 3)
 			{
 				string sourcePath2 = LuaInterface.ToLua.CheckString(L, 1);
 				string destPath2 = LuaInterface.ToLua.CheckString(L, 2);
@@ -590,7 +590,7 @@ public class LuaFramework_IOUtilsWrap
 				LuaFramework.IOUtils.CopyFile(sourcePath2, destPath2, overwriteExisting, false);
 				return 0;
 			}
-			else if (num == 4)
+			else if (count == 4)
 			{
 				string sourcePath3 = LuaInterface.ToLua.CheckString(L, 1);
 				string destPath3 = LuaInterface.ToLua.CheckString(L, 2);
@@ -615,15 +615,15 @@ public class LuaFramework_IOUtilsWrap
 	{
 		try
 		{
-			int num = LuaInterface.LuaDLL.lua_gettop(L);
-			if (num == 2)
+			int count = LuaInterface.LuaDLL.lua_gettop(L);
+			if (count == 2)
 			{
 				string sourceDirectory = LuaInterface.ToLua.CheckString(L, 1);
 				string destDirectory = LuaInterface.ToLua.CheckString(L, 2);
 				LuaFramework.IOUtils.CopyDirectory(sourceDirectory, destDirectory);
 				return 0;
 			}
-			else if (num == 3)
+			else if (count == 3)
 			{
 				string sourceDirectory2 = LuaInterface.ToLua.CheckString(L, 1);
 				string destDirectory2 = LuaInterface.ToLua.CheckString(L, 2);

@@ -43,8 +43,8 @@ public class LuaFramework_BadWordUtilsWrap
 		{
 			// Overloads are picked by Lua argument count, so an extra nil argument changes which
 			// branch runs.
-			int num = LuaInterface.LuaDLL.lua_gettop(L);
-			if (num == 1)
+			int count = LuaInterface.LuaDLL.lua_gettop(L);
+			if (count == 1)
 			{
 				string text = LuaInterface.ToLua.CheckString(L, 1);
 				// With one argument, bReplace defaults to true, matching the two-argument form
@@ -53,7 +53,7 @@ public class LuaFramework_BadWordUtilsWrap
 				LuaInterface.LuaDLL.lua_pushstring(L, s);
 				return 1;
 			}
-			else if (num == 2)
+			else if (count == 2)
 			{
 				string text2 = LuaInterface.ToLua.CheckString(L, 1);
 				bool bReplace = LuaInterface.LuaDLL.luaL_checkboolean(L, 2);
@@ -79,8 +79,8 @@ public class LuaFramework_BadWordUtilsWrap
 	{
 		try
 		{
-			int num = LuaInterface.LuaDLL.lua_gettop(L);
-			if (num == 1)
+			int count = LuaInterface.LuaDLL.lua_gettop(L);
+			if (count == 1)
 			{
 				string strText = LuaInterface.ToLua.CheckString(L, 1);
 				// Same defaulting rule as FilterBadWord: a single argument passes true as the
@@ -89,7 +89,7 @@ public class LuaFramework_BadWordUtilsWrap
 				LuaInterface.LuaDLL.lua_pushboolean(L, b);
 				return 1;
 			}
-			else if (num == 2)
+			else if (count == 2)
 			{
 				string strText2 = LuaInterface.ToLua.CheckString(L, 1);
 				bool bReplace = LuaInterface.LuaDLL.luaL_checkboolean(L, 2);
@@ -113,8 +113,8 @@ public class LuaFramework_BadWordUtilsWrap
 	{
 		try
 		{
-			int num = LuaInterface.LuaDLL.lua_gettop(L);
-			if (num == 1)
+			int count = LuaInterface.LuaDLL.lua_gettop(L);
+			if (count == 1)
 			{
 				string text = LuaInterface.ToLua.CheckString(L, 1);
 				// A single argument passes true, as in the other lookup functions.
@@ -122,7 +122,7 @@ public class LuaFramework_BadWordUtilsWrap
 				LuaInterface.LuaDLL.lua_pushstring(L, s);
 				return 1;
 			}
-			else if (num == 2)
+			else if (count == 2)
 			{
 				string text2 = LuaInterface.ToLua.CheckString(L, 1);
 				bool bReplace = LuaInterface.LuaDLL.luaL_checkboolean(L, 2);
@@ -146,15 +146,15 @@ public class LuaFramework_BadWordUtilsWrap
 	{
 		try
 		{
-			int num = LuaInterface.LuaDLL.lua_gettop(L);
+			int count = LuaInterface.LuaDLL.lua_gettop(L);
 			// With no argument, CreateTree receives null, so the no-argument case depends on how
 			// BadWordUtils handles a null asset.
-			if (num == 0)
+			if (count == 0)
 			{
 				LuaFramework.BadWordUtils.CreateTree(null);
 				return 0;
 			}
-			else if (num == 1)
+			else if (count == 1)
 			{
 				// CheckObject raises a Lua error when the argument is not a TextAsset, before
 				// CreateTree is reached.

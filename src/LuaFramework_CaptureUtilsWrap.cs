@@ -27,9 +27,9 @@ public class LuaFramework_CaptureUtilsWrap
 	{
 		try
 		{
-			int num = LuaDLL.lua_gettop(L);
+			int count = LuaDLL.lua_gettop(L);
 			// New takes no arguments, so any other argument count raises a Lua error.
-			if (num == 0)
+			if (count == 0)
 			{
 				LuaFramework.CaptureUtils obj = new LuaFramework.CaptureUtils();
 				ToLua.PushObject(L, obj);

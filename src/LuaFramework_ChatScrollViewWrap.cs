@@ -35,17 +35,17 @@ public class LuaFramework_ChatScrollViewWrap
 		{
 			// The count includes the view itself at index 1. A count of 1 means no list was given
 			// and 2 means one list argument.
-			int num = LuaDLL.lua_gettop(L);
+			int count = LuaDLL.lua_gettop(L);
 			// List<int> is tested before List<string>. A second argument matching neither, or any
 			// other count, ends in the invalid-arguments error.
-			if (num == 1)
+			if (count == 1)
 			{
 				LuaFramework.ChatScrollView chatScrollView = (LuaFramework.ChatScrollView)ToLua.CheckObject<LuaFramework.ChatScrollView>(L, 1);
 				// Calling Init with no list passes null to the instance method.
 				chatScrollView.Init((List<int>)null);
 				return 0;
 			}
-			else if (num == 2 && TypeChecker.CheckTypes<List<int>>(L, 2))
+			else if (count == 2 && TypeChecker.CheckTypes<List<int>>(L, 2))
 			{
 				LuaFramework.ChatScrollView chatScrollView2 = (LuaFramework.ChatScrollView)ToLua.CheckObject<LuaFramework.ChatScrollView>(L, 1);
 				// ToObject is enough here because the type was already confirmed by the check
@@ -54,7 +54,7 @@ public class LuaFramework_ChatScrollViewWrap
 				chatScrollView2.Init(initList);
 				return 0;
 			}
-			else if (num == 2 && TypeChecker.CheckTypes<List<string>>(L, 2))
+			else if (count == 2 && TypeChecker.CheckTypes<List<string>>(L, 2))
 			{
 				LuaFramework.ChatScrollView chatScrollView3 = (LuaFramework.ChatScrollView)ToLua.CheckObject<LuaFramework.ChatScrollView>(L, 1);
 				List<string> list = (List<string>)ToLua.ToObject(L, 2);
@@ -77,10 +77,10 @@ public class LuaFramework_ChatScrollViewWrap
 	{
 		try
 		{
-			int num = LuaDLL.lua_gettop(L);
+			int count = LuaDLL.lua_gettop(L);
 			// The int overload is tested first, so a numeric argument takes it rather than the
 			// string one.
-			if (num == 2 && TypeChecker.CheckTypes<int>(L, 2))
+			if (count == 2 && TypeChecker.CheckTypes<int>(L, 2))
 			{
 				LuaFramework.ChatScrollView chatScrollView = (LuaFramework.ChatScrollView)ToLua.CheckObject<LuaFramework.ChatScrollView>(L, 1);
 				// The number is truncated toward zero, so 2.7 becomes 2.
@@ -88,7 +88,7 @@ public class LuaFramework_ChatScrollViewWrap
 				chatScrollView.Add(variant);
 				return 0;
 			}
-			else if (num == 2 && TypeChecker.CheckTypes<string>(L, 2))
+			else if (count == 2 && TypeChecker.CheckTypes<string>(L, 2))
 			{
 				LuaFramework.ChatScrollView chatScrollView2 = (LuaFramework.ChatScrollView)ToLua.CheckObject<LuaFramework.ChatScrollView>(L, 1);
 				string variant2 = ToLua.ToString(L, 2);

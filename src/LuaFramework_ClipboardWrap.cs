@@ -21,8 +21,8 @@ public class LuaFramework_ClipboardWrap
 	{
 		try
 		{
-			int num = LuaDLL.lua_gettop(L);
-			if (num == 0)
+			int count = LuaDLL.lua_gettop(L);
+			if (count == 0)
 			{
 				LuaFramework.Clipboard obj = new LuaFramework.Clipboard();
 				ToLua.PushObject(L, obj);

@@ -93,13 +93,13 @@ public class LuaFramework_ControllerCoreWrap
         {
             // No fixed count here: everything after the third argument is forwarded as variadic
             // params.
-            int num = LuaDLL.lua_gettop(L);
+            int count = LuaDLL.lua_gettop(L);
             ControllerCore controllerCore = (ControllerCore) ToLua.CheckObject<ControllerCore>(L, 1);
             System.String name = ToLua.CheckString(L, 2);
             // A fractional Lua number is truncated toward zero by the cast, so 2.9 becomes 2.
             System.Int32 mType = (System.Int32) LuaDLL.luaL_checknumber(L, 3);
             // Reads num - 3 values from index 4; with exactly three arguments the array is empty.
-            System.Object[] args = ToLua.ToParamsObject(L, 4, num - 3);
+            System.Object[] args = ToLua.ToParamsObject(L, 4, count - 3);
             System.Object obj = controllerCore.ExecuteCommand(name, mType, args);
             ToLua.Push(L, obj);
             return 1;

@@ -121,12 +121,12 @@ public class LuaFramework_FacadeWrap
 			// Variable arity: the receiver, the name and the slot are required, and everything
 			// from index 4 on goes into args. Example: f:SendCommand("Open", 2, a, b) gives a top
 			// of 5 and two params.
-			int num = LuaDLL.lua_gettop(L);
+			int count = LuaDLL.lua_gettop(L);
 			object obj = ToLua.CheckObject<Facade>(L, 1);
 			string commandName = ToLua.CheckString(L, 2);
 			// The int cast truncates the Lua number toward zero, so 2.9 selects slot 2.
 			int laneSlot = (int)LuaDLL.luaL_checknumber(L, 3);
-			object[] args = ToLua.ToParamsObject(L, 4, num - 3);
+			object[] args = ToLua.ToParamsObject(L, 4, count - 3);
 			object o = ((Facade)obj).SendCommand(commandName, laneSlot, args);
 			ToLua.Push(L, o);
 			return 1;
@@ -161,10 +161,10 @@ public class LuaFramework_FacadeWrap
 		{
 			// The same variadic scheme starts at index 3. Example: f:PostNotification("Tick")
 			// gives a top of 2 and an empty args array.
-			int num = LuaDLL.lua_gettop(L);
+			int count = LuaDLL.lua_gettop(L);
 			object obj = ToLua.CheckObject<Facade>(L, 1);
 			string notificationName = ToLua.CheckString(L, 2);
-			object[] args = ToLua.ToParamsObject(L, 3, num - 2);
+			object[] args = ToLua.ToParamsObject(L, 3, count - 2);
 			((Facade)obj).PostNotification(notificationName, args);
 			return 0;
 		}

@@ -29,8 +29,8 @@ public class LuaFramework_GameObjectPoolWrap
 			// New is called with dot syntax, so index 1 is the pool name, not a receiver. Trailing
 			// counts left out by Lua are passed as 0. Example: New("fx", prefab, root, 5)
 			// constructs with 5 and 0 as the last two arguments.
-			int num = LuaDLL.lua_gettop(L);
-			if (num == 3)
+			int count = LuaDLL.lua_gettop(L);
+			if (count == 3)
 			{
 				string poolName = ToLua.CheckString(L, 1);
 				GameObject prefab = (GameObject)ToLua.CheckObject(L, 2, typeof(GameObject));
@@ -39,7 +39,7 @@ public class LuaFramework_GameObjectPoolWrap
 				ToLua.PushObject(L, o);
 				return 1;
 			}
-			if (num == 4)
+			if (count == 4)
 			{
 				string poolName2 = ToLua.CheckString(L, 1);
 				GameObject prefab2 = (GameObject)ToLua.CheckObject(L, 2, typeof(GameObject));
@@ -49,7 +49,7 @@ public class LuaFramework_GameObjectPoolWrap
 				ToLua.PushObject(L, o2);
 				return 1;
 			}
-			if (num == 5)
+			if (count == 5)
 			{
 				string poolName3 = ToLua.CheckString(L, 1);
 				GameObject prefab3 = (GameObject)ToLua.CheckObject(L, 2, typeof(GameObject));
@@ -107,17 +107,17 @@ public class LuaFramework_GameObjectPoolWrap
 	{
 		try
 		{
-			int num = LuaDLL.lua_gettop(L);
+			int count = LuaDLL.lua_gettop(L);
 			// With only the receiver, Get is given a null parent. With two arguments, the second
 			// must be a Transform.
-			if (num == 1)
+			if (count == 1)
 			{
 				object obj = ToLua.CheckObject<LuaFramework.GameObjectPool>(L, 1);
 				GameObject o = ((LuaFramework.GameObjectPool)obj).Get(null);
 				ToLua.PushSealed(L, o);
 				return 1;
 			}
-			if (num == 2)
+			if (count == 2)
 			{
 				object obj2 = ToLua.CheckObject<LuaFramework.GameObjectPool>(L, 1);
 				Transform parent = (Transform)ToLua.CheckObject<Transform>(L, 2);

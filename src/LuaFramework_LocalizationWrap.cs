@@ -36,8 +36,8 @@ public class LuaFramework_LocalizationWrap
 		try
 		{
 			// Only a zero-argument New is accepted; anything else raises a Lua error.
-			int num = LuaDLL.lua_gettop(L);
-			if (num == 0)
+			int count = LuaDLL.lua_gettop(L);
+			if (count == 0)
 			{
 				LuaFramework.Localization obj = new LuaFramework.Localization();
 				ToLua.PushObject(L, obj);
@@ -59,17 +59,17 @@ public class LuaFramework_LocalizationWrap
 	{
 		try
 		{
-			int num = LuaDLL.lua_gettop(L);
+			int count = LuaDLL.lua_gettop(L);
 			// Two arguments add a whole string array; three add one string at a given numeric
 			// index.
-			if (num == 2)
+			if (count == 2)
 			{
 				LuaFramework.Localization localization = (LuaFramework.Localization)ToLua.CheckObject<LuaFramework.Localization>(L, 1);
 				string[] localization2 = ToLua.CheckStringArray(L, 2);
 				localization.Add(localization2);
 				return 0;
 			}
-			else if (num == 3)
+			else if (count == 3)
 			{
 				LuaFramework.Localization localization3 = (LuaFramework.Localization)ToLua.CheckObject<LuaFramework.Localization>(L, 1);
 				// The index is truncated from a Lua number, so 2.7 becomes 2.
@@ -94,17 +94,17 @@ public class LuaFramework_LocalizationWrap
 	{
 		try
 		{
-			int num = LuaDLL.lua_gettop(L);
+			int count = LuaDLL.lua_gettop(L);
 			// The array check must precede the int check, because both overloads take exactly two
 			// arguments and dispatch depends only on the type at index 2.
-			if (num == 2 && TypeChecker.CheckTypes<int[]>(L, 2))
+			if (count == 2 && TypeChecker.CheckTypes<int[]>(L, 2))
 			{
 				LuaFramework.Localization localization = (LuaFramework.Localization)ToLua.CheckObject<LuaFramework.Localization>(L, 1);
 				int[] array = ToLua.ToNumberArray<int>(L, 2);
 				localization.Remove(array);
 				return 0;
 			}
-			else if (num == 2 && TypeChecker.CheckTypes<int>(L, 2))
+			else if (count == 2 && TypeChecker.CheckTypes<int>(L, 2))
 			{
 				LuaFramework.Localization localization2 = (LuaFramework.Localization)ToLua.CheckObject<LuaFramework.Localization>(L, 1);
 				// lua_tonumber is used without a check because CheckTypes<int> already confirmed a
@@ -183,12 +183,12 @@ public class LuaFramework_LocalizationWrap
 		try
 		{
 			// GetFormat is variadic: every argument after the id becomes a format argument.
-			int num = LuaDLL.lua_gettop(L);
+			int count = LuaDLL.lua_gettop(L);
 			LuaFramework.Localization localization = (LuaFramework.Localization)ToLua.CheckObject<LuaFramework.Localization>(L, 1);
 			int idx = (int)LuaDLL.luaL_checknumber(L, 2);
 			// With no extra arguments num - 2 is 0 and an empty array is passed; a call with id
 			// plus "a","b" gives num 4 and two args.
-			object[] args = ToLua.ToParamsObject(L, 3, num - 2);
+			object[] args = ToLua.ToParamsObject(L, 3, count - 2);
 			string o = localization.GetFormat(idx, args);
 			LuaDLL.lua_pushstring(L, o);
 			return 1;

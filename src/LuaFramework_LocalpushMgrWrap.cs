@@ -30,8 +30,8 @@ public class LuaFramework_LocalpushMgrWrap
 		try
 		{
 			// New accepts only zero arguments, mirroring the parameterless constructor.
-			int num = LuaDLL.lua_gettop(L);
-			if (num == 0)
+			int count = LuaDLL.lua_gettop(L);
+			if (count == 0)
 			{
 				LuaFramework.LocalpushMgr obj = new LuaFramework.LocalpushMgr();
 				ToLua.PushObject(L, obj);
@@ -71,10 +71,10 @@ public class LuaFramework_LocalpushMgrWrap
 		{
 			// Send has three overloads: four arguments with a string body, four with an integer
 			// delay, or five with a deliver date and repeat flag.
-			int num = LuaDLL.lua_gettop(L);
+			int count = LuaDLL.lua_gettop(L);
 			// Test for a string at index 4 before a number, because a Lua numeric string could
 			// otherwise be taken for a delay.
-			if (num == 4 && TypeChecker.CheckTypes<string>(L, 4))
+			if (count == 4 && TypeChecker.CheckTypes<string>(L, 4))
 			{
 				LuaFramework.LocalpushMgr localpushMgr = (LuaFramework.LocalpushMgr)ToLua.CheckObject<LuaFramework.LocalpushMgr>(L, 1);
 				int id = (int)LuaDLL.luaL_checknumber(L, 2);
@@ -83,7 +83,7 @@ public class LuaFramework_LocalpushMgrWrap
 				localpushMgr.Send(id, title, body);
 				return 0;
 			}
-			else if (num == 4 && TypeChecker.CheckTypes<int>(L, 4))
+			else if (count == 4 && TypeChecker.CheckTypes<int>(L, 4))
 			{
 				LuaFramework.LocalpushMgr localpushMgr2 = (LuaFramework.LocalpushMgr)ToLua.CheckObject<LuaFramework.LocalpushMgr>(L, 1);
 				int id2 = (int)LuaDLL.luaL_checknumber(L, 2);
@@ -93,7 +93,7 @@ public class LuaFramework_LocalpushMgrWrap
 				localpushMgr2.Send(id2, title2, delay);
 				return 0;
 			}
-			else if (num == 5)
+			else if (count == 5)
 			{
 				LuaFramework.LocalpushMgr localpushMgr3 = (LuaFramework.LocalpushMgr)ToLua.CheckObject<LuaFramework.LocalpushMgr>(L, 1);
 				int id3 = (int)LuaDLL.luaL_checknumber(L, 2);

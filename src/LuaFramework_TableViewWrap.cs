@@ -193,8 +193,8 @@ public class LuaFramework_TableViewWrap
 		{
 			// Overloads are chosen by argument count alone, self included. Omitted trailing
 			// arguments take the defaults filled in by each branch.
-			int num = LuaDLL.lua_gettop(L);
-			if (num == 2)
+			int count = LuaDLL.lua_gettop(L);
+			if (count == 2)
 			{
 				LuaFramework.TableView tableView = (LuaFramework.TableView)ToLua.CheckObject<LuaFramework.TableView>(L, 1);
 				int index = (int)LuaDLL.luaL_checknumber(L, 2);
@@ -204,7 +204,7 @@ public class LuaFramework_TableViewWrap
 				tableView.MoveContentByIndex(index, true, true, 1f);
 				return 0;
 			}
-			else if (num == 3)
+			else if (count == 3)
 			{
 				LuaFramework.TableView tableView2 = (LuaFramework.TableView)ToLua.CheckObject<LuaFramework.TableView>(L, 1);
 				int index2 = (int)LuaDLL.luaL_checknumber(L, 2);
@@ -214,7 +214,7 @@ public class LuaFramework_TableViewWrap
 				tableView2.MoveContentByIndex(index2, useTween, true, 1f);
 				return 0;
 			}
-			else if (num == 4)
+			else if (count == 4)
 			{
 				LuaFramework.TableView tableView3 = (LuaFramework.TableView)ToLua.CheckObject<LuaFramework.TableView>(L, 1);
 				int index3 = (int)LuaDLL.luaL_checknumber(L, 2);
@@ -223,7 +223,7 @@ public class LuaFramework_TableViewWrap
 				tableView3.MoveContentByIndex(index3, useTween2, force, 1f);
 				return 0;
 			}
-			else if (num == 5)
+			else if (count == 5)
 			{
 				LuaFramework.TableView tableView4 = (LuaFramework.TableView)ToLua.CheckObject<LuaFramework.TableView>(L, 1);
 				int index4 = (int)LuaDLL.luaL_checknumber(L, 2);
@@ -358,15 +358,15 @@ public class LuaFramework_TableViewWrap
 		{
 			// ReLoad is overloaded by argument count. Self plus the count alone means both flags
 			// default to true.
-			int num = LuaDLL.lua_gettop(L);
-			if (num == 2)
+			int count = LuaDLL.lua_gettop(L);
+			if (count == 2)
 			{
 				LuaFramework.TableView tableView = (LuaFramework.TableView)ToLua.CheckObject<LuaFramework.TableView>(L, 1);
 				int cellCount = (int)LuaDLL.luaL_checknumber(L, 2);
 				tableView.ReLoad(cellCount, true, true);
 				return 0;
 			}
-			else if (num == 3)
+			else if (count == 3)
 			{
 				LuaFramework.TableView tableView2 = (LuaFramework.TableView)ToLua.CheckObject<LuaFramework.TableView>(L, 1);
 				// With three arguments the number is still passed as the first ReLoad parameter.
@@ -378,7 +378,7 @@ public class LuaFramework_TableViewWrap
 				tableView2.ReLoad(index, useTween, true);
 				return 0;
 			}
-			else if (num == 4)
+			else if (count == 4)
 			{
 				LuaFramework.TableView tableView3 = (LuaFramework.TableView)ToLua.CheckObject<LuaFramework.TableView>(L, 1);
 				int cellCount2 = (int)LuaDLL.luaL_checknumber(L, 2);
@@ -427,8 +427,8 @@ public class LuaFramework_TableViewWrap
 		{
 			// SetOnDragBreakBound takes either the callback alone or the callback plus a distance.
 			// Self is included in the count.
-			int num = LuaDLL.lua_gettop(L);
-			if (num == 2)
+			int count = LuaDLL.lua_gettop(L);
+			if (count == 2)
 			{
 				LuaFramework.TableView tableView = (LuaFramework.TableView)ToLua.CheckObject<LuaFramework.TableView>(L, 1);
 				// CheckDelegate turns the Lua function into a managed NotifierBool delegate. The
@@ -439,7 +439,7 @@ public class LuaFramework_TableViewWrap
 				tableView.SetOnDragBreakBound(onStartCallBack, 100f);
 				return 0;
 			}
-			else if (num == 3)
+			else if (count == 3)
 			{
 				LuaFramework.TableView tableView2 = (LuaFramework.TableView)ToLua.CheckObject<LuaFramework.TableView>(L, 1);
 				LuaFramework.Delegates.NotifierBool onStartCallBack2 = (LuaFramework.Delegates.NotifierBool)ToLua.CheckDelegate<LuaFramework.Delegates.NotifierBool>(L, 2);

@@ -149,8 +149,8 @@ public class LuaFramework_ViewLayersWrap
 	{
 		try
 		{
-			int num = LuaDLL.lua_gettop(L);
-			if (num == 3)
+			int count = LuaDLL.lua_gettop(L);
+			if (count == 3)
 			{
 				LuaFramework.ViewLayers viewLayers = (LuaFramework.ViewLayers)ToLua.CheckObject<LuaFramework.ViewLayers>(L, 1);
 				UnityEngine.GameObject obj = (UnityEngine.GameObject)ToLua.CheckObject(L, 2, typeof(UnityEngine.GameObject));
@@ -160,7 +160,7 @@ public class LuaFramework_ViewLayersWrap
 			}
 			else
 			{
-				if (num == 4)
+				if (count == 4)
 				{
 					LuaFramework.ViewLayers viewLayers2 = (LuaFramework.ViewLayers)ToLua.CheckObject<LuaFramework.ViewLayers>(L, 1);
 					UnityEngine.GameObject obj2 = (UnityEngine.GameObject)ToLua.CheckObject(L, 2, typeof(UnityEngine.GameObject));

@@ -40,10 +40,10 @@ public class Rome_Map_MapModel_EdgeWrap
 	{
 		try
 		{
-			int num = LuaDLL.lua_gettop(L);
+			int count = LuaDLL.lua_gettop(L);
 			// New takes no arguments. A script fills in the fields afterwards through the setters,
 			// and any argument at all raises a Lua error.
-			if (num == 0)
+			if (count == 0)
 			{
 				Edge obj = new Edge();
 				ToLua.PushObject(L, obj);

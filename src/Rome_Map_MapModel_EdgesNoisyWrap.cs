@@ -27,10 +27,10 @@ public class Rome_Map_MapModel_EdgesNoisyWrap
 	{
 		try
 		{
-			int num = LuaDLL.lua_gettop(L);
+			int count = LuaDLL.lua_gettop(L);
 			// Only the one-argument form, taking a Graph, is accepted. Any other argument count
 			// raises a Lua error and builds nothing.
-			if (num == 1)
+			if (count == 1)
 			{
 				Rome.Map.MapModel.Graph graph = (Rome.Map.MapModel.Graph)ToLua.CheckObject<Rome.Map.MapModel.Graph>(L, 1);
 				EdgesNoisy obj = new EdgesNoisy(graph);

@@ -58,10 +58,10 @@ public class Rome_Map_MapModel_Graph3DWrap
 	{
 		try
 		{
-			int num = LuaDLL.lua_gettop(L);
+			int count = LuaDLL.lua_gettop(L);
 			// The count must be exactly two, a Graph and then a GraphTile. Any other count raises
 			// a Lua error, and no Graph3D is created.
-			if (num == 2)
+			if (count == 2)
 			{
 				// CheckObject raises a Lua error if the argument is not a Graph, so the
 				// constructor never runs with a wrong type in this slot.
@@ -145,15 +145,15 @@ public class Rome_Map_MapModel_Graph3DWrap
 		{
 			// The argument count selects the overload. One value is read as a Vector2, two are
 			// read as separate numbers passed as xz and y, and any other count raises a Lua error.
-			int num = LuaDLL.lua_gettop(L);
-			if (num == 1)
+			int count = LuaDLL.lua_gettop(L);
+			if (count == 1)
 			{
 				UnityEngine.Vector2 value = ToLua.ToVector2(L, 1);
 				UnityEngine.Vector3 o = Rome.Map.MapModel.Graph3D.V3_2to3(value);
 				ToLua.Push(L, o);
 				return 1;
 			}
-			else if (num == 2)
+			else if (count == 2)
 			{
 				float xz = (float)LuaDLL.luaL_checknumber(L, 1);
 				float y = (float)LuaDLL.luaL_checknumber(L, 2);
@@ -214,10 +214,10 @@ public class Rome_Map_MapModel_Graph3DWrap
 	{
 		try
 		{
-			int num = LuaDLL.lua_gettop(L);
+			int count = LuaDLL.lua_gettop(L);
 			// With three arguments isHold defaults to true. Pass a fourth boolean to choose it
 			// explicitly.
-			if (num == 3)
+			if (count == 3)
 			{
 				Rome.Map.MapModel.Graph3D graph3D = (Rome.Map.MapModel.Graph3D)ToLua.CheckObject<Rome.Map.MapModel.Graph3D>(L, 1);
 				// The (int) cast truncates toward zero, so 2.9 becomes 2 and -1.5 becomes -1.
@@ -228,7 +228,7 @@ public class Rome_Map_MapModel_Graph3DWrap
 				// Nothing is pushed, so the Lua call returns no values.
 				return 0;
 			}
-			else if (num == 4)
+			else if (count == 4)
 			{
 				Rome.Map.MapModel.Graph3D graph3D2 = (Rome.Map.MapModel.Graph3D)ToLua.CheckObject<Rome.Map.MapModel.Graph3D>(L, 1);
 				int index2 = (int)LuaDLL.luaL_checknumber(L, 2);

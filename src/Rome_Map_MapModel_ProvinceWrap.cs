@@ -41,8 +41,8 @@ public class Rome_Map_MapModel_ProvinceWrap
 			// Dispatches on the Lua argument count: one argument builds a province from an id
 			// alone, two also take its initial cells. Any other count raises a Lua error instead
 			// of returning.
-			int num = LuaDLL.lua_gettop(L);
-			if (num == 1)
+			int count = LuaDLL.lua_gettop(L);
+			if (count == 1)
 			{
 				// luaL_checknumber yields a double; the cast drops any fraction, so 3.9 from Lua
 				// becomes id 3.
@@ -51,7 +51,7 @@ public class Rome_Map_MapModel_ProvinceWrap
 				ToLua.PushObject(L, obj);
 				return 1;
 			}
-			else if (num == 2)
+			else if (count == 2)
 			{
 				int id2 = (int)LuaDLL.luaL_checknumber(L, 1);
 				IEnumerable<Center> centers = (IEnumerable<Center>)ToLua.CheckObject<IEnumerable<Center>>(L, 2);

@@ -114,15 +114,15 @@ public class ScrollViewWithBarWrap
 		{
 			// lua_gettop counts the instance too, so obj:ResetList(5) gives 2 and obj:ResetList(5,
 			// true) gives 3.
-			int num = LuaDLL.lua_gettop(L);
-			if (num == 2)
+			int count = LuaDLL.lua_gettop(L);
+			if (count == 2)
 			{
 				ScrollViewWithBar scrollViewWithBar = (ScrollViewWithBar)ToLua.CheckObject<ScrollViewWithBar>(L, 1);
 				int item = (int)LuaDLL.luaL_checknumber(L, 2);
 				scrollViewWithBar.ResetList(item, false);
 				return 0;
 			}
-			else if (num == 3)
+			else if (count == 3)
 			{
 				ScrollViewWithBar scrollViewWithBar2 = (ScrollViewWithBar)ToLua.CheckObject<ScrollViewWithBar>(L, 1);
 				int num2 = (int)LuaDLL.luaL_checknumber(L, 2);

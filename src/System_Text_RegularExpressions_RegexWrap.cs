@@ -40,15 +40,15 @@ public class System_Text_RegularExpressions_RegexWrap
 	{
 		try
 		{
-			int num = LuaDLL.lua_gettop(L);
-			if (num == 1)
+			int count = LuaDLL.lua_gettop(L);
+			if (count == 1)
 			{
 				string pattern = ToLua.CheckString(L, 1);
 				System.Text.RegularExpressions.Regex obj = new System.Text.RegularExpressions.Regex(pattern);
 				ToLua.PushObject(L, obj);
 				return 1;
 			}
-			else if (num == 2)
+			else if (count == 2)
 			{
 				string pattern2 = ToLua.CheckString(L, 1);
 				// CheckObject raises a script error unless slot 2 holds a RegexOptions value, so a
@@ -117,8 +117,8 @@ public class System_Text_RegularExpressions_RegexWrap
 		{
 			// lua_gettop counts every argument, including a Regex passed with colon syntax, which
 			// is why the instance forms count one higher than the static forms.
-			int num = LuaDLL.lua_gettop(L);
-			if (num == 2 && TypeChecker.CheckTypes<System.Text.RegularExpressions.Regex, string>(L, 1))
+			int count = LuaDLL.lua_gettop(L);
+			if (count == 2 && TypeChecker.CheckTypes<System.Text.RegularExpressions.Regex, string>(L, 1))
 			{
 				System.Text.RegularExpressions.Regex regex = (System.Text.RegularExpressions.Regex)ToLua.ToObject(L, 1);
 				string arg = ToLua.ToString(L, 2);
@@ -126,7 +126,7 @@ public class System_Text_RegularExpressions_RegexWrap
 				LuaDLL.lua_pushboolean(L, b);
 				return 1;
 			}
-			else if (num == 2 && TypeChecker.CheckTypes<string, string>(L, 1))
+			else if (count == 2 && TypeChecker.CheckTypes<string, string>(L, 1))
 			{
 				string arg2 = ToLua.ToString(L, 1);
 				string text = ToLua.ToString(L, 2);
@@ -134,7 +134,7 @@ public class System_Text_RegularExpressions_RegexWrap
 				LuaDLL.lua_pushboolean(L, b2);
 				return 1;
 			}
-			else if (num == 3 && TypeChecker.CheckTypes<System.Text.RegularExpressions.Regex, string, int>(L, 1))
+			else if (count == 3 && TypeChecker.CheckTypes<System.Text.RegularExpressions.Regex, string, int>(L, 1))
 			{
 				System.Text.RegularExpressions.Regex regex2 = (System.Text.RegularExpressions.Regex)ToLua.ToObject(L, 1);
 				string arg3 = ToLua.ToString(L, 2);
@@ -146,7 +146,7 @@ public class System_Text_RegularExpressions_RegexWrap
 				LuaDLL.lua_pushboolean(L, b3);
 				return 1;
 			}
-			else if (num == 3 && TypeChecker.CheckTypes<string, string, System.Text.RegularExpressions.RegexOptions>(L, 1))
+			else if (count == 3 && TypeChecker.CheckTypes<string, string, System.Text.RegularExpressions.RegexOptions>(L, 1))
 			{
 				string input = ToLua.ToString(L, 1);
 				string pattern = ToLua.ToString(L, 2);
@@ -173,8 +173,8 @@ public class System_Text_RegularExpressions_RegexWrap
 	{
 		try
 		{
-			int num = LuaDLL.lua_gettop(L);
-			if (num == 2 && TypeChecker.CheckTypes<System.Text.RegularExpressions.Regex, string>(L, 1))
+			int count = LuaDLL.lua_gettop(L);
+			if (count == 2 && TypeChecker.CheckTypes<System.Text.RegularExpressions.Regex, string>(L, 1))
 			{
 				System.Text.RegularExpressions.Regex regex = (System.Text.RegularExpressions.Regex)ToLua.ToObject(L, 1);
 				string arg = ToLua.ToString(L, 2);
@@ -182,7 +182,7 @@ public class System_Text_RegularExpressions_RegexWrap
 				ToLua.PushObject(L, obj);
 				return 1;
 			}
-			else if (num == 2 && TypeChecker.CheckTypes<string, string>(L, 1))
+			else if (count == 2 && TypeChecker.CheckTypes<string, string>(L, 1))
 			{
 				string arg2 = ToLua.ToString(L, 1);
 				string text = ToLua.ToString(L, 2);
@@ -190,7 +190,7 @@ public class System_Text_RegularExpressions_RegexWrap
 				ToLua.PushObject(L, obj2);
 				return 1;
 			}
-			else if (num == 3 && TypeChecker.CheckTypes<System.Text.RegularExpressions.Regex, string, int>(L, 1))
+			else if (count == 3 && TypeChecker.CheckTypes<System.Text.RegularExpressions.Regex, string, int>(L, 1))
 			{
 				System.Text.RegularExpressions.Regex regex2 = (System.Text.RegularExpressions.Regex)ToLua.ToObject(L, 1);
 				string arg3 = ToLua.ToString(L, 2);
@@ -199,7 +199,7 @@ public class System_Text_RegularExpressions_RegexWrap
 				ToLua.PushObject(L, obj3);
 				return 1;
 			}
-			else if (num == 3 && TypeChecker.CheckTypes<string, string, System.Text.RegularExpressions.RegexOptions>(L, 1))
+			else if (count == 3 && TypeChecker.CheckTypes<string, string, System.Text.RegularExpressions.RegexOptions>(L, 1))
 			{
 				string input = ToLua.ToString(L, 1);
 				string pattern = ToLua.ToString(L, 2);
@@ -208,7 +208,7 @@ public class System_Text_RegularExpressions_RegexWrap
 				ToLua.PushObject(L, obj4);
 				return 1;
 			}
-			else if (num == 4)
+			else if (count == 4)
 			{
 				System.Text.RegularExpressions.Regex regex3 = (System.Text.RegularExpressions.Regex)ToLua.CheckObject<System.Text.RegularExpressions.Regex>(L, 1);
 				string input2 = ToLua.CheckString(L, 2);
@@ -236,8 +236,8 @@ public class System_Text_RegularExpressions_RegexWrap
 	{
 		try
 		{
-			int num = LuaDLL.lua_gettop(L);
-			if (num == 2 && TypeChecker.CheckTypes<System.Text.RegularExpressions.Regex, string>(L, 1))
+			int count = LuaDLL.lua_gettop(L);
+			if (count == 2 && TypeChecker.CheckTypes<System.Text.RegularExpressions.Regex, string>(L, 1))
 			{
 				System.Text.RegularExpressions.Regex regex = (System.Text.RegularExpressions.Regex)ToLua.ToObject(L, 1);
 				string arg = ToLua.ToString(L, 2);
@@ -247,7 +247,7 @@ public class System_Text_RegularExpressions_RegexWrap
 				ToLua.PushObject(L, o);
 				return 1;
 			}
-			else if (num == 2 && TypeChecker.CheckTypes<string, string>(L, 1))
+			else if (count == 2 && TypeChecker.CheckTypes<string, string>(L, 1))
 			{
 				string arg2 = ToLua.ToString(L, 1);
 				string text = ToLua.ToString(L, 2);
@@ -255,7 +255,7 @@ public class System_Text_RegularExpressions_RegexWrap
 				ToLua.PushObject(L, o2);
 				return 1;
 			}
-			else if (num == 3 && TypeChecker.CheckTypes<System.Text.RegularExpressions.Regex, string, int>(L, 1))
+			else if (count == 3 && TypeChecker.CheckTypes<System.Text.RegularExpressions.Regex, string, int>(L, 1))
 			{
 				System.Text.RegularExpressions.Regex regex2 = (System.Text.RegularExpressions.Regex)ToLua.ToObject(L, 1);
 				string arg3 = ToLua.ToString(L, 2);
@@ -264,7 +264,7 @@ public class System_Text_RegularExpressions_RegexWrap
 				ToLua.PushObject(L, o3);
 				return 1;
 			}
-			else if (num == 3 && TypeChecker.CheckTypes<string, string, System.Text.RegularExpressions.RegexOptions>(L, 1))
+			else if (count == 3 && TypeChecker.CheckTypes<string, string, System.Text.RegularExpressions.RegexOptions>(L, 1))
 			{
 				string input = ToLua.ToString(L, 1);
 				string pattern = ToLua.ToString(L, 2);

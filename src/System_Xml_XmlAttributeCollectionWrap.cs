@@ -26,11 +26,11 @@ public class System_Xml_XmlAttributeCollectionWrap
 	{
 		try
 		{
-			int num = LuaDLL.lua_gettop(L);
+			int count = LuaDLL.lua_gettop(L);
 			// Integer keys are tested before string keys, so a Lua number always selects the
 			// positional indexer. Swapping the order could let a numeric argument reach the name
 			// lookup instead.
-			if (num == 2 && TypeChecker.CheckTypes<int>(L, 2))
+			if (count == 2 && TypeChecker.CheckTypes<int>(L, 2))
 			{
 				System.Xml.XmlAttributeCollection xmlAttributeCollection = (System.Xml.XmlAttributeCollection)ToLua.CheckObject(L, 1, typeof(System.Xml.XmlAttributeCollection));
 				// The Lua number is truncated toward zero by the cast, so an index of 1.9 reads
@@ -40,7 +40,7 @@ public class System_Xml_XmlAttributeCollectionWrap
 				ToLua.PushObject(L, self);
 				return 1;
 			}
-			else if (num == 2 && TypeChecker.CheckTypes<string>(L, 2))
+			else if (count == 2 && TypeChecker.CheckTypes<string>(L, 2))
 			{
 				System.Xml.XmlAttributeCollection xmlAttributeCollection2 = (System.Xml.XmlAttributeCollection)ToLua.CheckObject(L, 1, typeof(System.Xml.XmlAttributeCollection));
 				string s = ToLua.ToString(L, 2);
@@ -48,7 +48,7 @@ public class System_Xml_XmlAttributeCollectionWrap
 				ToLua.PushObject(L, self2);
 				return 1;
 			}
-			else if (num == 3)
+			else if (count == 3)
 			{
 				System.Xml.XmlAttributeCollection xmlAttributeCollection3 = (System.Xml.XmlAttributeCollection)ToLua.CheckObject(L, 1, typeof(System.Xml.XmlAttributeCollection));
 				string localName = ToLua.CheckString(L, 2);
@@ -94,10 +94,10 @@ public class System_Xml_XmlAttributeCollectionWrap
 	{
 		try
 		{
-			int num = LuaDLL.lua_gettop(L);
+			int count = LuaDLL.lua_gettop(L);
 			// The dispatch order and argument rules match _get_this, so a script gets the same
 			// attribute whether it uses the indexer or get_ItemOf.
-			if (num == 2 && TypeChecker.CheckTypes<int>(L, 2))
+			if (count == 2 && TypeChecker.CheckTypes<int>(L, 2))
 			{
 				System.Xml.XmlAttributeCollection self = (System.Xml.XmlAttributeCollection)ToLua.CheckObject(L, 1, typeof(System.Xml.XmlAttributeCollection));
 				int index = (int)LuaDLL.lua_tonumber(L, 2);
@@ -105,7 +105,7 @@ public class System_Xml_XmlAttributeCollectionWrap
 				ToLua.PushObject(L, o);
 				return 1;
 			}
-			else if (num == 2 && TypeChecker.CheckTypes<string>(L, 2))
+			else if (count == 2 && TypeChecker.CheckTypes<string>(L, 2))
 			{
 				System.Xml.XmlAttributeCollection self2 = (System.Xml.XmlAttributeCollection)ToLua.CheckObject(L, 1, typeof(System.Xml.XmlAttributeCollection));
 				string s = ToLua.ToString(L, 2);
@@ -113,7 +113,7 @@ public class System_Xml_XmlAttributeCollectionWrap
 				ToLua.PushObject(L, o2);
 				return 1;
 			}
-			else if (num == 3)
+			else if (count == 3)
 			{
 				System.Xml.XmlAttributeCollection self3 = (System.Xml.XmlAttributeCollection)ToLua.CheckObject(L, 1, typeof(System.Xml.XmlAttributeCollection));
 				string localName = ToLua.CheckString(L, 2);

@@ -74,8 +74,8 @@ public class System_Xml_XmlNodeWrap
 			// The stack count includes the node itself. A count of 2 means node[name], a count of
 			// 3 means node[localName, namespaceURI], and any other count raises a Lua error
 			// instead of guessing.
-			int num = LuaDLL.lua_gettop(L);
-			if (num == 2)
+			int count = LuaDLL.lua_gettop(L);
+			if (count == 2)
 			{
 				System.Xml.XmlNode xmlNode = (System.Xml.XmlNode)ToLua.CheckObject<System.Xml.XmlNode>(L, 1);
 				string text = ToLua.CheckString(L, 2);
@@ -88,7 +88,7 @@ public class System_Xml_XmlNodeWrap
 			}
 			else
 			{
-				if (num == 3)
+				if (count == 3)
 				{
 					System.Xml.XmlNode xmlNode2 = (System.Xml.XmlNode)ToLua.CheckObject<System.Xml.XmlNode>(L, 1);
 					string text2 = ToLua.CheckString(L, 2);
@@ -143,8 +143,8 @@ public class System_Xml_XmlNodeWrap
 		{
 			// lua_gettop counts the node as argument 1. For example, node:get_Item("a", "urn:x")
 			// gives a count of 3 and takes the namespace branch.
-			int num = LuaDLL.lua_gettop(L);
-			if (num == 2)
+			int count = LuaDLL.lua_gettop(L);
+			if (count == 2)
 			{
 				System.Xml.XmlNode xmlNode = (System.Xml.XmlNode)ToLua.CheckObject<System.Xml.XmlNode>(L, 1);
 				string text = ToLua.CheckString(L, 2);
@@ -154,7 +154,7 @@ public class System_Xml_XmlNodeWrap
 			}
 			else
 			{
-				if (num == 3)
+				if (count == 3)
 				{
 					System.Xml.XmlNode xmlNode2 = (System.Xml.XmlNode)ToLua.CheckObject<System.Xml.XmlNode>(L, 1);
 					string text2 = ToLua.CheckString(L, 2);
@@ -464,8 +464,8 @@ public class System_Xml_XmlNodeWrap
 			// With a count of 2, the XPath runs without namespaces. With a count of 3, the third
 			// argument must be an XmlNamespaceManager, which prefixed queries need in order to
 			// resolve.
-			int num = LuaDLL.lua_gettop(L);
-			if (num == 2)
+			int count = LuaDLL.lua_gettop(L);
+			if (count == 2)
 			{
 				System.Xml.XmlNode xmlNode = (System.Xml.XmlNode)ToLua.CheckObject<System.Xml.XmlNode>(L, 1);
 				string xpath = ToLua.CheckString(L, 2);
@@ -477,7 +477,7 @@ public class System_Xml_XmlNodeWrap
 			}
 			else
 			{
-				if (num == 3)
+				if (count == 3)
 				{
 					System.Xml.XmlNode xmlNode2 = (System.Xml.XmlNode)ToLua.CheckObject<System.Xml.XmlNode>(L, 1);
 					string xpath2 = ToLua.CheckString(L, 2);
@@ -503,8 +503,8 @@ public class System_Xml_XmlNodeWrap
 	{
 		try
 		{
-			int num = LuaDLL.lua_gettop(L);
-			if (num == 2)
+			int count = LuaDLL.lua_gettop(L);
+			if (count == 2)
 			{
 				System.Xml.XmlNode xmlNode = (System.Xml.XmlNode)ToLua.CheckObject<System.Xml.XmlNode>(L, 1);
 				string xpath = ToLua.CheckString(L, 2);
@@ -516,7 +516,7 @@ public class System_Xml_XmlNodeWrap
 			}
 			else
 			{
-				if (num == 3)
+				if (count == 3)
 				{
 					System.Xml.XmlNode xmlNode2 = (System.Xml.XmlNode)ToLua.CheckObject<System.Xml.XmlNode>(L, 1);
 					string xpath2 = ToLua.CheckString(L, 2);
