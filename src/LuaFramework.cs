@@ -9,11 +9,11 @@ public class LuaFramework_GradientWrap
 		// The base type is registered so that BaseMeshEffect members not listed here still resolve
 		// from Lua.
 		L.BeginClass(typeof(LuaFramework.Gradient), typeof(UnityEngine.UI.BaseMeshEffect), null);
-		L.RegFunction("ModifyMesh", (LuaInterface.LuaCSFunction)LuaFramework_GradientWrap.ModifyMesh);
-		L.RegFunction("__eq", (LuaInterface.LuaCSFunction)LuaFramework_GradientWrap.op_Equality);
-		L.RegFunction("__tostring", (LuaInterface.LuaCSFunction)LuaInterface.ToLua.op_ToString);
-		L.RegVar("topColor", (LuaInterface.LuaCSFunction)LuaFramework_GradientWrap.get_topColor, (LuaInterface.LuaCSFunction)LuaFramework_GradientWrap.set_topColor);
-		L.RegVar("bottomColor", (LuaInterface.LuaCSFunction)LuaFramework_GradientWrap.get_bottomColor, (LuaInterface.LuaCSFunction)LuaFramework_GradientWrap.set_bottomColor);
+		L.RegFunction("ModifyMesh", LuaFramework_GradientWrap.ModifyMesh);
+		L.RegFunction("__eq", LuaFramework_GradientWrap.op_Equality);
+		L.RegFunction("__tostring", LuaInterface.ToLua.op_ToString);
+		L.RegVar("topColor", LuaFramework_GradientWrap.get_topColor, LuaFramework_GradientWrap.set_topColor);
+		L.RegVar("bottomColor", LuaFramework_GradientWrap.get_bottomColor, LuaFramework_GradientWrap.set_bottomColor);
 		L.EndClass();
 	}
 
@@ -170,14 +170,14 @@ public class LuaFramework_HitOutTargetWrap
 	{
 		// __eq and __tostring are metamethods, so Lua's == and tostring use them on these objects.
 		L.BeginClass(typeof(LuaFramework.HitOutTarget), typeof(UnityEngine.MonoBehaviour), null);
-		L.RegFunction("SetUpdataOnTarget", (LuaInterface.LuaCSFunction)LuaFramework_HitOutTargetWrap.SetUpdataOnTarget);
-		L.RegFunction("RemvoeUpdataOnTarget", (LuaInterface.LuaCSFunction)LuaFramework_HitOutTargetWrap.RemvoeUpdataOnTarget);
+		L.RegFunction("SetUpdataOnTarget", LuaFramework_HitOutTargetWrap.SetUpdataOnTarget);
+		L.RegFunction("RemvoeUpdataOnTarget", LuaFramework_HitOutTargetWrap.RemvoeUpdataOnTarget);
 		// Unity already calls Update each frame on an enabled component, so a call from Lua runs
 		// it one extra time.
-		L.RegFunction("Update", (LuaInterface.LuaCSFunction)LuaFramework_HitOutTargetWrap.Update);
-		L.RegFunction("__eq", (LuaInterface.LuaCSFunction)LuaFramework_HitOutTargetWrap.op_Equality);
-		L.RegFunction("__tostring", (LuaInterface.LuaCSFunction)LuaInterface.ToLua.op_ToString);
-		L.RegVar("onHitOutTarget", (LuaInterface.LuaCSFunction)LuaFramework_HitOutTargetWrap.get_onHitOutTarget, (LuaInterface.LuaCSFunction)LuaFramework_HitOutTargetWrap.set_onHitOutTarget);
+		L.RegFunction("Update", LuaFramework_HitOutTargetWrap.Update);
+		L.RegFunction("__eq", LuaFramework_HitOutTargetWrap.op_Equality);
+		L.RegFunction("__tostring", LuaInterface.ToLua.op_ToString);
+		L.RegVar("onHitOutTarget", LuaFramework_HitOutTargetWrap.get_onHitOutTarget, LuaFramework_HitOutTargetWrap.set_onHitOutTarget);
 		L.EndClass();
 	}
 
@@ -300,10 +300,10 @@ public class LuaFramework_ImageSliceFilledWrap
 	public static void Register(LuaInterface.LuaState L)
 	{
 		L.BeginClass(typeof(LuaFramework.ImageSliceFilled), typeof(UnityEngine.MonoBehaviour), null);
-		L.RegFunction("__eq", (LuaInterface.LuaCSFunction)LuaFramework_ImageSliceFilledWrap.op_Equality);
-		L.RegFunction("__tostring", (LuaInterface.LuaCSFunction)LuaInterface.ToLua.op_ToString);
-		L.RegVar("method", (LuaInterface.LuaCSFunction)LuaFramework_ImageSliceFilledWrap.get_method, (LuaInterface.LuaCSFunction)LuaFramework_ImageSliceFilledWrap.set_method);
-		L.RegVar("fillAmount", (LuaInterface.LuaCSFunction)LuaFramework_ImageSliceFilledWrap.get_fillAmount, (LuaInterface.LuaCSFunction)LuaFramework_ImageSliceFilledWrap.set_fillAmount);
+		L.RegFunction("__eq", LuaFramework_ImageSliceFilledWrap.op_Equality);
+		L.RegFunction("__tostring", LuaInterface.ToLua.op_ToString);
+		L.RegVar("method", LuaFramework_ImageSliceFilledWrap.get_method, LuaFramework_ImageSliceFilledWrap.set_method);
+		L.RegVar("fillAmount", LuaFramework_ImageSliceFilledWrap.get_fillAmount, LuaFramework_ImageSliceFilledWrap.set_fillAmount);
 		L.EndClass();
 	}
 
@@ -415,15 +415,15 @@ public class LuaFramework_IOUtilsWrap
 	{
 		// IOUtils is registered as a static library table. Its functions take no self argument.
 		L.BeginStaticLibs("IOUtils");
-		L.RegFunction("SavePNG", (LuaInterface.LuaCSFunction)LuaFramework_IOUtilsWrap.SavePNG);
-		L.RegFunction("GetFileText", (LuaInterface.LuaCSFunction)LuaFramework_IOUtilsWrap.GetFileText);
-		L.RegFunction("SaveBytes", (LuaInterface.LuaCSFunction)LuaFramework_IOUtilsWrap.SaveBytes);
-		L.RegFunction("SaveTxt", (LuaInterface.LuaCSFunction)LuaFramework_IOUtilsWrap.SaveTxt);
-		L.RegFunction("SaveXml", (LuaInterface.LuaCSFunction)LuaFramework_IOUtilsWrap.SaveXml);
-		L.RegFunction("CopyFile", (LuaInterface.LuaCSFunction)LuaFramework_IOUtilsWrap.CopyFile);
-		L.RegFunction("CopyDirectory", (LuaInterface.LuaCSFunction)LuaFramework_IOUtilsWrap.CopyDirectory);
-		L.RegFunction("ClearDirectory", (LuaInterface.LuaCSFunction)LuaFramework_IOUtilsWrap.ClearDirectory);
-		L.RegFunction("GetFiles", (LuaInterface.LuaCSFunction)LuaFramework_IOUtilsWrap.GetFiles);
+		L.RegFunction("SavePNG", LuaFramework_IOUtilsWrap.SavePNG);
+		L.RegFunction("GetFileText", LuaFramework_IOUtilsWrap.GetFileText);
+		L.RegFunction("SaveBytes", LuaFramework_IOUtilsWrap.SaveBytes);
+		L.RegFunction("SaveTxt", LuaFramework_IOUtilsWrap.SaveTxt);
+		L.RegFunction("SaveXml", LuaFramework_IOUtilsWrap.SaveXml);
+		L.RegFunction("CopyFile", LuaFramework_IOUtilsWrap.CopyFile);
+		L.RegFunction("CopyDirectory", LuaFramework_IOUtilsWrap.CopyDirectory);
+		L.RegFunction("ClearDirectory", LuaFramework_IOUtilsWrap.ClearDirectory);
+		L.RegFunction("GetFiles", LuaFramework_IOUtilsWrap.GetFiles);
 		L.EndStaticLibs();
 	}
 

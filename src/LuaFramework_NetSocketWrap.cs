@@ -12,18 +12,18 @@ public class LuaFramework_NetSocketWrap
 		// NetSocket is registered with Net as its base, so Lua lookups that miss here fall through
 		// to the Net bindings such as id.
 		L.BeginClass(typeof(LuaFramework.NetSocket), typeof(LuaFramework.Net));
-		L.RegFunction("Dispose", (LuaCSFunction)Dispose);
-		L.RegFunction("Connect", (LuaCSFunction)Connect);
-		L.RegFunction("Close", (LuaCSFunction)Close);
-		L.RegFunction("Send", (LuaCSFunction)Send);
-		L.RegFunction("New", (LuaCSFunction)_CreateLuaFramework_NetSocket);
-		L.RegFunction("__tostring", (LuaCSFunction)ToLua.op_ToString);
-		L.RegVar("onConnectResultLua", (LuaCSFunction)get_onConnectResultLua, (LuaCSFunction)set_onConnectResultLua);
-		L.RegVar("onConnectCloseLua", (LuaCSFunction)get_onConnectCloseLua, (LuaCSFunction)set_onConnectCloseLua);
-		L.RegVar("onConnectResultCS", (LuaCSFunction)get_onConnectResultCS, (LuaCSFunction)set_onConnectResultCS);
-		L.RegVar("onConnectCloseCS", (LuaCSFunction)get_onConnectCloseCS, (LuaCSFunction)set_onConnectCloseCS);
-		L.RegVar("clientSocket", (LuaCSFunction)get_clientSocket, (LuaCSFunction)set_clientSocket);
-		L.RegVar("state", (LuaCSFunction)get_state, (LuaCSFunction)set_state);
+		L.RegFunction("Dispose", Dispose);
+		L.RegFunction("Connect", Connect);
+		L.RegFunction("Close", Close);
+		L.RegFunction("Send", Send);
+		L.RegFunction("New", _CreateLuaFramework_NetSocket);
+		L.RegFunction("__tostring", ToLua.op_ToString);
+		L.RegVar("onConnectResultLua", get_onConnectResultLua, set_onConnectResultLua);
+		L.RegVar("onConnectCloseLua", get_onConnectCloseLua, set_onConnectCloseLua);
+		L.RegVar("onConnectResultCS", get_onConnectResultCS, set_onConnectResultCS);
+		L.RegVar("onConnectCloseCS", get_onConnectCloseCS, set_onConnectCloseCS);
+		L.RegVar("clientSocket", get_clientSocket, set_clientSocket);
+		L.RegVar("state", get_state, set_state);
 		L.EndClass();
 	}
 

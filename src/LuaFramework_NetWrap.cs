@@ -9,10 +9,10 @@ public class LuaFramework_NetWrap
 	public static void Register(LuaState L)
 	{
 		L.BeginClass(typeof(LuaFramework.Net), typeof(System.Object));
-		L.RegFunction("Dispose", (LuaCSFunction)Dispose);
-		L.RegFunction("Send", (LuaCSFunction)Send);
-		L.RegFunction("__tostring", (LuaCSFunction)ToLua.op_ToString);
-		L.RegVar("id", (LuaCSFunction)get_id, (LuaCSFunction)set_id);
+		L.RegFunction("Dispose", Dispose);
+		L.RegFunction("Send", Send);
+		L.RegFunction("__tostring", ToLua.op_ToString);
+		L.RegVar("id", get_id, set_id);
 		L.EndClass();
 	}
 

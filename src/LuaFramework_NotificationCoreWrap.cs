@@ -10,11 +10,11 @@ public class LuaFramework_NotificationCoreWrap
 	public static void Register(LuaState L)
 	{
 		L.BeginClass(typeof(LuaFramework.NotificationCore), typeof(System.Object));
-		L.RegFunction("Dispose", (LuaCSFunction)Dispose);
-		L.RegFunction("ObserverExisted", (LuaCSFunction)ObserverExisted);
-		L.RegFunction("AddObserver", (LuaCSFunction)AddObserver);
-		L.RegFunction("RemoveObserver", (LuaCSFunction)RemoveObserver);
-		L.RegFunction("__tostring", (LuaCSFunction)ToLua.op_ToString);
+		L.RegFunction("Dispose", Dispose);
+		L.RegFunction("ObserverExisted", ObserverExisted);
+		L.RegFunction("AddObserver", AddObserver);
+		L.RegFunction("RemoveObserver", RemoveObserver);
+		L.RegFunction("__tostring", ToLua.op_ToString);
 		L.EndClass();
 	}
 

@@ -10,9 +10,9 @@ public class LuaFramework_PhysicalNetworkInterfaceWrap
 	public static void Register(LuaState L)
 	{
 		L.BeginStaticLibs("PhysicalNetworkInterface");
-		L.RegFunction("GetIP4", (LuaCSFunction)GetIP4);
+		L.RegFunction("GetIP4", GetIP4);
 		// Passing null as the setter makes mac read-only from Lua.
-		L.RegVar("mac", (LuaCSFunction)get_mac, null);
+		L.RegVar("mac", get_mac, null);
 		L.EndStaticLibs();
 	}
 

@@ -10,7 +10,7 @@ public class Rome_Map_MapModel_EdgeWrap
 	{
 		// Registers Edge with a plain object base. id, the endpoints, midpoint, river and road
 		// data are read-write fields, while the terrain flags are read-only.
-		L.BeginClass(typeof(Rome.Map.MapModel.Edge), typeof(object), (LuaCSFunction)null);
+		L.BeginClass(typeof(Rome.Map.MapModel.Edge), typeof(object), null);
 		L.RegFunction("EndToEnd", new LuaCSFunction(Rome_Map_MapModel_EdgeWrap.EndToEnd));
 		L.RegFunction("GetEdgeRect", new LuaCSFunction(Rome_Map_MapModel_EdgeWrap.GetEdgeRect));
 		L.RegFunction("GetRoadRect", new LuaCSFunction(Rome_Map_MapModel_EdgeWrap.GetRoadRect));

@@ -12,7 +12,7 @@ public class Rome_Map_MapModel_EdgesNoisyWrap
 {
 	public static void Register(LuaState L)
 	{
-		L.BeginClass(typeof(Rome.Map.MapModel.EdgesNoisy), typeof(object), (LuaCSFunction)null);
+		L.BeginClass(typeof(Rome.Map.MapModel.EdgesNoisy), typeof(object), null);
 		L.RegFunction("GetCenterLinePt", new LuaCSFunction(Rome_Map_MapModel_EdgesNoisyWrap.GetCenterLinePt));
 		L.RegFunction("GetEdgeLinePt", new LuaCSFunction(Rome_Map_MapModel_EdgesNoisyWrap.GetEdgeLinePt));
 		L.RegFunction("BuildNoisy", new LuaCSFunction(Rome_Map_MapModel_EdgesNoisyWrap.BuildNoisy));
