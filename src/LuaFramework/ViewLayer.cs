@@ -230,7 +230,7 @@ namespace LuaFramework
 
             // Orders are spaced 100 apart, leaving room for renderers inside a view to sort
             // between neighbours.
-            sorting.SetSorting(sortingLayerName, sortingOrder * 100);
+            sorting.SetSorting(sortingLayerName, sortingOrder * Sorting.ORDER_MAX);
             sortingOrder++;
         }
 
