@@ -91,7 +91,7 @@ namespace UnityEngine
             b.Length >= 3 && b[0] == 0xEF && b[1] == 0xBB && b[2] == 0xBF ? Encoding.UTF8.GetString(b, 3, b.Length - 3) : Encoding.UTF8.GetString(b);
     }
 
-    /// <summary>A bundle file is a zip archive; each entry "AssetName.ext" is an asset (see DESIGN.md).</summary>
+    /// <summary>A bundle file is a zip archive; each entry "AssetName.ext" is an asset.</summary>
     public sealed class AssetBundle : Object
     {
         // Bundles loaded and not unloaded, by full path: the same file cannot be loaded twice.
