@@ -117,5 +117,11 @@ public class ResourceTests
         Assert.Equal(new[] { 1, 1, 2, 1 }, Counts(res, bundles));
         res.UnloadAssetBundle("top");
         Assert.Equal(new[] { -1, -1, 1, 1 }, Counts(res, bundles));
+
+        // A load that joins one of the same bundle keeps it when it asks to, though the first did not.
+        res.LoadAssetGOAsync("other", "other", false, false, false, null, null, null);
+        res.LoadAssetGOAsync("other", "other", true, false, false, null, null, null);
+        TestScene.Frames(5);
+        Assert.Equal(new[] { -1, -1, 2, 2 }, Counts(res, bundles));
     }
 }

@@ -139,8 +139,7 @@ namespace LuaFramework
 
             List<Request> requestList = null;
             // Only the first request for a bundle starts a coroutine; later ones join its list and
-            // are served by that run. The type and cacheAB used for the load come from that first
-            // request.
+            // are served by that run, each with its own asset type and cacheAB.
             if (!requestMap.TryGetValue(abName, out requestList))
             {
                 requestList = new List<Request>();
@@ -186,6 +185,11 @@ namespace LuaFramework
             // because Count is read on every pass.
             for (int i = 0; i < requestList.Count; ++i)
             {
+                // A request that joined this load counts its own hold on the bundle.
+                if (i > 0 && requestList[i].cacheAB)
+                {
+                    yield return this.DownloadAB(abRName, true);
+                }
                 string[] assetNames = requestList[i].assetNames;
                 var assets = new UnityEngine.Object[assetNames.Length];
                 for (int j = 0; j < assetNames.Length; ++j)
