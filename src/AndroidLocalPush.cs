@@ -40,6 +40,7 @@ public class AndroidLocalPush : ILocalPush
             anObj.CallStatic("CancelAll");
         }
         Dispose();
+        anObj = new AndroidJavaObject("com.pribevia.commontool.AlarmReceiver");
     }
 
     public void Dispose()

@@ -33,11 +33,12 @@ public class ScriptUtilityTests
         using TestScene scene = new TestScene();
         AndroidJavaObject.calls.Clear();
         scene.StartLua(PushScript).CallFunction("push");
-        // A time already past is not registered; once cleared, the device object is gone.
-        Assert.Equal(3, AndroidJavaObject.calls.Count);
+        // A time already past is not registered; after clearing, new notifications are registered again.
+        Assert.Equal(4, AndroidJavaObject.calls.Count);
         Assert.Matches(@"^com\.pribevia\.commontool\.AlarmReceiver\.Register\(1, Troops ready, Game, Troops ready, (59|60), False\)$", AndroidJavaObject.calls[0]);
         Assert.Equal("com.pribevia.commontool.AlarmReceiver.Unregister(1)", AndroidJavaObject.calls[1]);
         Assert.Equal("com.pribevia.commontool.AlarmReceiver.CancelAll()", AndroidJavaObject.calls[2]);
+        Assert.StartsWith("com.pribevia.commontool.AlarmReceiver.Register(3, After clearing", AndroidJavaObject.calls[3]);
     }
 
     const string XmlScript = @"
