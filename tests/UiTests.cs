@@ -344,7 +344,7 @@ public class UiTests
         <view csName='MapScene, Tests' res='ScenePortal' bgStyle='0' showStyle='0' layerIndex='0' cache='0' backScenes='HomeScene, Tests|BattleScene, Tests' />
         <view csName='BattleScene, Tests' res='ScenePortal' bgStyle='0' showStyle='0' layerIndex='0' cache='0' backScenes='MapScene, Tests' />
       </scenes><panels>
-        <view luaName='BagPanel' res='PanelUpdate' bgStyle='5' showStyle='0' layerIndex='2' cache='0' />
+        <view luaName='BagPanel' res='PanelUpdate' bgStyle='5' showStyle='0' layerIndex='2' cache='1' hideTween='1' />
         <view csName='PanelUpdate' res='PanelUpdate' bgStyle='0' showStyle='0' layerIndex='2' cache='0' zSpace='500' />
       </panels></views>";
 
@@ -353,6 +353,8 @@ public class UiTests
         function bag:onSetArgs() end
         function bag:onAppearStart() end
         function bag:onAppearDone() end
+        function bag:onDisappearStart() end
+        function bag:onDisappearDone() end
         function bag:onClick(go) self.clicked[#self.clicked + 1] = go end
         LuaFramework.Facade.Instance:AddObserver('ViewBase.OnInitDone', function(args) args[1].luaView = bag end)
         function clicked() return bag.clicked[1], bag.clicked[2] end";
@@ -367,6 +369,7 @@ public class UiTests
         doc.LoadXml(Views);
         views.ImportAttrisFromAssetBundle(doc);
 
+        float far = views.uiCamera.farClipPlane;
         views.ShowView("BagPanel");
         ViewBase view = views.GetActiveView<ViewBase>("BagPanel");
         GameObject buy = new GameObject("Buy"), sell = new GameObject("Sell");
@@ -380,6 +383,10 @@ public class UiTests
         Assert.Equal(new[] { "Sell", "Buy" }, lua.CallFunction("clicked").Select(go => ((GameObject)go).name));
         views.ShowView("PanelUpdate");   // deep enough to re-sort the layer
         Assert.Single(view.transform.Find("BGCamera").gameObject.GetComponents<UnityEngine.UI.Extensions.RapidBlurEffect>());
+        // Kept when hidden, and hidden without its tween, it still gives the UI camera back its far plane.
+        Assert.NotEqual(far, views.uiCamera.farClipPlane);
+        views.HideView("BagPanel");
+        Assert.Equal(far, views.uiCamera.farClipPlane);
 
         // Map is at the top of the history when it is shown again: it leaves it, and Back goes Battle, Home.
         foreach (string name in new[] { "HomeScene", "MapScene", "BattleScene", "MapScene" }) views.ShowView(name + ", Tests");

@@ -572,6 +572,7 @@ namespace LuaFramework
 
                 if (!attri.hideTween)
                 {
+                    HideBG();
                     NoEffShow(isShow);
                     return;
                 }
