@@ -232,7 +232,8 @@ public class UiTests
         Assert.InRange(highest, 2, 3); // a 45 degree throw over 10 rises 2.5
     }
 
-    static List<float> Play<T>(TestScene scene, System.Func<Transform, float> read, System.Action<T> set) where T : MonoBehaviour
+    /// <summary>Reads a tweened value over 11 frames, the object enabled again before frame again when given.</summary>
+    static List<float> Play<T>(TestScene scene, System.Func<Transform, float> read, System.Action<T> set, int again = -1) where T : MonoBehaviour
     {
         GameObject go = OnCanvas(scene, "Tweened");
         go.SetActive(false);
@@ -241,6 +242,7 @@ public class UiTests
         List<float> values = new List<float>();
         for (int i = 0; i < 11; i++)
         {
+            if (i == again) { go.SetActive(false); go.SetActive(true); }
             TestScene.Frames(1);
             values.Add((float)System.Math.Round(read(go.transform), 3));
         }
@@ -270,11 +272,21 @@ public class UiTests
     {
         using TestScene scene = new TestScene();
         scene.canvas.transform.position = new Vector3(100, 0, 0);
-        // Looping, each arrival goes back to the start: the scale at Start (0, not the local x 50), the local x 5.
+        // Looping, each arrival goes back to the start: the local scale (1, not the local x 50), the local x 5.
         List<float> scale = Play<DoTweenScale>(scene, t => t.localScale.x, c => { c.transform.localPosition = new Vector3(50, 20, 0); c.to = new Vector3(2, 2, 2); c.MoveTime = 0.1f; c.style = DoTweenStyle.Loop; });
         List<float> position = Play<DoTweenPosition>(scene, t => t.localPosition.x, c => { c.form = new Vector3(5, 0, 0); c.to = new Vector3(10, 0, 0); c.MoveTime = 0.1f; c.style = DoTweenStyle.Loop; });
-        Assert.Equal(new[] { 0f, 5f }, new[] { scale[4], position[4] });
+        Assert.Equal(new[] { 1f, 5f }, new[] { scale[4], position[4] });
         Assert.InRange(position[0], 5f, 10f);
+
+        // Left at zero, the start is the local value 4; enabled again on frame 3, a loop starts over alone.
+        foreach (List<float> xs in new[] {
+            Play<DoTweenPosition>(scene, t => t.localPosition.x, c => { c.transform.localPosition = new Vector3(4, 0, 0); c.to = new Vector3(10, 0, 0); c.MoveTime = 0.1f; c.style = DoTweenStyle.Loop; }, 3),
+            Play<DoTweenScale>(scene, t => t.localScale.x, c => { c.transform.localScale = new Vector3(4, 4, 4); c.to = new Vector3(10, 10, 10); c.MoveTime = 0.1f; c.style = DoTweenStyle.Loop; }, 3) })
+        {
+            Assert.Equal(xs.Take(3), xs.Skip(3).Take(3));
+            Assert.True(xs[0] > 4 && xs[2] > xs[0]);
+            Assert.Equal(4f, xs[7]);   // the arrival 5 frames after the restart goes back to 4
+        }
 
         GameObject faded = OnCanvas(scene, "Faded");
         Material material = faded.AddComponent<MeshRenderer>().material = new Material((Shader)null) { color = new Color(1, 1, 1, 1) };

@@ -12,7 +12,7 @@ namespace LuaFramework
         public DoTweenStyle style;
         public float MoveTime = 1;
 
-        void Start()
+        void Awake()
         {
             if (form == Vector3.zero)
             {
@@ -25,6 +25,7 @@ namespace LuaFramework
         }
         void OnEnable()
         {
+            this.transform.DOKill();
             if (form != to)
             {
                 GO(form, to);
